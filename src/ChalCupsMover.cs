@@ -1,0 +1,175 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Three cups in a row; two at a time swap places along a half circle while the plane is still far
+/// enough away.
+/// </summary>
+[Serializable]
+public class ChalCupsMover : BaseMover
+{
+	public GameObject cup1;
+
+	public GameObject cup2;
+
+	public GameObject cup3;
+
+	public GameObject mcup1;
+
+	public GameObject mcup2;
+
+	public float waitTimer;
+
+	public float rotTimer;
+
+	public Vector3 centerPoint;
+
+	public int dice;
+
+	private float ang;
+
+	private float halfrad;
+
+	private Vector3 dvec;
+
+	private Vector3 planeDistVec;
+
+	public ChalCupsMover()
+	{
+		waitTimer = 1f;
+	}
+
+	/// <summary>
+	/// Resets the cups to x = -6, 0 and 6, so swaps from an earlier use do not carry over.
+	/// </summary>
+	public override void WakeUp()
+	{
+		waitTimer = (float)1;
+		rotTimer = (float)0;
+		cup1.transform.localPosition = new Vector3((float)(-6), 3.2f, (float)0);
+		cup2.transform.localPosition = new Vector3((float)0, 3.2f, (float)0);
+		cup3.transform.localPosition = new Vector3((float)6, 3.2f, (float)0);
+	}
+
+	public override void UpdateSelf()
+	{
+		planeDistVec = PlaneScript.self.transform.position - transform.position;
+		// The countdown only runs while the plane is more than 13 units away; nearer than that, no
+		// new swap starts, but one already under way still finishes.
+		if (!(waitTimer <= (float)0) && !(planeDistVec.magnitude <= (float)13))
+		{
+			waitTimer -= Time.deltaTime;
+			if (!(waitTimer > (float)0))
+			{
+				rotTimer = (float)1;
+				// Random pair index 0, 1 or 2; Random.value can return 1, giving 3, and then no
+				// pair is chosen and the cups from the previous swap are reused.
+				dice = (int)Mathf.Floor(UnityEngine.Random.value * (float)3);
+				if (dice == 0)
+				{
+					// Orders the pair so that mcup1 is the left cup. This keeps the half circle at
+					// angle pi starting from each cup's current position.
+					if (!(cup1.transform.position.x <= cup2.transform.position.x))
+					{
+						mcup1 = cup2;
+						mcup2 = cup1;
+					}
+					else
+					{
+						mcup1 = cup1;
+						mcup2 = cup2;
+					}
+				}
+				if (dice == 1)
+				{
+					if (!(cup2.transform.position.x <= cup3.transform.position.x))
+					{
+						mcup1 = cup3;
+						mcup2 = cup2;
+					}
+					else
+					{
+						mcup1 = cup2;
+						mcup2 = cup3;
+					}
+				}
+				if (dice == 2)
+				{
+					if (!(cup3.transform.position.x <= cup1.transform.position.x))
+					{
+						mcup1 = cup1;
+						mcup2 = cup3;
+					}
+					else
+					{
+						mcup1 = cup3;
+						mcup2 = cup1;
+					}
+				}
+				// The midpoint of the two cups and half their distance define the circle they swap
+				// along.
+				centerPoint = mcup1.transform.position + mcup2.transform.position;
+				dvec = mcup2.transform.position - mcup1.transform.position;
+				halfrad = Mathf.Abs(dvec.magnitude / 2f);
+				centerPoint /= 2f;
+			}
+		}
+		float num;
+		Vector3 position;
+		float num2;
+		Vector3 position2;
+		float num3;
+		Vector3 position3;
+		float num4;
+		Vector3 position4;
+		if (!(rotTimer <= (float)0))
+		{
+			rotTimer -= Time.deltaTime;
+			if (!(rotTimer >= (float)0))
+			{
+				rotTimer = (float)0;
+			}
+			// The angle goes from pi down to 0 over one second. At pi, mcup1 is at centre.x -
+			// halfrad (its own spot), and at 0 it is at centre.x + halfrad (the other cup's spot).
+			ang = rotTimer * (float)(Math.PI * 1.0);
+			num = centerPoint.x + Mathf.Cos(ang) * halfrad;
+			position = mcup1.transform.position;
+			ref float x = ref position.x;
+			float num5 = (x = num);
+			Vector3 vector = (mcup1.transform.position = position);
+			num2 = centerPoint.z + Mathf.Sin(ang) * halfrad;
+			position2 = mcup1.transform.position;
+			ref float z = ref position2.z;
+			float num6 = (z = num2);
+			Vector3 vector2 = (mcup1.transform.position = position2);
+			num3 = centerPoint.x - Mathf.Cos(ang) * halfrad;
+			position3 = mcup2.transform.position;
+			ref float x2 = ref position3.x;
+			float num7 = (x2 = num3);
+			Vector3 vector3 = (mcup2.transform.position = position3);
+			num4 = centerPoint.z - Mathf.Sin(ang) * halfrad;
+			position4 = mcup2.transform.position;
+			ref float z2 = ref position4.z;
+			float num8 = (z2 = num4);
+			Vector3 vector4 = (mcup2.transform.position = position4);
+			if (!(rotTimer > (float)0))
+			{
+				// Once the swap is complete, the one-second wait before the next swap starts
+				// again.
+				waitTimer = (float)1;
+			}
+		}
+	}
+
+	public virtual void BaseMover()
+	{
+	}
+
+	public override void Hibernate()
+	{
+	}
+
+	public override void Main()
+	{
+	}
+}

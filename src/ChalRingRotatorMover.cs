@@ -1,0 +1,63 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// A ring at a random x in [-3, 3) that turns r1 at 30 degrees per second.
+/// </summary>
+[Serializable]
+public class ChalRingRotatorMover : BaseMover
+{
+	private float phs;
+
+	public GameObject r1;
+
+	public int dir;
+
+	public float rs;
+
+	public ChalRingRotatorMover()
+	{
+		phs = (float)3;
+	}
+
+	public override void WakeUp()
+	{
+		float num = -1f;
+		if (!(UnityEngine.Random.value <= 0.5f))
+		{
+			dir = 1;
+		}
+		else
+		{
+			dir = (int)num;
+		}
+		float num2 = UnityEngine.Random.value * (float)6 - 3f;
+		Vector3 position = transform.position;
+		ref float x = ref position.x;
+		float num3 = (x = num2);
+		Vector3 vector = (transform.position = position);
+		// rs grows with difficulty; difficulty 4 gives 4. In the code shown it only advances phs,
+		// which is never read.
+		rs = (float)2 + (float)PlaneScript.self.difficulty / 2f;
+	}
+
+	public override void UpdateSelf()
+	{
+		phs += Time.deltaTime * rs * 3f;
+		float num = r1.transform.rotation.eulerAngles.z + Time.deltaTime * (float)30;
+		Quaternion rotation = r1.transform.rotation;
+		Vector3 eulerAngles = rotation.eulerAngles;
+		ref float z = ref eulerAngles.z;
+		float num2 = (z = num);
+		Vector3 vector = (rotation.eulerAngles = eulerAngles);
+		r1.transform.rotation = rotation;
+	}
+
+	public override void Hibernate()
+	{
+	}
+
+	public override void Main()
+	{
+	}
+}

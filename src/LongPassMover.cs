@@ -1,0 +1,242 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Mover for a pass between three side pieces; the statics carry the path state from one instance
+/// to the next, so consecutive passes form a continuous route.
+/// </summary>
+[Serializable]
+public class LongPassMover : BaseMover
+{
+	public GameObject k1;
+
+	public GameObject k2;
+
+	public GameObject k3;
+
+	public float dxm;
+
+	public int lxDir;
+
+	/// <summary>
+	/// Shared lateral centre of the path, advanced once per WakeUp; every instance reads and writes
+	/// it.
+	/// </summary>
+	public static float xCenter;
+
+	public static float sinPhase;
+
+	/// <summary>
+	/// Shared step direction, flipped when the centre hits a bound; WakeUp first overwrites it with
+	/// this instance's lxDir.
+	/// </summary>
+	public static int xDir = 1;
+
+	public static float pathWidth = 2f;
+
+	public float wmult;
+
+	public float smult;
+
+	public float tmult;
+
+	public float size;
+
+	public GameObject pl1;
+
+	public GameObject pl2;
+
+	public static int mode;
+
+	public static float timeToNextMode = 3f;
+
+	public bool cityMode;
+
+	public static int difficulty = 1;
+
+	public float addPlus;
+
+	/// <summary>
+	/// When pathWidth is at or below this, the middle piece is dropped out of the way and the posts
+	/// close to the centre.
+	/// </summary>
+	public static float middlePathDrop = 2.5f;
+
+	public LongPassMover()
+	{
+		dxm = 1f;
+		lxDir = 1;
+		wmult = 2f;
+		smult = 1f;
+		tmult = 1f;
+		size = 1f;
+	}
+
+	/// <summary>
+	/// Places and sizes the pass for its next use. Mode 0 bounces the centre within [-3, 3], mode 2
+	/// within [-2, 2], and mode 1 follows a cosine of amplitude 4 * tmult.
+	/// </summary>
+	public override void WakeUp()
+	{
+		bool flag = true;
+		xDir = lxDir;
+		// Random uniform scale in [0.7, 1.4); it is applied to each side piece only when cityMode
+		// is off.
+		size = (float)0.7 + UnityEngine.Random.value * (float)0.7;
+		if (cityMode != flag)
+		{
+			k1.transform.localScale = new Vector3(size, size, size);
+			size = (float)0.7 + UnityEngine.Random.value * (float)0.7;
+			k2.transform.localScale = new Vector3(size, size, size);
+			size = (float)0.7 + UnityEngine.Random.value * (float)0.7;
+			k3.transform.localScale = new Vector3(size, size, size);
+			k1.transform.rotation = UnityEngine.Quaternion.AngleAxis(UnityEngine.Random.value * (float)360, UnityEngine.Vector3.up);
+			k2.transform.rotation = UnityEngine.Quaternion.AngleAxis(UnityEngine.Random.value * (float)360, UnityEngine.Vector3.up);
+			k3.transform.rotation = UnityEngine.Quaternion.AngleAxis(UnityEngine.Random.value * (float)360, UnityEngine.Vector3.up);
+		}
+		float num;
+		Vector3 position;
+		float num2;
+		Vector3 localPosition;
+		float num3;
+		if (mode == 0)
+		{
+			// pathWidth is set to 2 just above, so the else branch always runs and mode 0 ends
+			// with a width of 1.5.
+			pathWidth = 2f;
+			if (!(pathWidth >= 2f))
+			{
+				pathWidth = 2f;
+			}
+			else
+			{
+				pathWidth -= 0.5f;
+			}
+			// The clamp runs before the step, so the centre can end one step past the bound. For
+			// example, 3 with xDir 1 becomes 4; the next call clamps it back to 3, flips the
+			// direction and moves it to 2.
+			if (xCenter > (float)3 || !(xCenter >= (float)(-3)))
+			{
+				if (!(xCenter <= (float)0))
+				{
+					xCenter = 3f;
+				}
+				else
+				{
+					xCenter = -3f;
+				}
+				xDir = (int)((float)xDir * -1f);
+			}
+			xCenter += (float)xDir;
+			num = xCenter * tmult;
+			position = transform.position;
+			ref float x = ref position.x;
+			float num4 = (x = num);
+			Vector3 vector = (transform.position = position);
+			print(RuntimeServices.op_Addition(xCenter, (object)"@@@@"));
+		}
+		if (mode == 2)
+		{
+			pathWidth = 3f;
+			// Here the step comes before the clamp, so the centre stays inside [-2, 2].
+			xCenter += (float)xDir;
+			if (xCenter > (float)2 || !(xCenter >= (float)(-2)))
+			{
+				if (!(xCenter <= (float)0))
+				{
+					xCenter = 2f;
+				}
+				else
+				{
+					xCenter = -2f;
+				}
+				xDir = (int)((float)xDir * -1f);
+			}
+			num2 = xCenter * tmult;
+			localPosition = transform.position;
+			ref float x2 = ref localPosition.x;
+			float num5 = (x2 = num2);
+			Vector3 vector2 = (transform.position = localPosition);
+		}
+		if (mode == 1)
+		{
+			pathWidth = 1.5f;
+			if (!(xCenter <= (float)0))
+			{
+				xCenter -= 1f;
+			}
+			if (!(xCenter >= (float)0))
+			{
+				xCenter += 1f;
+			}
+			sinPhase += (float)0.6 * smult;
+			// This overwrites the ±1 nudges above, so only the phase counter affects the result in
+			// mode 1.
+			xCenter = Mathf.Cos(sinPhase) * (float)4 * tmult;
+			num3 = xCenter;
+			localPosition = transform.position;
+			ref float x3 = ref localPosition.x;
+			float num6 = (x3 = num3);
+			Vector3 vector3 = (transform.position = localPosition);
+		}
+		// k1 and k3 sit symmetrically at ±pathWidth * wmult. For example, a width of 1.5 with
+		// wmult 2 gives x = ±3.
+		float num7 = pathWidth * (float)1 * wmult;
+		localPosition = k1.transform.localPosition;
+		ref float x4 = ref localPosition.x;
+		float num8 = (x4 = num7);
+		Vector3 vector4 = (k1.transform.localPosition = localPosition);
+		float num9 = pathWidth * (float)(-1) * wmult;
+		localPosition = k3.transform.localPosition;
+		ref float x5 = ref localPosition.x;
+		float num10 = (x5 = num9);
+		Vector3 vector5 = (k3.transform.localPosition = localPosition);
+		// For narrow paths the middle piece goes to y = -20, out of reach, and both posts go to
+		// the centre. For wider paths the posts sit halfway to each side piece.
+		if (!(pathWidth > middlePathDrop))
+		{
+			int num11 = -20;
+			localPosition = k2.transform.localPosition;
+			ref float y = ref localPosition.y;
+			float num12 = (y = num11);
+			Vector3 vector6 = (k2.transform.localPosition = localPosition);
+			int num13 = 0;
+			Vector3 localPosition2 = pl1.transform.localPosition;
+			ref float x6 = ref localPosition2.x;
+			float num14 = (x6 = num13);
+			Vector3 vector7 = (pl1.transform.localPosition = localPosition2);
+			int num15 = 0;
+			Vector3 localPosition3 = pl2.transform.localPosition;
+			ref float x7 = ref localPosition3.x;
+			float num16 = (x7 = num15);
+			Vector3 vector8 = (pl2.transform.localPosition = localPosition3);
+		}
+		else
+		{
+			float num17 = k1.transform.localPosition.x / 2f;
+			Vector3 localPosition4 = pl1.transform.localPosition;
+			ref float x8 = ref localPosition4.x;
+			float num18 = (x8 = num17);
+			Vector3 vector9 = (pl1.transform.localPosition = localPosition4);
+			float num19 = k3.transform.localPosition.x / 2f;
+			Vector3 localPosition5 = pl2.transform.localPosition;
+			ref float x9 = ref localPosition5.x;
+			float num20 = (x9 = num19);
+			Vector3 vector10 = (pl2.transform.localPosition = localPosition5);
+			int num21 = 0;
+			Vector3 localPosition6 = k2.transform.localPosition;
+			ref float y2 = ref localPosition6.y;
+			float num22 = (y2 = num21);
+			Vector3 vector11 = (k2.transform.localPosition = localPosition6);
+		}
+	}
+
+	public override void Hibernate()
+	{
+	}
+
+	public override void Main()
+	{
+	}
+}

@@ -1,0 +1,116 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class MessageDisplay : MonoBehaviour
+{
+	public GUIStyle guiBG;
+	
+	public static bool open = false;
+	public string str = "";
+	public ClickDisplay p;
+	
+	float bgAlpha;
+	
+	public static MessageDisplay self;
+	
+	private float timer;
+	
+	public float closeTimer = 0.3f;
+	
+	private bool doClose = false;
+	
+	public MessageDisplay() {
+		
+		
+	}
+	
+	public virtual void Awake()
+	{
+		self = this;
+		
+	}
+	
+	/// <summary>
+	/// Resets the fade and close state so the overlay can be reused.
+	/// </summary>
+	public virtual void showGUI(string str)
+	{
+		doClose = false;
+		
+		bgAlpha = 0;
+		timer = 0;
+		
+		p = new ClickDisplay();
+		
+		p.width = 1000;
+		p.height = 320;
+		p.xPos = 960;
+		p.yPos = 690;
+		p.guiStyle = FontHolder.self.GetSmallFont("c");
+		p.animate = true;
+		p.animateFromX = 960;
+		p.animateFromY = 2300;
+		p.animateDuration = 1;
+		p.animateType = 1;
+		p.outline = true;
+		open = true;
+		p.str = str;
+		p.str += "\n\n TAP TO CONTINUE";
+		
+		
+	}
+	
+	
+	public virtual void OnGUI()
+	{
+		if(open)
+		{
+			float a = bgAlpha;
+			Color cxcc = GUI.color;
+			cxcc.a = a;
+			GUI.color = cxcc;
+			GUI.Box(new Rect(0,0,Screen.width, Screen.height), "", guiBG);
+			float aa = 1;
+			Color cxccd = GUI.color;
+			cxccd.a = aa;
+			GUI.color = cxccd;
+			
+			p.OnGUI();
+		}
+	}
+	
+	public virtual void Update()
+	{
+		if(open)
+		{
+			if(bgAlpha < 1)
+			{
+				bgAlpha += Time.deltaTime;
+			}
+			
+			p.Update();
+			
+			if(Input.GetMouseButtonDown(0))
+			{
+				// A tap in the first 0.2 seconds of the fade is ignored, so the tap that opened
+				// the message does not close it.
+				if(bgAlpha > 0.2f)
+				{
+					doClose = true;
+				}
+			}
+			
+			if(doClose) {
+				// closeTimer is never reset here, so after the first close, later messages close
+				// on the next frame after a tap.
+				closeTimer -= Time.deltaTime;
+				if(closeTimer < 0)
+				{
+					open = false;
+				}
+			}
+			
+		}
+	}
+}

@@ -1,0 +1,111 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class StarBurst : MonoBehaviour
+{
+    public float dist = 2.0f;
+    
+    public PlaneScript ps;
+
+    public float ang;
+
+    public float dir = 1f;
+
+    public bool rotate = true; //used to cause the spiral effect
+    
+    //ref to the materials' renderer
+    public MeshRenderer irenderer;
+
+    public UnityEngine.Vector3 startPosition;
+    public UnityEngine.Vector3 startScale;
+    public UnityEngine.Transform myTransform;
+    public UnityEngine.Transform psTransform;
+    
+    public float md; //incoming dist
+
+    private bool hibirnate = true;
+
+    public StarBurst() { }
+
+    public virtual void Awake() {
+        startPosition = base.transform.position;
+        startScale = base.transform.localScale;
+            
+        irenderer.enabled = false; //turn glow off
+        
+        myTransform = base.transform;
+    }
+    
+    /// <summary>
+    /// Resets every field from Awake's saved start state so a recycled burst never carries over the
+    /// previous spiral.
+    /// </summary>
+    public virtual void WakeUp() {
+        myTransform.position = startPosition;
+        dist = 2.0f;
+        dir = 1f;
+        rotate = true;
+        if (!(UnityEngine.Random.value <= 0.5f))
+        {
+            dir = -1f;
+        }
+        ang = UnityEngine.Random.value * 360f;
+        // Start radius falls in 2.0 to 2.5, and md keeps it so the grow-in scale can be measured
+        // from it.
+        dist += (UnityEngine.Random.value * 0.5f);
+        md = dist;
+            
+        //---scale the starburst mesh
+        myTransform.localScale = (new UnityEngine.Vector3(1f, 1f, 1f) * (1.5f - (dist)) * 0.2f * (2f)); //how large is the starburst?
+        irenderer.enabled = true; //turn glow on
+    }
+
+    public virtual void Hibernate() => irenderer.enabled = false;
+    
+    //------UpdateSelf() is used to animate the glow over time.
+    public virtual void UpdateSelf() {
+        // Radius shrinks five units per second, so a burst starting at 2.5 reaches the plane in
+        // half a second.
+        dist -= (UnityEngine.Time.deltaTime * 5f);
+      
+        if ((dist < 0)) {
+            
+            // Removal does not return here, so this frame still positions and scales the burst
+            // with dist clamped to zero.
+            ps.removeBurst(this);
+        }
+      
+        // ang is used as radians by Cos and Sin, so five per second is close to one turn every
+        // 1.26 seconds.
+        if (rotate) ang += ((UnityEngine.Time.deltaTime * 5f) * this.dir);
+        else ang += ((UnityEngine.Time.deltaTime * 2f) * this.dir);
+      
+        if ((dist < 0f)) dist = 0;
+      
+        float newX = (psTransform.position.x + (UnityEngine.Mathf.Cos(ang) * dist * 0.5f));
+        UnityEngine.Vector3 posX = myTransform.position;
+        posX.x = newX;
+        myTransform.position = posX;
+        float newY = (psTransform.position.y + (UnityEngine.Mathf.Sin(ang) * dist * 0.5f));
+        UnityEngine.Vector3 posY = myTransform.position;
+        posY.y = newY;
+        myTransform.position = posY;
+        // Depth follows the same shrinking radius, so the burst closes in from ahead while
+        // spiralling, ending 0.1 past the plane.
+        float newZ = (psTransform.position.z + (dist * 0.5f) + 0.1f);
+        UnityEngine.Vector3 posZ = myTransform.position;
+        posZ.z = newZ;
+        myTransform.position = posZ;
+        // Scale grows from zero as dist leaves md, then shrinks to zero over the last unit; with
+        // md 2.5, dist 1.5 gives 0.3.
+        if ((dist > 1))
+        {            
+            transform.localScale = (new Vector3(2, 2, 2) * (md - dist) * 0.15f);
+        } else {
+            transform.localScale = (new Vector3(2, 2, 2) * dist * 0.15f);
+        }
+    }
+    
+    public virtual void Main() {}
+}

@@ -1,0 +1,19 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class StarterRotator : MonoBehaviour
+{
+	public float a;
+	
+	public virtual void Update()
+	{
+		a += Time.deltaTime * 20f;
+		// Angle grows without bound at 20 degrees per second; AngleAxis handles wrapping.
+		transform.localRotation = UnityEngine.Quaternion.AngleAxis(a, UnityEngine.Vector3.forward);
+	}
+	
+	public virtual void Main()
+	{
+	}
+}
