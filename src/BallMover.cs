@@ -22,7 +22,7 @@ public class BallMover : BaseMover {
 		
 	}
 	
-	public override void BaseMover()
+	public void BaseMover()
 	{
 		
 	}

@@ -26,7 +26,7 @@ public class BaloonMover : BaseMover {
 	}
 	
 	
-	public override void BaseMover()
+	public void BaseMover()
 	{
 	}
 	
@@ -40,7 +40,7 @@ public class BaloonMover : BaseMover {
 		UpdateBaloon(b3, phs3);
 	}
 	
-	public override void UpdateBaloon(GameObject b, float p)
+	public virtual void UpdateBaloon(GameObject b, float p)
 	{
 		 // This spin runs at 5 degrees per second, whatever the phase.
 		 b.transform.rotation = Quaternion.Euler(b.transform.rotation.eulerAngles.x, b.transform.rotation.eulerAngles.y + Time.deltaTime*5, b.transform.rotation.eulerAngles.z);

@@ -77,7 +77,7 @@ public class BuffaloMover : BaseMover
 	{
 	}
 	
-	public override void BaseMover()
+	public void BaseMover()
 	{
 	}
 	

@@ -27,7 +27,7 @@ public class Castle2Mover : BaseMover {
  
  public override void Hibernate() {}
  
- public override void BaseMover() {	
+ public void BaseMover() {	
  }
 
  public override void UpdateSelf () {

@@ -25,7 +25,7 @@ public class CastleMover : BaseMover {
  
  public override void Hibernate() {}
  
- public override void BaseMover() {	
+ public void BaseMover() {	
  }
 
  public override void UpdateSelf () {

@@ -28,7 +28,7 @@ public class ClickDisplay
 
 	public float height;
 
-	public ICallable callback;
+	public CompilerGenerated.h callback;
 
 	public string str;
 
@@ -259,7 +259,7 @@ public class ClickDisplay
 			{
 				if (GUI.Button(new Rect(xPosFinal, yPosFinal, finalWidth, finalHeight), str, guiStyle))
 				{
-					callback.Call(new object[0]);
+					callback();
 				}
 			}
 			else

@@ -27,7 +27,7 @@ public class DolphinMover : BaseMover {
 	public override void Hibernate() {
 	}
 
-	public override void BaseMover() {
+	public void BaseMover() {
 
 	}
 
@@ -35,7 +35,7 @@ public class DolphinMover : BaseMover {
 	/// Past the low point of a leap (rt above 1) the dolphin tilts 100 degrees per second; near the
 	/// low point it is set level again.
 	/// </summary>
-	public override void getDolphinRotation(GameObject d, float dp) {
+	public virtual void getDolphinRotation(GameObject d, float dp) {
 
 		rt = Mathf.Abs(Mathf.Cos(dp) * 8);
 		if (rt > 1.0f) {

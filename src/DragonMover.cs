@@ -40,7 +40,7 @@ public class DragonMover : BaseMover {
 
  public override void Hibernate() {smoke.emit=false;}
 
- public override void BaseMover() {	
+ public void BaseMover() {	
  }
  
  public override void UpdateSelf () {

@@ -21,7 +21,7 @@ public class DrillMover : BaseMover {
 
   }
 
-  public override void BaseMover() {
+  public void BaseMover() {
   }
 
   public override void UpdateSelf() {

@@ -37,7 +37,7 @@ public class DustyRockPassMover : BaseMover
 	{
 	}
 	
-	public override void BaseMover()
+	public void BaseMover()
 	{
 	}
 	

@@ -66,7 +66,7 @@ public class FireMover : BaseMover {
 	}
 
 	
-	public override void BaseMover()
+	public void BaseMover()
 	{
 	}
 	

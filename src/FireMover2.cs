@@ -41,7 +41,7 @@ public class FireMover2 : BaseMover {
 	}
 
 	
-	public override void BaseMover()
+	public void BaseMover()
 	{
 	}
 	public override void UpdateSelf () {

@@ -23,7 +23,7 @@ public class HorseStableMover : BaseMover
 	{
 	}
 	
-	public override void BaseMover()
+	public void BaseMover()
 	{
 	}
 	

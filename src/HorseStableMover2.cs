@@ -30,7 +30,7 @@ public class HorseStableMover2 : BaseMover
 	{
 	}
 	
-	public override void BaseMover()
+	public void BaseMover()
 	{
 	}
 	

@@ -34,7 +34,7 @@ public class HutsMover1 : BaseMover {
 	}
 
 
-	public override void BaseMover()
+	public void BaseMover()
 	{
 	}
 

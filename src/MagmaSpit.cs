@@ -28,7 +28,7 @@ public class MagmaSpit : BaseMover {
   public override void Hibernate() {
   }
 
-  public override void BaseMover() {
+  public void BaseMover() {
   }
 
   public override void UpdateSelf() {

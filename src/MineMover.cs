@@ -35,7 +35,7 @@ public class MineMover : BaseMover
 	{
 	}
 	
-	public override void BaseMover()
+	public void BaseMover()
 	{
 	}
 	

@@ -28,7 +28,7 @@ public class PairHeadMover : BaseMover {
  
  public override void Hibernate() {}
  
- public override void BaseMover() {	
+ public void BaseMover() {	
  }
 
  public override void Main() {

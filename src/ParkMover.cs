@@ -22,7 +22,7 @@ public class ParkMover : BaseMover {
     spray.emit = false;    
   }
 
-  public override void BaseMover() {
+  public void BaseMover() {
   }
 
   public override void Main() {

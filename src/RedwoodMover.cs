@@ -17,7 +17,7 @@ public class RedwoodMover : BaseMover {
  
  public override void Hibernate() {}
  
- public override void BaseMover() {	
+ public void BaseMover() {	
  }
 
  public override void UpdateSelf () {

@@ -69,7 +69,7 @@ public class ResortMover : BaseMover {
 	}
 
 
-	public override void BaseMover()
+	public void BaseMover()
 	{
 	}
 	

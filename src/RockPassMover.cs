@@ -35,7 +35,7 @@ public class RockPassMover : BaseMover {
  public override void Hibernate() {
  }
 
- public override void BaseMover() {
+ public void BaseMover() {
  }
  
  public override void Main() {

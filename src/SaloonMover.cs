@@ -46,7 +46,7 @@ public class SaloonMover : BaseMover
 	{
 	}
 	
-	public override void BaseMover()
+	public void BaseMover()
 	{
 	}
 	

@@ -35,7 +35,7 @@ public class SaloonMover2 : BaseMover {
 	}
 	
 	
-	public override float getCactusPosition()
+	public virtual float getCactusPosition()
 	{
 		// Random.value can return exactly 1, making dice 3; that case and dice 2 both fall through
 		// to a centre x of 0.
@@ -50,7 +50,7 @@ public class SaloonMover2 : BaseMover {
 	}
 
 
-	public override void BaseMover()
+	public void BaseMover()
 	{
 	}
 

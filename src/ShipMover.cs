@@ -33,7 +33,7 @@ public class ShipMover : BaseMover {
  
  public override void Hibernate() {}
  
- public override void BaseMover() {	
+ public void BaseMover() {	
  }
 
  public override void UpdateSelf () {

@@ -61,7 +61,7 @@ public class ShopMover : BaseMover {
   public override void Hibernate() {
   }
 
-  public override void BaseMover() {
+  public void BaseMover() {
   }
 
   public override void Main() {

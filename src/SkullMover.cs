@@ -24,7 +24,7 @@ public class SkullMover : BaseMover {
  
  public override void Hibernate() {}
  
- public override void BaseMover() {	
+ public void BaseMover() {	
  }
 
  public override void UpdateSelf () {

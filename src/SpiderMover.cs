@@ -26,7 +26,7 @@ public class SpiderMover : BaseMover {
   public override void Hibernate() {
   }
 
-  public override void BaseMover() {
+  public void BaseMover() {
   }
 
   public override void UpdateSelf() {

@@ -35,7 +35,7 @@ public class TempleMover : BaseMover {
  /// <summary>
  /// Keeps the starting pose of the falling parts so each WakeUp can rebuild the temple.
  /// </summary>
- public override void Awake() {
+ public virtual void Awake() {
 	f1s=f1.transform.localPosition;
 	f2s=f2.transform.localPosition;
 	f1r=f1.transform.rotation;
@@ -72,7 +72,7 @@ public class TempleMover : BaseMover {
 
  public override void Hibernate() {}
  
- public override void BaseMover() {	
+ public void BaseMover() {	
  }
 
  public override void UpdateSelf () {

@@ -15,7 +15,7 @@ public class TrackMover2 : BaseMover {
   public override void Hibernate() {
   }
 
-  public override void BaseMover() {
+  public void BaseMover() {
   }
 
   public override void UpdateSelf() {

@@ -37,7 +37,7 @@ public class TrainMover : BaseMover {
 	}
 	
 	
-	public override void BaseMover()
+	public void BaseMover()
 	{
  
 	}

@@ -29,7 +29,7 @@ public class WhaleMover : BaseMover {
 		spray.emit = false;
 	}
 	
-	public override void BaseMover()
+	public void BaseMover()
 	{
  	}
 	

@@ -48,7 +48,7 @@ public class WindmillMover : BaseMover {
 
  public override void Hibernate() {}
  
- public override void BaseMover() {	
+ public void BaseMover() {	
  }
  
  public override void Main() {
