@@ -200,8 +200,8 @@ public class PlanetScript : MonoBehaviour
 		{
 			width = 180.2f,
 			height = 180.2f,
-			xPos = 1780f,
-			yPos = 340f,
+			xPos = 1560f,
+			yPos = 134f,
 			guiStyle = PlanetScript.self.guiFacebook,
 			callback = delegate()
 			{
@@ -209,7 +209,7 @@ public class PlanetScript : MonoBehaviour
 			},
 			animate = true,
 			animateFromX = 2500f,
-			animateFromY = 340f,
+			animateFromY = 134f,
 			animateDuration = 1f,
 			animateType = 1,
 			delay = 0.25f

@@ -15,6 +15,9 @@ namespace UnityEngine
 
 		public bool keepOnLoad;
 
+		/// <summary>While a scene is being built, Awake waits until all its objects stand.</summary>
+		public static bool loading;
+
 		public string tag = "Untagged";
 
 		bool activeSelf = true;
@@ -71,7 +74,7 @@ namespace UnityEngine
 			Component c = (Component)Activator.CreateInstance(type);
 			c.gameObject = this;
 			components.Add(c);
-			if (active)
+			if (active && !loading)
 			{
 				c.Awake();
 			}
@@ -125,6 +128,17 @@ namespace UnityEngine
 		public AudioSource audio => GetComponent<AudioSource>();
 
 		public ParticleEmitter particleEmitter => GetComponent<ParticleEmitter>();
+
+		/// <summary>Takes this hierarchy out of the scene, as an asset that Instantiate copies.</summary>
+		public GameObject MakePrefab()
+		{
+			all.Remove(this);
+			foreach (Transform child in transform.children)
+			{
+				child.gameObject.MakePrefab();
+			}
+			return this;
+		}
 
 		/// <summary>The first active object with this name.</summary>
 		public static GameObject Find(string name)

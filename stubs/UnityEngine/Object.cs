@@ -19,7 +19,7 @@ namespace UnityEngine
 
 		internal bool destroyed;
 
-		internal static List<Object> pendingDestroy = new List<Object>();
+		public static List<Object> pendingDestroy = new List<Object>();
 
 		public static bool operator ==(Object a, Object b)
 		{

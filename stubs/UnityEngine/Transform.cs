@@ -31,7 +31,7 @@ namespace UnityEngine
 			}
 		}
 
-		internal void SetParent(Transform value)
+		public void SetParent(Transform value)
 		{
 			if (parentTransform != null)
 			{

@@ -1,0 +1,325 @@
+// The player's engine part: the frame loop, the trigger pass, scene switching and the typed
+// commands (wait, tap, drag, tilt, screen, prefs, seed).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+public static class Engine
+{
+	public const float FrameTime = 1f / 30f;
+
+	/// <summary>Exceptions the scripts threw, as the engine logs them and goes on.</summary>
+	public static List<string> errors = new List<string>();
+
+	static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+
+	static List<GUI.Item> lastScreen = new List<GUI.Item>();
+
+	static Vector3 pointer;
+
+	static bool held;
+
+	/// <summary>Starts the game afresh on the first scene.</summary>
+	public static void Boot()
+	{
+		errors.Clear();
+		OpenFeintManager.openFeint = null;
+		Time.timeScale = 1f;
+		Load("loader", true);
+	}
+
+	/// <summary>Destroys all but the kept objects, builds the named scene and wakes it.</summary>
+	public static void Load(string scene, bool everything = false)
+	{
+		Console.WriteLine("SCENE " + scene);
+		foreach (GameObject go in GameObject.all.ToArray())
+		{
+			if (go.transform.parent == null && (everything || !go.keepOnLoad))
+			{
+				Object.DestroyNow(go);
+			}
+		}
+		Object.pendingDestroy.Clear();
+		touching.Clear();
+		Application.loadedLevelName = scene;
+		GameObject.loading = true;
+		try
+		{
+			Scenes.Build(scene);
+		}
+		finally
+		{
+			GameObject.loading = false;
+		}
+		foreach (GameObject go in GameObject.all.ToArray())
+		{
+			if (go.transform.parent == null)
+			{
+				Guard(go.name + ".Awake", go.AwakeAll);
+			}
+		}
+	}
+
+	static void Guard(string what, Action action)
+	{
+		try
+		{
+			action();
+		}
+		catch (Exception e)
+		{
+			string line = "EXCEPTION in " + what + ": " + e.GetType().Name + ": " + e.Message;
+			errors.Add(line + "\n" + e.StackTrace);
+			Console.WriteLine(line);
+		}
+	}
+
+	static List<Component> Scripts()
+	{
+		List<Component> list = new List<Component>();
+		foreach (GameObject go in GameObject.all.ToArray())
+		{
+			foreach (Component c in go.Components)
+			{
+				if (c is MonoBehaviour && c.Live)
+				{
+					list.Add(c);
+				}
+			}
+		}
+		return list;
+	}
+
+	static void Send(string message)
+	{
+		foreach (Component c in Scripts())
+		{
+			if (c.Live)
+			{
+				Guard(c.GetType().Name + "." + message, () => c.SendMessage(message));
+			}
+		}
+	}
+
+	/// <summary>One frame: Start, FixedUpdate and triggers, Update, OnGUI, Destroys, LoadLevel.</summary>
+	public static void Frame()
+	{
+		Time.Advance(FrameTime);
+		Input.SetMouse(pointer, held);
+		foreach (Component c in Scripts())
+		{
+			Guard(c.GetType().Name + ".Start", c.StartOnce);
+		}
+		if (Time.timeScale > 0f)
+		{
+			Send("FixedUpdate");
+			Guard("physics", Triggers);
+		}
+		Send("Update");
+		GUI.drawn.Clear();
+		Send("OnGUI");
+		lastScreen = new List<GUI.Item>(GUI.drawn);
+		Object.ApplyPendingDestroys();
+		if (Application.pendingLevel != null)
+		{
+			string scene = Application.pendingLevel;
+			Application.pendingLevel = null;
+			Load(scene);
+		}
+	}
+
+	static Rigidbody Body(Collider c)
+	{
+		for (Transform t = c.transform; t != null; t = t.parent)
+		{
+			Rigidbody r = t.gameObject.rigidbody;
+			if (r != null)
+			{
+				return r;
+			}
+		}
+		return null;
+	}
+
+	/// <summary>Trigger and collision messages for colliders that meet a body's collider.</summary>
+	static void Triggers()
+	{
+		List<Collider> colliders = new List<Collider>();
+		foreach (GameObject go in GameObject.all.ToArray())
+		{
+			foreach (Component c in go.Components)
+			{
+				if (c is Collider col && col.Solid)
+				{
+					colliders.Add(col);
+				}
+			}
+		}
+		HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
+		foreach (Collider a in colliders.Where(x => Body(x) != null))
+		{
+			foreach (Collider b in colliders)
+			{
+				if (a == b || Body(b) == Body(a) || now.Contains((b, a)) || !a.Overlaps(b))
+				{
+					continue;
+				}
+				now.Add((a, b));
+				if (!touching.Contains((a, b)) && !touching.Contains((b, a)))
+				{
+					if (a.isTrigger || b.isTrigger)
+					{
+						Tell(a, "OnTriggerEnter", b);
+						Tell(b, "OnTriggerEnter", a);
+					}
+					else
+					{
+						Tell(a, "OnCollisionEnter", new Collision { collider = b });
+						Tell(b, "OnCollisionEnter", new Collision { collider = a });
+					}
+				}
+			}
+		}
+		foreach ((Collider a, Collider b) in touching)
+		{
+			if (!now.Contains((a, b)) && !now.Contains((b, a)) && (a.isTrigger || b.isTrigger))
+			{
+				Tell(a, "OnTriggerExit", b);
+				Tell(b, "OnTriggerExit", a);
+			}
+		}
+		touching = now;
+	}
+
+	/// <summary>Sends the message to the scripts on the collider's object and on its body's.</summary>
+	static void Tell(Collider self, string message, object other)
+	{
+		List<GameObject> targets = new List<GameObject> { self.gameObject };
+		Rigidbody body = Body(self);
+		if (body != null && body.gameObject != self.gameObject)
+		{
+			targets.Add(body.gameObject);
+		}
+		foreach (GameObject go in targets)
+		{
+			foreach (Component c in go.Components)
+			{
+				if (c is MonoBehaviour && c.Live)
+				{
+					Guard(c.GetType().Name + "." + message, () => c.SendMessage(message, other));
+				}
+			}
+		}
+	}
+
+	public static void Wait(float seconds)
+	{
+		for (int i = 0, n = Math.Max(1, (int)Math.Round(seconds / FrameTime)); i < n; i++)
+		{
+			Frame();
+		}
+	}
+
+	static Vector3 At(float x, float y) => new Vector3(x, Screen.height - y, 0f);
+
+	/// <summary>Press at a point for one frame and release there on the next.</summary>
+	public static void Tap(float x, float y)
+	{
+		pointer = At(x, y);
+		held = true;
+		Frame();
+		held = false;
+		Frame();
+	}
+
+	/// <summary>Press, move in steps over a few frames, release.</summary>
+	public static void Drag(float x1, float y1, float x2, float y2)
+	{
+		const int steps = 6;
+		pointer = At(x1, y1);
+		held = true;
+		Frame();
+		for (int i = 1; i <= steps; i++)
+		{
+			pointer = At(x1 + (x2 - x1) * i / steps, y1 + (y2 - y1) * i / steps);
+			Frame();
+		}
+		held = false;
+		Frame();
+	}
+
+	public static List<GUI.Item> LastScreen => lastScreen;
+
+	/// <summary>The GUI items of the last frame; an outline's copies print once.</summary>
+	public static void PrintScreen(TextWriter o)
+	{
+		o.WriteLine("SCREEN");
+		GUI.Item? previous = null;
+		foreach (GUI.Item item in lastScreen)
+		{
+			if (previous is GUI.Item p && p.text == item.text && p.style == item.style && Math.Abs(p.rect.x - item.rect.x) <= 4f && Math.Abs(p.rect.y - item.rect.y) <= 4f)
+			{
+				continue;
+			}
+			previous = item;
+			Rect r = item.rect;
+			string text = item.text.Replace("\n", " / ");
+			o.WriteLine($"  {(item.button ? "BUTTON" : "BOX")} {r.x + r.width / 2:0},{r.y + r.height / 2:0} ({r.width:0}x{r.height:0}) {item.style}{(text.Length > 0 ? " \"" + text + "\"" : string.Empty)}{(item.alpha < 0.99f ? $" alpha {item.alpha:0.00}" : string.Empty)}");
+		}
+	}
+
+	/// <summary>Runs one typed command; false for one it does not know.</summary>
+	public static bool Command(string line)
+	{
+		string[] w = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+		if (w.Length == 0 || w[0].StartsWith("#"))
+		{
+			return true;
+		}
+		float F(int i) => float.Parse(w[i], CultureInfo.InvariantCulture);
+		switch (w[0])
+		{
+			case "wait":
+				Wait(F(1));
+				return true;
+			case "tap":
+				Tap(F(1), F(2));
+				return true;
+			case "drag":
+				Drag(F(1), F(2), F(3), F(4));
+				return true;
+			case "tilt":
+				Input.acceleration = new Vector3(F(1), F(2), F(3));
+				return true;
+			case "screen":
+				PrintScreen(Console.Out);
+				return true;
+			case "prefs":
+				Console.WriteLine("PREFS");
+				foreach (KeyValuePair<string, object> pair in PlayerPrefs.All.OrderBy(p => p.Key, StringComparer.Ordinal))
+				{
+					Console.WriteLine("  " + pair.Key + " = " + Convert.ToString(pair.Value, CultureInfo.InvariantCulture));
+				}
+				return true;
+			case "seed":
+				UnityEngine.Random.seed = (int)F(1);
+				return true;
+		}
+		Console.WriteLine("unknown command: " + line);
+		return false;
+	}
+
+	public static void Run(TextReader input)
+	{
+		Boot();
+		string line;
+		while ((line = input.ReadLine()) != null)
+		{
+			Guard("command", () => Command(line));
+		}
+	}
+}

@@ -1,0 +1,10 @@
+// The level scenes: each area's loadName and "tutorial".
+using UnityEngine;
+
+public static partial class Scenes
+{
+	static void Level(string scene)
+	{
+		Common();
+	}
+}
