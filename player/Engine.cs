@@ -122,6 +122,7 @@ public static class Engine
 		Send("Update");
 		GUI.drawn.Clear();
 		Send("OnGUI");
+		GUI.EndFrame();
 		lastScreen = new List<GUI.Item>(GUI.drawn);
 		Object.ApplyPendingDestroys();
 		if (Application.pendingLevel != null)
@@ -258,18 +259,22 @@ public static class Engine
 	public static void PrintScreen(TextWriter o)
 	{
 		o.WriteLine("SCREEN");
-		GUI.Item? previous = null;
-		foreach (GUI.Item item in lastScreen)
+		for (int i = 0; i < lastScreen.Count; i++)
 		{
-			if (previous is GUI.Item p && p.text == item.text && p.style == item.style && Math.Abs(p.rect.x - item.rect.x) <= 4f && Math.Abs(p.rect.y - item.rect.y) <= 4f)
+			GUI.Item item = lastScreen[i];
+			if (i + 1 < lastScreen.Count && SameText(item, lastScreen[i + 1]))
 			{
 				continue;
 			}
-			previous = item;
 			Rect r = item.rect;
 			string text = item.text.Replace("\n", " / ");
 			o.WriteLine($"  {(item.button ? "BUTTON" : "BOX")} {r.x + r.width / 2:0},{r.y + r.height / 2:0} ({r.width:0}x{r.height:0}) {item.style}{(text.Length > 0 ? " \"" + text + "\"" : string.Empty)}{(item.alpha < 0.99f ? $" alpha {item.alpha:0.00}" : string.Empty)}");
 		}
+	}
+
+	static bool SameText(GUI.Item a, GUI.Item b)
+	{
+		return a.text == b.text && a.style == b.style && Math.Abs(a.rect.x - b.rect.x) <= 4f && Math.Abs(a.rect.y - b.rect.y) <= 4f;
 	}
 
 	/// <summary>Runs one typed command; false for one it does not know.</summary>

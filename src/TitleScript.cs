@@ -85,6 +85,15 @@ public class TitleScript : MonoBehaviour
 		cd.guiStyle = guiTapToStart;
 		cd.animateType = 1;
 		guiList.Add( cd );
+		// Trophy button in the bottom-right corner, below the band where a tap opens the map.
+		cd = new ClickDisplay();
+		cd.width = 180.2F;
+		cd.height = 180.2F;
+		cd.xPos = 1782;
+		cd.yPos = 1140;
+		cd.guiStyle = guiTrophies;
+		cd.callback = delegate() { TrophyScript.showPanel( true ); };
+		guiList.Add( cd );
 		cd = new ClickDisplay();
 		cd.width = 360F;
 		cd.height = 153.6F;

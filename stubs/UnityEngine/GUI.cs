@@ -1,5 +1,6 @@
 // Stand-in for the engine's immediate-mode GUI: Box and Button record what is drawn in the frame;
-// Button returns true in the frame where a tap is released inside its rect.
+// Button returns true in the frame where a tap is released inside its rect, for the topmost button
+// the tap was pressed on.
 using System;
 using System.Collections.Generic;
 
@@ -47,11 +48,29 @@ namespace UnityEngine
 			Record(rect, text, style, false);
 		}
 
+		/// <summary>The button the pointer was pressed on: the last drawn one under it.</summary>
+		static Item? pressed;
+
+		static Vector2 Pointer => new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
+
 		public static bool Button(Rect rect, string text, GUIStyle style)
 		{
 			Record(rect, text, style, true);
-			Vector3 m = Input.mousePosition;
-			return Input.GetMouseButtonUp(0) && rect.Contains(new Vector2(m.x, Screen.height - m.y));
+			Item item = drawn[drawn.Count - 1];
+			return Input.GetMouseButtonUp(0) && pressed is Item p && p.text == item.text && p.style == item.style && rect.Contains(Pointer);
+		}
+
+		/// <summary>Called by the player after the frame's OnGUI.</summary>
+		public static void EndFrame()
+		{
+			if (Input.GetMouseButtonDown(0))
+			{
+				pressed = drawn.FindLast(i => i.button && i.rect.Contains(Pointer));
+				if (!pressed.Value.button)
+				{
+					pressed = null;
+				}
+			}
 		}
 
 		static void Record(Rect rect, string text, GUIStyle style, bool button)
