@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+/// <summary>Starts the player afresh with the given stored prefs, runs typed commands and returns
+/// what it printed.</summary>
+static class Play
+{
+	public static string Run(string commands, params (string key, int value)[] prefs)
+	{
+		PlayerPrefs.DeleteAll();
+		foreach ((string key, int value) in prefs)
+		{
+			PlayerPrefs.SetInt(key, value);
+		}
+		return Capture(() =>
+		{
+			Engine.Boot();
+			Commands(commands);
+		});
+	}
+
+	public static string More(string commands)
+	{
+		return Capture(() => Commands(commands));
+	}
+
+	static void Commands(string commands)
+	{
+		foreach (string line in commands.Split('\n'))
+		{
+			Engine.Command(line);
+		}
+	}
+
+	static string Capture(Action action)
+	{
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		try
+		{
+			action();
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		Xunit.Assert.Empty(Engine.errors);
+		return output.ToString();
+	}
+
+	/// <summary>The text of what the last frame drew, one item a line.</summary>
+	public static string Screen()
+	{
+		StringWriter w = new StringWriter();
+		Engine.PrintScreen(w);
+		return w.ToString();
+	}
+
+	public static bool Shows(string style) => Engine.LastScreen.Any(i => i.style == style);
+
+	/// <summary>Boots to the title: the loader runs about five seconds.</summary>
+	public const string ToTitle = "wait 6";
+
+	/// <summary>From the title to the area map.</summary>
+	public const string ToMap = "wait 6\ntap 960 600\nwait 1.5";
+}
