@@ -10,7 +10,7 @@ public class PassringScript : MonoBehaviour
 	{
 		print("HIT Som");
 		// Matches by object name, so only a collider named exactly "Plane" counts.
-		if (coll.gameObject.name == "Plane")
+		if (coll.gameObject.name == "PaperPlane")
 		{
 			tracking = true;
 			PlaneScript planeScript = coll.gameObject.GetComponent("PlaneScript") as PlaneScript;
@@ -20,7 +20,7 @@ public class PassringScript : MonoBehaviour
 	
 	public virtual void OnTriggerExit(Collider coll)
 	{
-		if (coll.gameObject.name == "Plane")
+		if (coll.gameObject.name == "PaperPlane")
 		{
 			tracking = false;
 		}
