@@ -23,12 +23,32 @@ public static class Engine
 
 	static bool held;
 
-	/// <summary>Starts the game afresh on the first scene.</summary>
+	static List<(System.Reflection.FieldInfo, object)> initialStatics;
+
+	/// <summary>Starts the game afresh on the first scene, as a new process would: the scripts'
+	/// and the engine's static fields go back to the values they started with.</summary>
 	public static void Boot()
 	{
+		if (initialStatics == null)
+		{
+			initialStatics = new List<(System.Reflection.FieldInfo, object)>();
+			foreach (Type t in typeof(PlaneScript).Assembly.GetTypes().Concat(new[] { typeof(Time), typeof(GUI), typeof(Input) }))
+			{
+				foreach (System.Reflection.FieldInfo f in t.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+				{
+					if (!f.IsLiteral && !f.IsInitOnly)
+					{
+						initialStatics.Add((f, f.GetValue(null)));
+					}
+				}
+			}
+		}
+		foreach ((System.Reflection.FieldInfo f, object value) in initialStatics)
+		{
+			f.SetValue(null, value);
+		}
+		UnityEngine.Random.seed = 1;
 		errors.Clear();
-		OpenFeintManager.openFeint = null;
-		Time.timeScale = 1f;
 		Load("loader", true);
 	}
 

@@ -1,0 +1,179 @@
+using System.Collections;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class LevelTests
+{
+	static PlaneScript Plane => PlaneScript.self;
+
+	static TerrainScroll Terrain => TerrainScroll.self;
+
+	[Fact]
+	public void TheStartScreenShowsTargetsScaledByDifficultyAndATapBelowTheTopBandLaunches()
+	{
+		string output = Play.ToLevel(0, 3);
+		Assert.Contains("SCENE canyon", output);
+		string screen = Play.Screen();
+		Assert.Contains("mediumCenter \"750\"", screen);
+		Assert.Contains("mediumCenter \"2250\"", screen);
+		Assert.Contains("mediumCenter \"3750\"", screen);
+		Assert.Contains("ONLINE dashboard: leaderboard canyon_hard", Play.More("tap 367 134"));
+		Assert.True(Plane.startPause);
+		Assert.DoesNotContain("auLaunch", Play.More("tap 960 300"));
+		Assert.Contains("SOUND auLaunch pitch 2", Play.More(Play.Launch));
+		Assert.False(Plane.startPause);
+	}
+
+	[Fact]
+	public void TiltSteersThePlaneWithinItsBoundsMilesGrowAndTheHudShowsScoreAndCombo()
+	{
+		Play.ToLevel(1, 1, "tilt 0 0 -1\n" + Play.Launch + "\ntilt 0 -1 -0.3\nwait 3");
+		Assert.Equal(6f, Plane.planePos.x, 2);
+		Play.More("tilt 0 1 -0.3\nwait 3");
+		Assert.Equal(-6f, Plane.planePos.x, 2);
+		Assert.InRange(Plane.transform.position.y, 1f, 5f);
+		Assert.True(Plane.miles > 0.5f);
+		// difficulty 1, speedInc 1: 4 + 1.5 + 1 + miles * 4 * 0.02
+		Assert.Equal(6.5f + Plane.miles * 0.08f, Plane.speed, 2);
+		string screen = Play.Screen();
+		Assert.Contains("mediumLeft \"" + Plane.score + "\"", screen);
+		Assert.Contains("mediumLeft \"" + Plane.combo + "\"", screen);
+	}
+
+	[Fact]
+	public void TerrainPiecesComeFromThePoolsAndGoBackBehindThePlane()
+	{
+		Play.ToLevel(0, 1, Play.Launch);
+		// boost mode with no boost time left: normal speed, obstacles ignored
+		Plane.bonusMode = "boost";
+		Play.More("wait 5");
+		Assert.NotEmpty(Terrain.objectsActive);
+		ObjectScript piece = (ObjectScript)Terrain.objectsActive[0];
+		ArrayList pool = (ArrayList)Terrain.objectsCacheHash[piece.cacheName];
+		Assert.DoesNotContain(piece, pool.Cast<object>());
+		Play.More("wait 6");
+		Assert.Contains(piece, pool.Cast<object>());
+		Assert.False(piece.gameObject.active);
+	}
+
+	[Fact]
+	public void StarsInARowRaiseTheComboAndAMissedStarResetsIt()
+	{
+		Play.ToLevel(0, 1, Play.Launch + "\nwait 3");
+		int combo = Plane.combo;
+		int score = Plane.score;
+		Pick("star");
+		Pick("star");
+		Assert.Equal(combo + 2, Plane.combo);
+		Assert.Equal(score + 10 * combo + 10 * (combo + 1), Plane.score);
+		BonusScript missed = Terrain.AddBonus("star");
+		missed.transform.position = new Vector3(5f, 9f, Plane.transform.position.z + 2f);
+		Assert.Contains("SOUND auComboReset", Play.More("wait 1"));
+		Assert.Equal(1, Plane.combo);
+	}
+
+	/// <summary>Puts a pooled pick-up just ahead of the plane, where the next step meets it.</summary>
+	static string Pick(string pool)
+	{
+		BonusScript b = Terrain.AddBonus(pool);
+		b.transform.position = Plane.transform.position + new Vector3(0f, 0f, 0.5f);
+		return Play.More("wait 0.1");
+	}
+
+	/// <summary>Runs frames until the condition holds; false when it never did in that time.</summary>
+	static bool WaitUntil(System.Func<bool> condition, float seconds)
+	{
+		for (float t = 0f; t < seconds && !condition(); t += 0.1f)
+		{
+			Play.More("wait 0.1");
+		}
+		return condition();
+	}
+
+	[Fact]
+	public void AMegastarScoresAHundredTimesTheComboAndABoostDoublesTheSpeedForItsTime()
+	{
+		Play.ToLevel(0, 2, Play.Launch + "\nwait 1");
+		Plane.combo = 5;
+		int score = Plane.score;
+		Assert.Contains("SOUND auMegastar", Pick("superstar"));
+		Assert.Equal(score + 500, Plane.score);
+		Assert.Equal(6, Plane.combo);
+		Assert.Contains("guiMegastar", Play.More("wait 0.5") + Play.Screen());
+
+		Assert.Contains("SOUND auBoost", Pick("boost"));
+		Assert.Equal("boost", Plane.bonusMode);
+		Play.More("wait 0.5");
+		// difficulty 2: (4 + 3 + 1 + miles * 3 * 0.02) doubled
+		Assert.Equal(2f * (8f + Plane.miles * 0.06f), Plane.speed, 2);
+		Play.More("wait 3");
+		Assert.Contains("guiBoost", Play.Screen());
+		Assert.True(WaitUntil(() => Plane.bonusMode == "none", 6f));
+		Assert.False(Plane.gameOver);
+	}
+
+	[Fact]
+	public void AStormDarkensTheSkyAUnicornClimbsToStratoAndAShuttleToSpace()
+	{
+		Play.ToLevel(0, 2, Play.Launch + "\nwait 1");
+		Pick("storm");
+		Assert.Equal(15f, Plane.stormTimer);
+		Play.More("wait 1.5");
+		Assert.True(Plane.stormSky.renderer.enabled);
+
+		Assert.Contains("SOUND auSpace", Pick("strato"));
+		Assert.Equal("strato", Plane.bonusMode);
+		Play.More("wait 1");
+		Assert.Contains("guiUnicorn", Play.Screen());
+		Play.More("wait 2");
+		Assert.Equal(40f, Plane.zeroHeight);
+		Assert.True(WaitUntil(() => Plane.bonusMode == "none", 20f));
+		Assert.Equal(2f, Plane.zeroHeight);
+
+		Assert.Contains("SOUND auSpace", Pick("space"));
+		Assert.Equal("space", Plane.bonusMode);
+		Play.More("wait 4");
+		Assert.Equal(90f, Plane.zeroHeight);
+		Assert.True(Plane.spaceSky.renderer.enabled && Plane.gamePlanet.renderer.enabled);
+		Assert.True(WaitUntil(() => Plane.bonusMode == "none", 30f));
+	}
+
+	[Fact]
+	public void ABombIsHeldUntilATapAndAHitScoresFiveHundredAndScattersStars()
+	{
+		Play.ToLevel(0, 1, Play.Launch + "\nwait 1");
+		Assert.Contains("SOUND auBomb", Pick("bomb"));
+		GameObject bomb = Plane.bombInstance;
+		Assert.True(bomb.GetComponent<BombScript>().holding);
+		Play.More("wait 1");
+		Assert.Same(Plane.transform, bomb.transform.parent);
+		ObjectScript target = Terrain.AddObject(1, 1, 1);
+		target.transform.position = new Vector3(0f, 2f, Plane.transform.position.z + 5f);
+		int score = Plane.score;
+		int stars = Terrain.bonusesActive.Count;
+		string output = Play.More("tap 960 600\nwait 1");
+		Assert.Contains("SOUND auBombHit", output);
+		Assert.True(Plane.score >= score + 500);
+		Assert.Equal(1, Plane.ach_bombhits);
+		Assert.True(target.blownUp);
+		Assert.True(bomb == null);
+	}
+
+	[Fact]
+	public void AMagnetFromTheBonusHolderPullsStarsIn()
+	{
+		Play.ToLevel(0, 1, Play.Launch + "\nwait 1");
+		GameObject magnet = (GameObject)Object.Instantiate(BonusHolder.self.pfStatic, Plane.transform.position + new Vector3(0f, 0f, 0.5f), Quaternion.identity);
+		Assert.Contains("SOUND auMagnet", Play.More("wait 0.1"));
+		Assert.Equal("static", Plane.bonusMode);
+		BonusScript star = Terrain.AddBonus("star");
+		star.transform.position = Plane.transform.position + new Vector3(4f, 3f, 10f);
+		Play.More("wait 0.1");
+		Assert.True(star.staticAttract);
+		Vector2 before = star.transform.position - Plane.transform.position;
+		Play.More("wait 0.2");
+		Vector2 after = star.transform.position - Plane.transform.position;
+		Assert.True(after.magnitude < before.magnitude * 0.9f);
+	}
+}
