@@ -67,14 +67,17 @@ static class Play
 	/// <summary>From the title to the area map.</summary>
 	public const string ToMap = "wait 6\ntap 960 600\nwait 1.5";
 
+	public static readonly string[] AreaNames = { "CANYON TOWN", "SAPPHIRE COAST", "FABLE FOREST", "CAPITAL CITY", "MAGMA MINES" };
+
 	static readonly float[] difficultyButtonY = { 0f, 300f, 525f, 750f, 975f };
 
-	/// <summary>Boots, opens the map on an area (all areas open, tutorial done) and taps the
+	/// <summary>Boots, opens the map on an area (that area open, tutorial done) and taps the
 	/// difficulty's button, then waits on the level's start screen.</summary>
 	public static string ToLevel(int area, int difficulty, string more = "", params (string key, int value)[] prefs)
 	{
-		(string, int)[] all = { ("tutorial", 1), ("planetselection", area), ("lockarea_FABLE FOREST", 1), ("lockarea_CAPITAL CITY", 1), ("lockarea_MAGMA MINES", 1) };
-		return Run(ToMap + "\ntap 960 600\nwait 2.5\ntap 960 " + difficultyButtonY[difficulty] + "\nwait 2\n" + more, all.Concat(prefs).ToArray());
+		(string, int)[] all = { ("tutorial", 1), ("lockarea_" + AreaNames[area], 1) };
+		string swipes = string.Concat(Enumerable.Repeat("\ndrag 700 600 1200 600\nwait 0.5", area));
+		return Run(ToMap + swipes + "\nwait 1\ntap 960 600\nwait 2.5\ntap 960 " + difficultyButtonY[difficulty] + "\nwait 2\n" + more, all.Concat(prefs).ToArray());
 	}
 
 	/// <summary>Taps the start screen below its top band: the run begins.</summary>
