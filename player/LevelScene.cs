@@ -175,7 +175,6 @@ public static partial class Scenes
 		GameOverScript gos = Add<GameOverScript>(Obj("GameOverScript"));
 		GameStartScript start = Add<GameStartScript>(Obj("GameStartScript"));
 		CalloutScript callout = Add<CalloutScript>(Obj("CalloutScript"));
-		PlaneGUIScript gui = Add<PlaneGUIScript>(Obj("PlaneGUIScript"));
 
 		GameObject plane = Obj("PaperPlane", null, new Vector3(0f, 2f, 0f));
 		plane.transform.localScale = new Vector3(1f, 0.3f, 1f);
@@ -183,6 +182,9 @@ public static partial class Scenes
 		plane.AddComponent<ConstantForce>();
 		plane.AddComponent<BoxCollider>();
 		PlaneScript ps = Add<PlaneScript>(plane);
+		// The HUD wakes after the plane: the plane's reset starts the tutorial at step 0 and the
+		// HUD's setup then holds it two seconds before the first text.
+		PlaneGUIScript gui = Add<PlaneGUIScript>(Obj("PlaneGUIScript"));
 		ps.tutorial = tutorial;
 		ps.cam = cam;
 		ps.gos = gos;
