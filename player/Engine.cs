@@ -275,10 +275,15 @@ public static class Engine
 
 	public static List<GUI.Item> LastScreen => lastScreen;
 
-	/// <summary>The GUI items of the last frame; an outline's copies print once.</summary>
+	/// <summary>What the camera sees, then the GUI items of the last frame (an outline's copies
+	/// print once).</summary>
 	public static void PrintScreen(TextWriter o)
 	{
 		o.WriteLine("SCREEN");
+		foreach ((string name, Vector3 p) in View())
+		{
+			o.WriteLine($"  VIEW {name} {p.x:0},{p.y:0} distance {p.z:0.0}");
+		}
 		for (int i = 0; i < lastScreen.Count; i++)
 		{
 			GUI.Item item = lastScreen[i];
@@ -290,6 +295,31 @@ public static class Engine
 			string text = item.text.Replace("\n", " / ");
 			o.WriteLine($"  {(item.button ? "BUTTON" : "BOX")} {r.x + r.width / 2:0},{r.y + r.height / 2:0} ({r.width:0}x{r.height:0}) {item.style}{(text.Length > 0 ? " \"" + text + "\"" : string.Empty)}{(item.alpha < 0.99f ? $" alpha {item.alpha:0.00}" : string.Empty)}");
 		}
+	}
+
+	/// <summary>What the main camera sees: the nearest objects with an enabled renderer in front of
+	/// it, by root name, at their screen position (from the top-left).</summary>
+	public static List<(string name, Vector3 screen)> View()
+	{
+		List<(string, Vector3)> seen = new List<(string, Vector3)>();
+		GameObject camObj = GameObject.Find("Main Camera");
+		Camera cam = camObj == null ? null : camObj.camera;
+		if (cam == null)
+		{
+			return seen;
+		}
+		HashSet<string> roots = new HashSet<string>();
+		foreach ((Renderer r, Vector3 p) in GameObject.all.Where(g => g.active && g.renderer != null && g.renderer.enabled)
+			.Select(g => (g.renderer, cam.WorldToScreenPoint(g.transform.position)))
+			.Where(x => x.Item2.z > 0f && x.Item2.z < cam.farClipPlane && x.Item2.x >= 0f && x.Item2.x <= UnityEngine.Screen.width && x.Item2.y >= 0f && x.Item2.y <= UnityEngine.Screen.height)
+			.OrderBy(x => x.Item2.z))
+		{
+			if (roots.Add(r.transform.root.name) && roots.Count <= 12)
+			{
+				seen.Add((r.transform.root.name, new Vector3(p.x, UnityEngine.Screen.height - p.y, p.z)));
+			}
+		}
+		return seen;
 	}
 
 	static bool SameText(GUI.Item a, GUI.Item b)

@@ -20,12 +20,13 @@ public static partial class Scenes
 	/// <summary>The challenge movers for zone 3, four an area in turn.</summary>
 	static readonly Type[] challengeMovers = { typeof(ChalRingMover), typeof(ChalRingRotatorMover), typeof(ChalRingSpinnerMover), typeof(ChalSnakeMover), typeof(ChalCupsMover), typeof(FirstRingMover), typeof(ThreeRingMover), typeof(PassMover) };
 
-	/// <summary>Fills a component's unset object fields with placeholder children.</summary>
-	static void Fill(Component c)
+	/// <summary>Fills a component's unset object fields, but those it names to skip, with
+	/// placeholder children.</summary>
+	static void Fill(Component c, params string[] skip)
 	{
 		foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 		{
-			if (f.GetValue(c) != null)
+			if (f.GetValue(c) != null || Array.IndexOf(skip, f.Name) >= 0)
 			{
 				continue;
 			}
@@ -63,13 +64,13 @@ public static partial class Scenes
 	/// star placements where it carries stars, and its mover.</summary>
 	static GameObject Piece(string name, Type mover, bool stars)
 	{
-		GameObject root = Obj(name);
+		GameObject root = Obj(mover.Name);
 		ObjectScript os = Add<ObjectScript>(root);
 		GameObject body = Model("body", root.transform, new Vector3(0f, 2f, 0f));
 		body.transform.localScale = new Vector3(2f, 2f, 1f);
 		ObjectRendererProxy proxy = Add<ObjectRendererProxy>(body);
 		proxy.os = os;
-		body.AddComponent<MeshCollider>().mesh = new Mesh { name = name };
+		body.AddComponent<MeshCollider>().mesh = new Mesh { name = mover.Name };
 		if (stars)
 		{
 			StarPlaceChooseer chooser = Add<StarPlaceChooseer>(root);
@@ -216,7 +217,8 @@ public static partial class Scenes
 		ps.pfShuttle = Unicorn("Shuttle", true, 0);
 		ps.pfShuttleSecondary = Unicorn("ShuttleSecondary", true, 1);
 		ps.pfGOBurst = Prefab(Model("GameOverBurst"));
-		Fill(ps);
+		// bombInstance is the bomb being held: none at the start.
+		Fill(ps, "bombInstance");
 		cam.ps = ps;
 		gos.ps = ps;
 		gos.bg = Model("gameOverBg");
