@@ -19,6 +19,9 @@ public static class Engine
 
 	static List<GUI.Item> lastScreen = new List<GUI.Item>();
 
+	/// <summary>The camera's view of a frame that ended in a scene switch.</summary>
+	static List<(string name, Vector3 screen)> lastView;
+
 	static Vector3 pointer;
 
 	static bool held;
@@ -125,7 +128,8 @@ public static class Engine
 		}
 	}
 
-	/// <summary>One frame: Start, FixedUpdate and triggers, Update, OnGUI, Destroys, LoadLevel.</summary>
+	/// <summary>One frame: Start, FixedUpdate and triggers, Update, OnGUI (an event pass when the
+	/// pointer went down or up, then the repaint), Destroys, LoadLevel.</summary>
 	public static void Frame()
 	{
 		Time.Advance(FrameTime);
@@ -140,10 +144,18 @@ public static class Engine
 			Guard("physics", Triggers);
 		}
 		Send("Update");
+		if (Input.GetMouseButtonDown(0) || Input.GetMouseButtonUp(0))
+		{
+			GUI.drawn.Clear();
+			GUI.eventPass = true;
+			Send("OnGUI");
+			GUI.eventPass = false;
+			GUI.EndFrame();
+		}
 		GUI.drawn.Clear();
 		Send("OnGUI");
-		GUI.EndFrame();
 		lastScreen = new List<GUI.Item>(GUI.drawn);
+		lastView = Application.pendingLevel != null ? View() : null;
 		Object.ApplyPendingDestroys();
 		if (Application.pendingLevel != null)
 		{
@@ -280,7 +292,7 @@ public static class Engine
 	public static void PrintScreen(TextWriter o)
 	{
 		o.WriteLine("SCREEN");
-		foreach ((string name, Vector3 p) in View())
+		foreach ((string name, Vector3 p) in lastView ?? View())
 		{
 			o.WriteLine($"  VIEW {name} {p.x:0},{p.y:0} distance {p.z:0.0}");
 		}

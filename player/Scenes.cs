@@ -121,7 +121,13 @@ public static partial class Scenes
 		planetCam.ps = ps;
 		ps.bg = Model("bg");
 		ps.candy = Model("candy");
+		Add<CandyWrapScript>(ps.candy);
 		ps.shuttleCock = Model("shuttleCock", null, new Vector3(0f, 1.8f, 0f));
+		Add<ShuttleIntroScript>(ps.shuttleCock);
+		for (int i = 0; i < 3; i++)
+		{
+			Add<StarIntroScript>(Obj("stars" + i)).transform.localScale = new Vector3(3f + i, 3f + i, 3f + i);
+		}
 
 		TitleScript title = Add<TitleScript>(Obj("TitleScript"));
 		title.ps = ps;

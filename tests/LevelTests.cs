@@ -26,6 +26,22 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void OptionsInALevelPauseItCalibrateTheTiltAndGoBackToTheMap()
+	{
+		Play.ToLevel(0, 1, Play.Launch + "\nwait 1\ntap 1782 135\nwait 0.5");
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Contains("BUTTON 1500,900 (600x128) smallLeft \"CALIBRATE\"", Play.Screen());
+		Assert.Contains("guiBackToMap", Play.Screen());
+		Assert.NotEqual(-9999f, Plane.sxoffset);
+		Play.More("tap 1500 900");
+		Assert.Contains("smallLeft \"DONE\"", Play.Screen());
+		Assert.Equal(-9999f, Plane.sxoffset);
+		Assert.Contains("SCENE planet", Play.More("tap 367 1170\nwait 1"));
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal("level", PlanetScript.self.mode);
+	}
+
+	[Fact]
 	public void TiltSteersThePlaneWithinItsBoundsMilesGrowAndTheHudShowsScoreAndCombo()
 	{
 		Play.ToLevel(1, 1, "tilt 0 0 -1\n" + Play.Launch + "\ntilt 0 -1 -0.3\nwait 3");

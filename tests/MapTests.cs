@@ -71,6 +71,7 @@ public class MapTests
 	public void ADifficultyButtonShowsTheLoadingScreenAndLoadsTheAreaAtThatDifficulty()
 	{
 		string output = Play.Run(Play.ToMap + "\ndrag 700 600 1200 600\nwait 1\ntap 960 600\nwait 2\ntap 960 525", ("tutorial", 1));
+		Assert.Contains("smallCenter \"LOADING...", Play.Screen());
 		Assert.Contains("SOUND auMenuStart", output);
 		Assert.Contains("SCENE sapphire", output);
 		Assert.Equal(2, PlanetScript.currentDifficulty);

@@ -20,6 +20,9 @@ public class PlaneSelectTests
 		Assert.Contains("mediumCenter \"DRAGON\"", Play.Screen());
 		Play.More("tap 1686 1170\nwait 0.5");
 		Assert.Equal("level", PlanetScript.self.mode);
+		// the level builds the selected plane
+		Assert.Contains("PLANE TYPE2", Play.More("tap 960 600\nwait 2\ntap 700 855\nwait 2\ntap 960 300\nwait 1"));
+		Assert.Equal("plane2", PlaneScript.self.selfMesh2.transform.GetChild(0).name);
 	}
 
 	[Fact]

@@ -50,8 +50,9 @@ public class ResultsTests
 		Assert.Contains("largeLeft \"" + score + "\"", screen);
 		Assert.Contains("smallLeft \"" + score + "\"", screen);
 
-		string map = Play.More("tap 460 1180\nwait 2");
-		Assert.Contains("SCENE planet", map);
+		Assert.Contains("SCENE planet", Play.More("tap 460 1180"));
+		Assert.Contains("LOADING...", Play.Screen());
+		Play.More("wait 2");
 		Assert.False(((LevelScript)PlanetScript.self.levelList[2]).locked);
 		Play.More("tap 960 600\nwait 2.5");
 		Assert.Contains("guiMedalBronze", Play.Screen());

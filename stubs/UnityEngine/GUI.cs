@@ -1,6 +1,6 @@
 // Stand-in for the engine's immediate-mode GUI: Box and Button record what is drawn in the frame;
 // Button returns true in the frame where a tap is released inside its rect, for the topmost button
-// the tap was pressed on.
+// the tap was pressed on, in the pass that handles the input event (the repaint pass follows).
 using System;
 using System.Collections.Generic;
 
@@ -40,6 +40,9 @@ namespace UnityEngine
 
 		public static int depth;
 
+		/// <summary>Set by the player while OnGUI handles a frame's mouse event.</summary>
+		public static bool eventPass;
+
 		/// <summary>What was drawn since the player last cleared it.</summary>
 		public static List<Item> drawn = new List<Item>();
 
@@ -57,7 +60,7 @@ namespace UnityEngine
 		{
 			Record(rect, text, style, true);
 			Item item = drawn[drawn.Count - 1];
-			return Input.GetMouseButtonUp(0) && pressed is Item p && p.text == item.text && p.style == item.style && rect.Contains(Pointer);
+			return eventPass && Input.GetMouseButtonUp(0) && pressed is Item p && p.text == item.text && p.style == item.style && rect.Contains(Pointer);
 		}
 
 		/// <summary>Called by the player after the frame's OnGUI.</summary>
