@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -22,7 +23,7 @@ public class PlaneSelectTests
 		Assert.Equal("level", PlanetScript.self.mode);
 		// the level builds the selected plane
 		Assert.Contains("PLANE TYPE2", Play.More("tap 960 600\nwait 2\ntap 700 855\nwait 2\ntap 960 300\nwait 1"));
-		Assert.Equal("plane2", PlaneScript.self.selfMesh2.transform.GetChild(0).name);
+		Assert.Equal("plane2", PlaneScript.self.selfMesh2.transform.Cast<Transform>().Single().name);
 	}
 
 	[Fact]

@@ -12,17 +12,13 @@ namespace UnityEngine
 
 		public bool loop;
 
-		public bool isPlaying;
-
 		public void Play()
 		{
-			isPlaying = true;
 			Console.WriteLine($"SOUND {name} pitch {pitch:0.##} volume {volume:0.##}");
 		}
 
 		public void Stop()
 		{
-			isPlaying = false;
 			Console.WriteLine($"SOUND STOP {name}");
 		}
 	}

@@ -125,10 +125,6 @@ namespace UnityEngine
 
 		public ConstantForce constantForce => GetComponent<ConstantForce>();
 
-		public AudioSource audio => GetComponent<AudioSource>();
-
-		public ParticleEmitter particleEmitter => GetComponent<ParticleEmitter>();
-
 		/// <summary>Takes this hierarchy out of the scene, as an asset that Instantiate copies.</summary>
 		public GameObject MakePrefab()
 		{
@@ -200,10 +196,6 @@ namespace UnityEngine
 		public Collider collider => gameObject.collider;
 
 		public ConstantForce constantForce => gameObject.constantForce;
-
-		public AudioSource audio => gameObject.audio;
-
-		public ParticleEmitter particleEmitter => gameObject.particleEmitter;
 
 		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 

@@ -133,12 +133,6 @@ namespace UnityEngine
 			return original is Component ? map[original] : copy;
 		}
 
-		public static Object Instantiate(Object original)
-		{
-			Transform t = original is Component c ? c.transform : ((GameObject)original).transform;
-			return Instantiate(original, t.position, t.rotation);
-		}
-
 		static GameObject CopyHierarchy(GameObject source, Transform parent, Dictionary<Object, Object> map)
 		{
 			GameObject copy = new GameObject(source.name);

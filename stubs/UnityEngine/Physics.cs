@@ -6,12 +6,10 @@ namespace UnityEngine
 {
 	public class Collider : Component
 	{
-		public bool enabled = true;
-
 		public bool isTrigger;
 
 		/// <summary>Whether it takes part: a MeshCollider only while its mesh is set.</summary>
-		public virtual bool Solid => enabled && Live;
+		public virtual bool Solid => Live;
 
 		/// <summary>World-space box: centre and half sizes from the transform.</summary>
 		public void Box(out Vector3 min, out Vector3 max)
@@ -59,15 +57,11 @@ namespace UnityEngine
 	public class Collision
 	{
 		public Collider collider;
-
-		public GameObject gameObject => collider.gameObject;
 	}
 
 	public struct RaycastHit
 	{
 		public Collider collider;
-
-		public float distance;
 	}
 
 	public static class Physics
@@ -93,7 +87,6 @@ namespace UnityEngine
 					{
 						best = near;
 						hit.collider = col;
-						hit.distance = near;
 					}
 				}
 			}

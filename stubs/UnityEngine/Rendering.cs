@@ -68,7 +68,5 @@ namespace UnityEngine
 	public class ParticleEmitter : Component
 	{
 		public bool emit = true;
-
-		public bool enabled = true;
 	}
 }

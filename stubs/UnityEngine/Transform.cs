@@ -46,10 +46,6 @@ namespace UnityEngine
 
 		public Transform root => parentTransform == null ? this : parentTransform.root;
 
-		public int childCount => children.Count;
-
-		public Transform GetChild(int i) => children[i];
-
 		public Vector3 position
 		{
 			get { return parentTransform == null ? localPosition : parentTransform.TransformPoint(localPosition); }
@@ -64,23 +60,7 @@ namespace UnityEngine
 
 		public Vector3 lossyScale => parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale);
 
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
-		}
-
-		public Vector3 localEulerAngles
-		{
-			get { return localRotation.eulerAngles; }
-			set { localRotation = Quaternion.Euler(value); }
-		}
-
 		public Vector3 forward => rotation * Vector3.forward;
-
-		public Vector3 right => rotation * Vector3.right;
-
-		public Vector3 up => rotation * Vector3.up;
 
 		public Vector3 TransformPoint(Vector3 p)
 		{
@@ -92,11 +72,6 @@ namespace UnityEngine
 			Vector3 s = lossyScale;
 			Vector3 local = Quaternion.Inverse(rotation) * (p - position);
 			return new Vector3(s.x == 0f ? 0f : local.x / s.x, s.y == 0f ? 0f : local.y / s.y, s.z == 0f ? 0f : local.z / s.z);
-		}
-
-		public Transform Find(string childName)
-		{
-			return children.Find(c => c.name == childName);
 		}
 
 		public IEnumerator GetEnumerator()
