@@ -162,8 +162,6 @@ public static partial class Scenes
 		return go.MakePrefab();
 	}
 
-	static GameObject Prefab(GameObject go) => go.MakePrefab();
-
 	static void Level(string scene)
 	{
 		bool tutorial = scene == "tutorial";
@@ -202,21 +200,21 @@ public static partial class Scenes
 		ps.flareObject = Model("flareObject", null, new Vector3(0f, 20f, 200f));
 		for (int i = 1; i <= 7; i++)
 		{
-			typeof(PlaneScript).GetField("plane" + i + "Prefab").SetValue(ps, Prefab(Model("plane" + i)));
+			typeof(PlaneScript).GetField("plane" + i + "Prefab").SetValue(ps, Model("plane" + i).MakePrefab());
 		}
 		GameObject burst = Model("StarBurst");
 		Add<StarBurst>(burst).irenderer = burst.GetComponent<MeshRenderer>();
-		ps.pfStarBurst = Prefab(burst);
+		ps.pfStarBurst = burst.MakePrefab();
 		GameObject bomb = Model("Bomb");
 		bomb.AddComponent<Rigidbody>();
 		Obj("bombCollider", bomb.transform, new Vector3(0f, -1f, 1.5f)).AddComponent<BoxCollider>().isTrigger = true;
-		Add<BombScript>(bomb).pfExplosion = Prefab(Model("Explosion"));
-		ps.bombPrefab = Prefab(bomb);
+		Add<BombScript>(bomb).pfExplosion = Model("Explosion").MakePrefab();
+		ps.bombPrefab = bomb.MakePrefab();
 		ps.pfUnicorn = Unicorn("Unicorn", false, 0);
 		ps.pfUnicornSecondary = Unicorn("UnicornSecondary", false, 1);
 		ps.pfShuttle = Unicorn("Shuttle", true, 0);
 		ps.pfShuttleSecondary = Unicorn("ShuttleSecondary", true, 1);
-		ps.pfGOBurst = Prefab(Model("GameOverBurst"));
+		ps.pfGOBurst = Model("GameOverBurst").MakePrefab();
 		// bombInstance is the bomb being held: none at the start.
 		Fill(ps, "bombInstance");
 		cam.ps = ps;
@@ -278,7 +276,7 @@ public static partial class Scenes
 		holder.pfBoost = ts.pfBoost;
 		holder.pfMegastar = ts.pfSuperStar;
 		holder.pfStatic = Bonus("magnet", 10, ps, ts);
-		holder.pfStarPlacer = Prefab(Obj("StarPlacer"));
+		holder.pfStarPlacer = Obj("StarPlacer").MakePrefab();
 
 		Add<OptionsScript>(Obj("OptionsScript"));
 	}
@@ -296,14 +294,10 @@ public static partial class Scenes
 			meteor.AddComponent<Rigidbody>();
 			meteor.AddComponent<BoxCollider>();
 			Add<MeteorScript>(meteor);
-			u.pfMeteor = Prefab(meteor);
+			u.pfMeteor = meteor.MakePrefab();
 		}
-		else
-		{
-			Fill(u);
-		}
-		u.pfMeteor = shuttle ? u.pfMeteor : null;
-		u.rend = go.GetComponent<MeshRenderer>();
-		return Prefab(go);
+		// The unicorn's star, trail and legs; only the shuttle has meteors.
+		Fill(u, "pfMeteor");
+		return go.MakePrefab();
 	}
 }
