@@ -65,6 +65,10 @@ public class LevelTests
 		Plane.bonusMode = "boost";
 		Play.More("wait 5");
 		Assert.NotEmpty(Terrain.objectsActive);
+		// a woken piece with star placements hands out a pick-up from the bonus pools
+		int bonuses = Terrain.bonusesActive.Count;
+		Terrain.AddObject(1, 1, 1);
+		Assert.Equal(bonuses + 1, Terrain.bonusesActive.Count);
 		ObjectScript piece = (ObjectScript)Terrain.objectsActive[0];
 		ArrayList pool = (ArrayList)Terrain.objectsCacheHash[piece.cacheName];
 		Assert.DoesNotContain(piece, pool.Cast<object>());
@@ -88,6 +92,8 @@ public class LevelTests
 		Assert.Contains("SOUND auComboReset", Play.More("wait 1"));
 		Assert.Equal(1, Plane.combo);
 	}
+
+	static Mesh Trail() => Plane.tailMesh.GetComponent<MeshFilter>().mesh;
 
 	/// <summary>Puts a pooled pick-up just ahead of the plane, where the next step meets it.</summary>
 	static string Pick(string pool)
@@ -116,10 +122,12 @@ public class LevelTests
 		Assert.Contains("SOUND auMegastar", Pick("superstar"));
 		Assert.Equal(score + 500, Plane.score);
 		Assert.Equal(6, Plane.combo);
+		Assert.Same(Plane.meshTail5, Trail());
 		Assert.Contains("guiMegastar", Play.More("wait 0.5") + Play.Screen());
 
 		Assert.Contains("SOUND auBoost", Pick("boost"));
 		Assert.Equal("boost", Plane.bonusMode);
+		Assert.Same(Plane.meshTail3, Trail());
 		Play.More("wait 0.5");
 		// difficulty 2: (4 + 3 + 1 + miles * 3 * 0.02) doubled
 		Assert.Equal(2f * (8f + Plane.miles * 0.06f), Plane.speed, 2);
@@ -140,6 +148,7 @@ public class LevelTests
 
 		Assert.Contains("SOUND auSpace", Pick("strato"));
 		Assert.Equal("strato", Plane.bonusMode);
+		Assert.Same(Plane.meshTail2, Trail());
 		Play.More("wait 1");
 		Assert.Contains("guiUnicorn", Play.Screen());
 		Play.More("wait 2");
@@ -183,6 +192,7 @@ public class LevelTests
 		GameObject magnet = (GameObject)Object.Instantiate(BonusHolder.self.pfStatic, Plane.transform.position + new Vector3(0f, 0f, 0.5f), Quaternion.identity);
 		Assert.Contains("SOUND auMagnet", Play.More("wait 0.1"));
 		Assert.Equal("static", Plane.bonusMode);
+		Assert.Same(Plane.meshTail4, Trail());
 		BonusScript star = Terrain.AddBonus("star");
 		star.transform.position = Plane.transform.position + new Vector3(4f, 3f, 10f);
 		Play.More("wait 0.1");
