@@ -99,7 +99,11 @@ public static partial class Scenes
 		PlanetCamScript planetCam = camObj.AddComponent<PlanetCamScript>();
 
 		GameObject globe = Obj("Planet");
-		Obj("GlobeCollider", globe.transform).AddComponent<BoxCollider>().transform.localScale = new Vector3(2f, 2f, 2f);
+		// The globe's model; its box is the cube inside the sphere, so markers round the back are
+		// behind it and those in front are not.
+		GameObject globeModel = Model("Globe", globe.transform);
+		globeModel.transform.localScale = new Vector3(2f, 2f, 2f);
+		globeModel.AddComponent<BoxCollider>();
 		for (int i = 0; i < areaNames.Length; i++)
 		{
 			float angle = i * 72f * Mathf.PI / 180f;
@@ -119,8 +123,8 @@ public static partial class Scenes
 
 		PlanetScript ps = Add<PlanetScript>(globe);
 		planetCam.ps = ps;
-		ps.bg = Model("bg");
-		ps.candy = Model("candy");
+		ps.bg = Model("bg", null, new Vector3(0f, 0f, 20f));
+		ps.candy = Model("candy", null, new Vector3(0f, 0f, 19f));
 		Add<CandyWrapScript>(ps.candy);
 		ps.shuttleCock = Model("shuttleCock", null, new Vector3(0f, 1.8f, 0f));
 		Add<ShuttleIntroScript>(ps.shuttleCock);
