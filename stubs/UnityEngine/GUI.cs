@@ -63,16 +63,14 @@ namespace UnityEngine
 			return eventPass && Input.GetMouseButtonUp(0) && pressed is Item p && p.text == item.text && p.style == item.style && rect.Contains(Pointer);
 		}
 
-		/// <summary>Called by the player after the frame's OnGUI.</summary>
+		/// <summary>Called by the player after OnGUI's event pass: a press takes the last drawn
+		/// button under the pointer.</summary>
 		public static void EndFrame()
 		{
 			if (Input.GetMouseButtonDown(0))
 			{
-				pressed = drawn.FindLast(i => i.button && i.rect.Contains(Pointer));
-				if (!pressed.Value.button)
-				{
-					pressed = null;
-				}
+				int i = drawn.FindLastIndex(item => item.button && item.rect.Contains(Pointer));
+				pressed = i < 0 ? (Item?)null : drawn[i];
 			}
 		}
 

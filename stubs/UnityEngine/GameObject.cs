@@ -22,10 +22,6 @@ namespace UnityEngine
 
 		bool activeSelf = true;
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -36,8 +32,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform => (Transform)components[0];
-
-		public GameObject gameObject => this;
 
 		/// <summary>Active when it and all its parents are active.</summary>
 		public bool active
