@@ -101,21 +101,10 @@ public static class Engine
 		}
 	}
 
-	static List<Component> Scripts()
-	{
-		List<Component> list = new List<Component>();
-		foreach (GameObject go in GameObject.all.ToArray())
-		{
-			foreach (Component c in go.Components)
-			{
-				if (c is MonoBehaviour && c.Live)
-				{
-					list.Add(c);
-				}
-			}
-		}
-		return list;
-	}
+	/// <summary>The scripts on an object that get messages now.</summary>
+	static IEnumerable<Component> ScriptsOn(GameObject go) => go.Components.Where(c => c is MonoBehaviour && c.Live);
+
+	static List<Component> Scripts() => GameObject.all.ToArray().SelectMany(ScriptsOn).ToList();
 
 	static void Send(string message)
 	{
@@ -181,23 +170,14 @@ public static class Engine
 	/// <summary>Trigger and collision messages for colliders that meet a body's collider.</summary>
 	static void Triggers()
 	{
-		List<Collider> colliders = new List<Collider>();
-		foreach (GameObject go in GameObject.all.ToArray())
-		{
-			foreach (Component c in go.Components)
-			{
-				if (c is Collider col && col.Solid)
-				{
-					colliders.Add(col);
-				}
-			}
-		}
+		Dictionary<Collider, Rigidbody> bodies = GameObject.all.ToArray().SelectMany(go => go.Components)
+			.OfType<Collider>().Where(c => c.Solid).ToDictionary(c => c, Body);
 		HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
-		foreach (Collider a in colliders.Where(x => Body(x) != null))
+		foreach (Collider a in bodies.Keys.Where(x => bodies[x] != null))
 		{
-			foreach (Collider b in colliders)
+			foreach (Collider b in bodies.Keys)
 			{
-				if (a == b || Body(b) == Body(a) || now.Contains((b, a)) || !a.Overlaps(b))
+				if (a == b || bodies[b] == bodies[a] || now.Contains((b, a)) || !a.Overlaps(b))
 				{
 					continue;
 				}
@@ -237,15 +217,9 @@ public static class Engine
 		{
 			targets.Add(body.gameObject);
 		}
-		foreach (GameObject go in targets)
+		foreach (Component c in targets.SelectMany(ScriptsOn))
 		{
-			foreach (Component c in go.Components)
-			{
-				if (c is MonoBehaviour && c.Live)
-				{
-					Guard(c.GetType().Name + "." + message, () => c.SendMessage(message, other));
-				}
-			}
+			Guard(c.GetType().Name + "." + message, () => c.SendMessage(message, other));
 		}
 	}
 

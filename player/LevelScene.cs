@@ -53,13 +53,6 @@ public static partial class Scenes
 		}
 	}
 
-	static T AddFilled<T>(GameObject go) where T : Component
-	{
-		T c = Add<T>(go);
-		Fill(c);
-		return c;
-	}
-
 	/// <summary>An obstacle piece: ObjectScript, a body (renderer proxy, renderer, mesh collider),
 	/// star placements where it carries stars, and its mover.</summary>
 	static GameObject Piece(string name, Type mover, bool stars)
