@@ -116,7 +116,7 @@ public static partial class Scenes
 				Add<HalfChaseDestroy>(Model("chaser", t, new Vector3(0f, 3f, 2f)));
 				break;
 			case ChalRingMover _:
-				GameObject ring = Obj("passring", t, new Vector3(0f, 8f, 0f));
+				GameObject ring = Obj("passring", t, new Vector3(-3f, 2f, 0f));
 				ring.AddComponent<BoxCollider>().isTrigger = true;
 				Add<PassringScript>(ring);
 				break;

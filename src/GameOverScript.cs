@@ -548,8 +548,6 @@ public class GameOverScript : MonoBehaviour
 
     public void openLeaderboards()
     {
-        // The difficulty suffix built below is not passed on; the board is opened by the level
-        // prefix alone.
         string prefix = PlanetScript.currentLevelScript.lbPrefix;
         string df = string.Empty;
         if (PlaneScript.self.difficulty == 1)
@@ -560,7 +558,7 @@ public class GameOverScript : MonoBehaviour
             df = "_hard";
         if (PlaneScript.self.difficulty == 4)
             df = "_insane";
-        OpenFeintManager.self.openBoard(prefix);
+        OpenFeintManager.self.openBoard(prefix + df);
     }
 
     /// <summary>

@@ -142,12 +142,11 @@ public class LevelInfoScript : MonoBehaviour
 			temp.animateFromY = 300;
 			temp.animateDuration = 1;
 			temp.animateType = 1;
-			temp.callback = startEasy;
 			
-			// An empty lock note means the difficulty is open: it gets its real style and a medal
-			// badge. Otherwise the button shows the note in the locked style and still keeps its
-			// start callback.
+			// An empty lock note means the difficulty is open: it gets its real style, its start
+			// callback and a medal badge. Otherwise the button shows the note in the locked style.
 			if(ls1 == "") {
+				temp.callback = startEasy;
 				temp.guiStyle = guiEasy;
 				
 				temp3 = new ClickDisplay();
@@ -185,9 +184,9 @@ public class LevelInfoScript : MonoBehaviour
 			temp.animateFromY = 525;
 			temp.animateDuration = 1;
 			temp.animateType = 1;
-			temp.callback = startMed;
 			
 			if(ls2 == "") {
+				temp.callback = startMed;
 				temp3 = new ClickDisplay();
 				temp3.width = 128*ampWhoKnewBro;
 				temp3.height = 128*ampWhoKnewBro;
@@ -224,9 +223,9 @@ public class LevelInfoScript : MonoBehaviour
 			temp.animateFromY = 750;
 			temp.animateDuration = 1;
 			temp.animateType = 1;
-			temp.callback = startHard;
 			
 			if(ls3 == "") {
+				temp.callback = startHard;
 				temp3 = new ClickDisplay();
 				temp3.width = 128*ampWhoKnewBro;
 				temp3.height = 128*ampWhoKnewBro;
@@ -262,10 +261,10 @@ public class LevelInfoScript : MonoBehaviour
 			temp.animateFromX = 2100;
 			temp.animateFromY = 975;
 			temp.animateDuration = 1;
-			temp.callback = startFullOn;
 			temp.animateType = 1;
 			
 			if(ls4 == "") {
+				temp.callback = startFullOn;
 				temp3 = new ClickDisplay();
 				temp3.width = 128*ampWhoKnewBro;
 				temp3.height = 128*ampWhoKnewBro;

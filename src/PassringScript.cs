@@ -9,7 +9,7 @@ public class PassringScript : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider coll)
 	{
 		print("HIT Som");
-		// Matches by object name, so only a collider named exactly "Plane" counts.
+		// Matches by object name, so only a collider named exactly "PaperPlane" counts.
 		if (coll.gameObject.name == "PaperPlane")
 		{
 			tracking = true;

@@ -717,8 +717,7 @@ public class PlaneScript : MonoBehaviour
 			    {
 			    	stormSkyAlpha -= Time.deltaTime;
 			    }
-			    // stormTimer is only ever set to 15 or 0 in this class, so this branch runs only
-			    // if another script counts it down.
+			    stormTimer -= Time.deltaTime;
 			    if (stormTimer <= 0)
 			    {
 			      	stormSky.renderer.enabled = false;

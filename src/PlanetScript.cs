@@ -472,6 +472,14 @@ public class PlanetScript : MonoBehaviour
 		int difficulty = PlanetScript.currentDifficulty;
 		string leaderboardId = string.Empty;
 		leaderboardId = lbPrefix;
+		if (difficulty == 1)
+			leaderboardId = lbPrefix + "_easy";
+		if (difficulty == 2)
+			leaderboardId = lbPrefix + "_medium";
+		if (difficulty == 3)
+			leaderboardId = lbPrefix + "_hard";
+		if (difficulty == 4)
+			leaderboardId = lbPrefix + "_insane";
 		print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("GAME CENTER SCORE: ", leaderboardId), " "), score));
 		OpenFeintManager.self.reportScore(score, leaderboardId);
 		// The high score is kept per area and difficulty, for example "hs_CAPITAL CITY2". A score

@@ -205,7 +205,7 @@ public class TitleScript : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		if ( ( OptionsScript.open || ps.mode != "title" ) )
+		if ( ( OptionsScript.open || TrophyScript.open || ps.mode != "title" ) )
 		{
 			return;
 		}

@@ -172,7 +172,7 @@ public class TrophyScript : MonoBehaviour
 			{
 				if ( PlayerPrefs.GetInt( ( "tr" + i ), 0 ) == 1 )
 				{
-					trophies.Add( new TrophyInstance(i) );
+					trophies.Add( new TrophyInstance(i - 1) );
 				}
 			}
 		}

@@ -138,14 +138,25 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void AStormDarkensTheSkyAUnicornClimbsToStratoAndAShuttleToSpace()
+	public void AStormDarkensTheSkySendsStarBurstsAndEndsAfterFifteenSeconds()
 	{
-		Play.ToLevel(0, 2, Play.Launch + "\nwait 1");
+		Play.ToLevel(0, 1, Play.Launch + "\nwait 1");
 		Pick("storm");
-		Assert.Equal(15f, Plane.stormTimer);
+		// boost mode with no boost time left lets the plane pass every obstacle
+		Plane.bonusMode = "boost";
 		Play.More("wait 1.5");
 		Assert.True(Plane.stormSky.renderer.enabled);
+		Play.More("wait 4");
+		Assert.Contains("StarBurst", Play.Screen());
+		Play.More("wait 9.5");
+		Assert.Equal(0f, Plane.stormTimer);
+		Assert.False(Plane.stormSky.renderer.enabled);
+	}
 
+	[Fact]
+	public void AUnicornClimbsToStratoAndAShuttleToSpace()
+	{
+		Play.ToLevel(0, 2, Play.Launch + "\nwait 1");
 		Assert.Contains("SOUND auSpace", Pick("strato"));
 		Assert.Equal("strato", Plane.bonusMode);
 		Assert.Same(Plane.meshTail2, Trail());

@@ -68,9 +68,18 @@ public class MapTests
 	}
 
 	[Fact]
+	public void LockedDifficultyButtonsStartNothingAndEasyStarts()
+	{
+		string output = Play.Run(Play.ToMap + "\ntap 960 600\nwait 2.5\ntap 960 525\ntap 960 750\ntap 960 975\nwait 1", ("tutorial", 1));
+		Assert.DoesNotContain("SCENE canyon", output);
+		Assert.Contains("SCENE canyon", Play.More("tap 960 300\nwait 1"));
+		Assert.Equal(1, PlanetScript.currentDifficulty);
+	}
+
+	[Fact]
 	public void ADifficultyButtonShowsTheLoadingScreenAndLoadsTheAreaAtThatDifficulty()
 	{
-		string output = Play.Run(Play.ToMap + "\ndrag 700 600 1200 600\nwait 1\ntap 960 600\nwait 2\ntap 960 525", ("tutorial", 1));
+		string output = Play.Run(Play.ToMap + "\ndrag 700 600 1200 600\nwait 1\ntap 960 600\nwait 2\ntap 960 525", ("tutorial", 1), ("lock_SAPPHIRE COAST_2", 1));
 		Assert.Contains("smallCenter \"LOADING...", Play.Screen());
 		Assert.Contains("SOUND auMenuStart", output);
 		Assert.Contains("SCENE sapphire", output);

@@ -54,17 +54,25 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void TheTitleTrophyButtonShowsTheStoredTrophiesAndItsCloseButtonClosesThePanel()
+	public void TheTitleTrophyButtonShowsEachStoredTrophyWithItsIcon()
 	{
-		Play.Run(Play.ToTitle + "\ntap 1782 1140\nwait 0.5", ("tr1", 1), ("tr4", 1));
+		Play.Run(Play.ToTitle + "\ntap 1782 1140\nwait 0.5", ("tr1", 1), ("tr2", 1));
 		Assert.True(TrophyScript.open);
-		Assert.Equal("title", PlanetScript.self.mode);
 		string screen = Play.Screen();
-		Assert.Contains("guiStar2", screen);
 		Assert.Contains("guiStar1", screen);
+		Assert.Contains("guiStar2", screen);
+		Assert.DoesNotContain("guiStar3", screen);
 		Assert.DoesNotContain("guiLogo", screen);
-		Play.More("tap 1811 94");
+	}
+
+	[Fact]
+	public void TheOpenTrophyPanelKeepsTheTitleFromOpeningTheMapUntilItCloses()
+	{
+		Play.Run(Play.ToTitle + "\ntap 1782 1140\nwait 0.5\ntap 960 600\nwait 1.5");
+		Assert.Equal("title", PlanetScript.self.mode);
+		Play.More("tap 1811 94\ntap 960 600\nwait 1.5");
 		Assert.False(TrophyScript.open);
 		Assert.False(OptionsScript.open);
+		Assert.Equal("level", PlanetScript.self.mode);
 	}
 }

@@ -71,11 +71,11 @@ static class Play
 
 	static readonly float[] difficultyButtonY = { 0f, 300f, 525f, 750f, 975f };
 
-	/// <summary>Boots, opens the map on an area (that area open, tutorial done) and taps the
-	/// difficulty's button, then waits on the level's start screen.</summary>
+	/// <summary>Boots, opens the map on an area (that area and difficulty open, tutorial done) and
+	/// taps the difficulty's button, then waits on the level's start screen.</summary>
 	public static string ToLevel(int area, int difficulty, string more = "", params (string key, int value)[] prefs)
 	{
-		(string, int)[] all = { ("tutorial", 1), ("lockarea_" + AreaNames[area], 1) };
+		(string, int)[] all = { ("tutorial", 1), ("lockarea_" + AreaNames[area], 1), ("lock_" + AreaNames[area] + "_" + difficulty, 1) };
 		string swipes = string.Concat(Enumerable.Repeat("\ndrag 700 600 1200 600\nwait 0.5", area));
 		return Run(ToMap + swipes + "\nwait 1\ntap 960 600\nwait 2.5\ntap 960 " + difficultyButtonY[difficulty] + "\nwait 2\n" + more, all.Concat(prefs).ToArray());
 	}

@@ -59,6 +59,15 @@ public class ResultsTests
 	}
 
 	[Fact]
+	public void TheScoreGoesToTheAreaAndDifficultysBoardThatBothLeaderboardButtonsOpen()
+	{
+		Play.ToLevel(1, 1, Play.Launch + "\nwait 1");
+		Assert.Contains("ONLINE score " + (Plane.score + 600) + " to board sapphire_easy", Crash());
+		Assert.Contains("ONLINE dashboard: leaderboard sapphire_easy (1 scores)", Play.More("tap 960 600\nwait 3\ntap 367 134"));
+		Assert.Contains("ONLINE dashboard: leaderboard sapphire_easy (1 scores)", Play.More("tap 1460 1180\nwait 1\ntap 367 134"));
+	}
+
+	[Fact]
 	public void RestartStartsANewRunInPlace()
 	{
 		Play.ToLevel(0, 1, Play.Launch + "\nwait 1");
@@ -79,7 +88,7 @@ public class ResultsTests
 		Play.ToLevel(3, 2, Play.Launch + "\nwait 1", ("lockarea_FABLE FOREST", 1), ("lockarea_MAGMA MINES", 1));
 		Crash();
 		OpenFeintFacade online = OpenFeintManager.openFeint;
-		Assert.Equal(new[] { Plane.score }, online.scores["capital"]);
+		Assert.Equal(new[] { Plane.score }, online.scores["capital_medium"]);
 		Assert.Contains(1390542, online.achievements);
 
 		// the two messages (HARD unlocked, all areas) tapped through, then RESTART signed out
