@@ -12,9 +12,6 @@ public static class Engine
 {
 	public const float FrameTime = 1f / 30f;
 
-	/// <summary>Exceptions the scripts threw, as the engine logs them and goes on.</summary>
-	public static List<string> errors = new List<string>();
-
 	static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
 	static List<GUI.Item> lastScreen = new List<GUI.Item>();
@@ -26,32 +23,9 @@ public static class Engine
 
 	static bool held;
 
-	static List<(System.Reflection.FieldInfo, object)> initialStatics;
-
-	/// <summary>Starts the game afresh on the first scene, as a new process would: the scripts'
-	/// and the engine's static fields go back to the values they started with.</summary>
+	/// <summary>Starts the game on the first scene.</summary>
 	public static void Boot()
 	{
-		if (initialStatics == null)
-		{
-			initialStatics = new List<(System.Reflection.FieldInfo, object)>();
-			foreach (Type t in typeof(PlaneScript).Assembly.GetTypes().Concat(new[] { typeof(Time), typeof(GUI), typeof(Input) }))
-			{
-				foreach (System.Reflection.FieldInfo f in t.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
-				{
-					if (!f.IsLiteral && !f.IsInitOnly)
-					{
-						initialStatics.Add((f, f.GetValue(null)));
-					}
-				}
-			}
-		}
-		foreach ((System.Reflection.FieldInfo f, object value) in initialStatics)
-		{
-			f.SetValue(null, value);
-		}
-		UnityEngine.Random.seed = 1;
-		errors.Clear();
 		Load("loader", true);
 	}
 
@@ -95,9 +69,7 @@ public static class Engine
 		}
 		catch (Exception e)
 		{
-			string line = "EXCEPTION in " + what + ": " + e.GetType().Name + ": " + e.Message;
-			errors.Add(line + "\n" + e.StackTrace);
-			Console.WriteLine(line);
+			Console.WriteLine("EXCEPTION in " + what + ": " + e.GetType().Name + ": " + e.Message);
 		}
 	}
 
@@ -259,8 +231,6 @@ public static class Engine
 		Frame();
 	}
 
-	public static List<GUI.Item> LastScreen => lastScreen;
-
 	/// <summary>What the camera sees, then the GUI items of the last frame (an outline's copies
 	/// print once).</summary>
 	public static void PrintScreen(TextWriter o)
@@ -313,45 +283,44 @@ public static class Engine
 		return a.text == b.text && a.style == b.style && Math.Abs(a.rect.x - b.rect.x) <= 4f && Math.Abs(a.rect.y - b.rect.y) <= 4f;
 	}
 
-	/// <summary>Runs one typed command; false for one it does not know.</summary>
-	public static bool Command(string line)
+	/// <summary>Runs one typed command.</summary>
+	public static void Command(string line)
 	{
 		string[] w = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
-		if (w.Length == 0 || w[0].StartsWith("#"))
+		if (w.Length == 0)
 		{
-			return true;
+			return;
 		}
 		float F(int i) => float.Parse(w[i], CultureInfo.InvariantCulture);
 		switch (w[0])
 		{
 			case "wait":
 				Wait(F(1));
-				return true;
+				return;
 			case "tap":
 				Tap(F(1), F(2));
-				return true;
+				return;
 			case "drag":
 				Drag(F(1), F(2), F(3), F(4));
-				return true;
+				return;
 			case "tilt":
 				Input.acceleration = new Vector3(F(1), F(2), F(3));
-				return true;
+				return;
 			case "screen":
 				PrintScreen(Console.Out);
-				return true;
+				return;
 			case "prefs":
 				Console.WriteLine("PREFS");
 				foreach (KeyValuePair<string, object> pair in PlayerPrefs.All.OrderBy(p => p.Key, StringComparer.Ordinal))
 				{
 					Console.WriteLine("  " + pair.Key + " = " + Convert.ToString(pair.Value, CultureInfo.InvariantCulture));
 				}
-				return true;
+				return;
 			case "seed":
 				UnityEngine.Random.seed = (int)F(1);
-				return true;
+				return;
 		}
 		Console.WriteLine("unknown command: " + line);
-		return false;
 	}
 
 	public static void Run(TextReader input)

@@ -55,7 +55,7 @@ public static partial class Scenes
 
 	/// <summary>An obstacle piece: ObjectScript, a body (renderer proxy, renderer, mesh collider),
 	/// star placements where it carries stars, and its mover.</summary>
-	static GameObject Piece(string name, Type mover, bool stars)
+	static GameObject Piece(Type mover, bool stars)
 	{
 		GameObject root = Obj(mover.Name);
 		ObjectScript os = Add<ObjectScript>(root);
@@ -241,19 +241,19 @@ public static partial class Scenes
 				for (int type = 1; type <= 5; type++)
 				{
 					string field = "zone" + zone + "_Prefab" + type + "_Ver" + ver;
-					typeof(TerrainScroll).GetField(field).SetValue(ts, Piece(field, movers[n++ % movers.Length], type % 2 == 1));
+					typeof(TerrainScroll).GetField(field).SetValue(ts, Piece(movers[n++ % movers.Length], type % 2 == 1));
 				}
 			}
 		}
 		for (int type = 1; type <= 4; type++)
 		{
 			Type mover = tutorial ? typeof(TutMover) : challengeMovers[(area * 4 + type - 1) % challengeMovers.Length];
-			typeof(TerrainScroll).GetField("zone3_Prefab" + type + "_Ver1").SetValue(ts, Piece("zone3_Prefab" + type + "_Ver1", mover, !tutorial || type < 3));
+			typeof(TerrainScroll).GetField("zone3_Prefab" + type + "_Ver1").SetValue(ts, Piece(mover, !tutorial || type < 3));
 		}
-		ts.zone4_Prefab1_Ver1 = Piece("zone4_Prefab1_Ver1", typeof(FastMover), false);
-		ts.zone4_Prefab1_Ver2 = Piece("zone4_Prefab1_Ver2", typeof(FastMover), false);
-		ts.zone5_Prefab1_Ver1 = Piece("zone5_Prefab1_Ver1", typeof(LongPassMover), false);
-		ts.bombTargetPrefab = Piece("bombTarget", typeof(FastMover), false);
+		ts.zone4_Prefab1_Ver1 = Piece(typeof(FastMover), false);
+		ts.zone4_Prefab1_Ver2 = Piece(typeof(FastMover), false);
+		ts.zone5_Prefab1_Ver1 = Piece(typeof(LongPassMover), false);
+		ts.bombTargetPrefab = Piece(typeof(FastMover), false);
 
 		ts.pfStar = Bonus("star", 0, ps, ts);
 		ts.pfStrato = Bonus("strato", 1, ps, ts);

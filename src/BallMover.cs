@@ -22,7 +22,7 @@ public class BallMover : BaseMover {
 		
 	}
 	
-	public void BaseMover()
+	public virtual void BaseMover()
 	{
 		
 	}

@@ -26,7 +26,7 @@ public class BaloonMover : BaseMover {
 	}
 	
 	
-	public void BaseMover()
+	public virtual void BaseMover()
 	{
 	}
 	

@@ -35,7 +35,7 @@ public class BeetFarmMover : BaseMover {
  }
  public override void Hibernate() {}
  
- public void BaseMover() {	
+ public virtual void BaseMover() {	
  }
  
  public override void Main() {

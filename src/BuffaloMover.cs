@@ -77,7 +77,7 @@ public class BuffaloMover : BaseMover
 	{
 	}
 	
-	public void BaseMover()
+	public virtual void BaseMover()
 	{
 	}
 	

@@ -27,7 +27,7 @@ public class Castle2Mover : BaseMover {
  
  public override void Hibernate() {}
  
- public void BaseMover() {	
+ public virtual void BaseMover() {	
  }
 
  public override void UpdateSelf () {

@@ -25,7 +25,7 @@ public class CastleMover : BaseMover {
  
  public override void Hibernate() {}
  
- public void BaseMover() {	
+ public virtual void BaseMover() {	
  }
 
  public override void UpdateSelf () {

@@ -27,7 +27,7 @@ public class DolphinMover : BaseMover {
 	public override void Hibernate() {
 	}
 
-	public void BaseMover() {
+	public virtual void BaseMover() {
 
 	}
 

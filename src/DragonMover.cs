@@ -40,7 +40,7 @@ public class DragonMover : BaseMover {
 
  public override void Hibernate() {smoke.emit=false;}
 
- public void BaseMover() {	
+ public virtual void BaseMover() {	
  }
  
  public override void UpdateSelf () {

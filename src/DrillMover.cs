@@ -21,7 +21,7 @@ public class DrillMover : BaseMover {
 
   }
 
-  public void BaseMover() {
+  public virtual void BaseMover() {
   }
 
   public override void UpdateSelf() {

@@ -37,7 +37,7 @@ public class DustyRockPassMover : BaseMover
 	{
 	}
 	
-	public void BaseMover()
+	public virtual void BaseMover()
 	{
 	}
 	

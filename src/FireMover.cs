@@ -66,7 +66,7 @@ public class FireMover : BaseMover {
 	}
 
 	
-	public void BaseMover()
+	public virtual void BaseMover()
 	{
 	}
 	

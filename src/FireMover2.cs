@@ -41,7 +41,7 @@ public class FireMover2 : BaseMover {
 	}
 
 	
-	public void BaseMover()
+	public virtual void BaseMover()
 	{
 	}
 	public override void UpdateSelf () {

@@ -23,7 +23,7 @@ public class HorseStableMover : BaseMover
 	{
 	}
 	
-	public void BaseMover()
+	public virtual void BaseMover()
 	{
 	}
 	

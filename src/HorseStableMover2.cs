@@ -30,7 +30,7 @@ public class HorseStableMover2 : BaseMover
 	{
 	}
 	
-	public void BaseMover()
+	public virtual void BaseMover()
 	{
 	}
 	

@@ -34,7 +34,7 @@ public class HutsMover1 : BaseMover {
 	}
 
 
-	public void BaseMover()
+	public virtual void BaseMover()
 	{
 	}
 

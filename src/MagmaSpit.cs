@@ -28,7 +28,7 @@ public class MagmaSpit : BaseMover {
   public override void Hibernate() {
   }
 
-  public void BaseMover() {
+  public virtual void BaseMover() {
   }
 
   public override void UpdateSelf() {

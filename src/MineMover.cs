@@ -35,7 +35,7 @@ public class MineMover : BaseMover
 	{
 	}
 	
-	public void BaseMover()
+	public virtual void BaseMover()
 	{
 	}
 	

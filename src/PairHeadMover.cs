@@ -28,7 +28,7 @@ public class PairHeadMover : BaseMover {
  
  public override void Hibernate() {}
  
- public void BaseMover() {	
+ public virtual void BaseMover() {	
  }
 
  public override void Main() {

@@ -22,7 +22,7 @@ public class ParkMover : BaseMover {
     spray.emit = false;    
   }
 
-  public void BaseMover() {
+  public virtual void BaseMover() {
   }
 
   public override void Main() {

@@ -17,7 +17,7 @@ public class RedwoodMover : BaseMover {
  
  public override void Hibernate() {}
  
- public void BaseMover() {	
+ public virtual void BaseMover() {	
  }
 
  public override void UpdateSelf () {

@@ -69,7 +69,7 @@ public class ResortMover : BaseMover {
 	}
 
 
-	public void BaseMover()
+	public virtual void BaseMover()
 	{
 	}
 	

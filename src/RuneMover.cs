@@ -24,7 +24,7 @@ public class RuneMover : BaseMover {
  
  public override void Hibernate() {}
  
- public void BaseMover() {	
+ public virtual void BaseMover() {	
  }
 
  public override void UpdateSelf () {

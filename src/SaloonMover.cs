@@ -46,7 +46,7 @@ public class SaloonMover : BaseMover
 	{
 	}
 	
-	public void BaseMover()
+	public virtual void BaseMover()
 	{
 	}
 	

@@ -50,7 +50,7 @@ public class SaloonMover2 : BaseMover {
 	}
 
 
-	public void BaseMover()
+	public virtual void BaseMover()
 	{
 	}
 

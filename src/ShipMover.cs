@@ -33,7 +33,7 @@ public class ShipMover : BaseMover {
  
  public override void Hibernate() {}
  
- public void BaseMover() {	
+ public virtual void BaseMover() {	
  }
 
  public override void UpdateSelf () {

@@ -61,7 +61,7 @@ public class ShopMover : BaseMover {
   public override void Hibernate() {
   }
 
-  public void BaseMover() {
+  public virtual void BaseMover() {
   }
 
   public override void Main() {

@@ -26,7 +26,7 @@ public class SpiderMover : BaseMover {
   public override void Hibernate() {
   }
 
-  public void BaseMover() {
+  public virtual void BaseMover() {
   }
 
   public override void UpdateSelf() {

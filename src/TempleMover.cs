@@ -72,7 +72,7 @@ public class TempleMover : BaseMover {
 
  public override void Hibernate() {}
  
- public void BaseMover() {	
+ public virtual void BaseMover() {	
  }
 
  public override void UpdateSelf () {

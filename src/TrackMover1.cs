@@ -16,7 +16,7 @@ public class TrackMover1 : BaseMover {
   public override void Hibernate() {
   }
 
-  public void BaseMover() {
+  public virtual void BaseMover() {
   }
 
   public override void UpdateSelf() {

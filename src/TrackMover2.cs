@@ -15,7 +15,7 @@ public class TrackMover2 : BaseMover {
   public override void Hibernate() {
   }
 
-  public void BaseMover() {
+  public virtual void BaseMover() {
   }
 
   public override void UpdateSelf() {

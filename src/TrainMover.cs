@@ -37,7 +37,7 @@ public class TrainMover : BaseMover {
 	}
 	
 	
-	public void BaseMover()
+	public virtual void BaseMover()
 	{
  
 	}

@@ -29,7 +29,7 @@ public class WhaleMover : BaseMover {
 		spray.emit = false;
 	}
 	
-	public void BaseMover()
+	public virtual void BaseMover()
 	{
  	}
 	

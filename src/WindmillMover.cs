@@ -48,7 +48,7 @@ public class WindmillMover : BaseMover {
 
  public override void Hibernate() {}
  
- public void BaseMover() {	
+ public virtual void BaseMover() {	
  }
  
  public override void Main() {

@@ -1,16 +1,8 @@
 // Stand-in for the Boo and UnityScript runtime pieces the decompiled scripts call (Boo.Lang is not
-// served on NuGet): callables, dynamic equality, string joining, coercion and enumeration.
+// served on NuGet): dynamic equality, string joining, coercion and enumeration.
 using System;
 using System.Collections;
 using System.Globalization;
-
-namespace Boo.Lang
-{
-	public interface ICallable
-	{
-		object Call(object[] args);
-	}
-}
 
 namespace Boo.Lang.Runtime
 {
@@ -27,8 +19,6 @@ namespace Boo.Lang.Runtime
 		}
 
 		public static string op_Addition(string a, object b) => a + Text(b);
-
-		public static string op_Addition(object a, string b) => Text(a) + b;
 
 		public static string op_Addition(string a, string b) => a + b;
 

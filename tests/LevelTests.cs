@@ -83,25 +83,16 @@ public class LevelTests
 		Play.ToLevel(0, 1, Play.Launch + "\nwait 3");
 		int combo = Plane.combo;
 		int score = Plane.score;
-		Pick("star");
-		Pick("star");
+		Play.Pick("star");
+		Play.Pick("star");
 		Assert.Equal(combo + 2, Plane.combo);
 		Assert.Equal(score + 10 * combo + 10 * (combo + 1), Plane.score);
-		BonusScript missed = Terrain.AddBonus("star");
-		missed.transform.position = new Vector3(5f, 9f, Plane.transform.position.z + 2f);
+		Play.MissedStar();
 		Assert.Contains("SOUND auComboReset", Play.More("wait 1"));
 		Assert.Equal(1, Plane.combo);
 	}
 
 	static Mesh Trail() => Plane.tailMesh.GetComponent<MeshFilter>().mesh;
-
-	/// <summary>Puts a pooled pick-up just ahead of the plane, where the next step meets it.</summary>
-	static string Pick(string pool)
-	{
-		BonusScript b = Terrain.AddBonus(pool);
-		b.transform.position = Plane.transform.position + new Vector3(0f, 0f, 0.5f);
-		return Play.More("wait 0.1");
-	}
 
 	/// <summary>Runs frames until the condition holds; false when it never did in that time.</summary>
 	static bool WaitUntil(System.Func<bool> condition, float seconds)
@@ -119,13 +110,13 @@ public class LevelTests
 		Play.ToLevel(0, 2, Play.Launch + "\nwait 1");
 		Plane.combo = 5;
 		int score = Plane.score;
-		Assert.Contains("SOUND auMegastar", Pick("superstar"));
+		Assert.Contains("SOUND auMegastar", Play.Pick("superstar"));
 		Assert.Equal(score + 500, Plane.score);
 		Assert.Equal(6, Plane.combo);
 		Assert.Same(Plane.meshTail5, Trail());
 		Assert.Contains("guiMegastar", Play.More("wait 0.5") + Play.Screen());
 
-		Assert.Contains("SOUND auBoost", Pick("boost"));
+		Assert.Contains("SOUND auBoost", Play.Pick("boost"));
 		Assert.Equal("boost", Plane.bonusMode);
 		Assert.Same(Plane.meshTail3, Trail());
 		Play.More("wait 0.5");
@@ -141,7 +132,7 @@ public class LevelTests
 	public void AStormDarkensTheSkySendsStarBurstsAndEndsAfterFifteenSeconds()
 	{
 		Play.ToLevel(0, 1, Play.Launch + "\nwait 1");
-		Pick("storm");
+		Play.Pick("storm");
 		// boost mode with no boost time left lets the plane pass every obstacle
 		Plane.bonusMode = "boost";
 		Play.More("wait 1.5");
@@ -157,7 +148,7 @@ public class LevelTests
 	public void AUnicornClimbsToStratoAndAShuttleToSpace()
 	{
 		Play.ToLevel(0, 2, Play.Launch + "\nwait 1");
-		Assert.Contains("SOUND auSpace", Pick("strato"));
+		Assert.Contains("SOUND auSpace", Play.Pick("strato"));
 		Assert.Equal("strato", Plane.bonusMode);
 		Assert.Same(Plane.meshTail2, Trail());
 		Play.More("wait 1");
@@ -167,7 +158,7 @@ public class LevelTests
 		Assert.True(WaitUntil(() => Plane.bonusMode == "none", 20f));
 		Assert.Equal(2f, Plane.zeroHeight);
 
-		Assert.Contains("SOUND auSpace", Pick("space"));
+		Assert.Contains("SOUND auSpace", Play.Pick("space"));
 		Assert.Equal("space", Plane.bonusMode);
 		Play.More("wait 4");
 		Assert.Equal(90f, Plane.zeroHeight);
@@ -179,7 +170,7 @@ public class LevelTests
 	public void ABombIsHeldUntilATapAndAHitScoresFiveHundredAndScattersStars()
 	{
 		Play.ToLevel(0, 1, Play.Launch + "\nwait 1");
-		Assert.Contains("SOUND auBomb", Pick("bomb"));
+		Assert.Contains("SOUND auBomb", Play.Pick("bomb"));
 		GameObject bomb = Plane.bombInstance;
 		Assert.True(bomb.GetComponent<BombScript>().holding);
 		Play.More("wait 1");
@@ -187,12 +178,11 @@ public class LevelTests
 		ObjectScript target = Terrain.AddObject(1, 1, 1);
 		target.transform.position = new Vector3(0f, 2f, Plane.transform.position.z + 5f);
 		int score = Plane.score;
-		int stars = Terrain.bonusesActive.Count;
-		string output = Play.More("tap 960 600\nwait 1");
-		Assert.Contains("SOUND auBombHit", output);
+		Assert.Contains("SOUND auBombHit", Play.More("tap 960 600\nwait 0.3"));
+		Assert.True(target.blownUp);
+		Assert.Equal(5, Terrain.bonusesActive.Cast<BonusScript>().Count(b => b.staticAttract));
 		Assert.True(Plane.score >= score + 500);
 		Assert.Equal(1, Plane.ach_bombhits);
-		Assert.True(target.blownUp);
 		Assert.True(bomb == null);
 	}
 

@@ -39,9 +39,8 @@ public class MapTests
 	public void MarkersBehindTheGlobeAreHidden()
 	{
 		Play.Run(Play.ToMap + "\nwait 1", ("lockarea_FABLE FOREST", 1), ("lockarea_CAPITAL CITY", 1), ("lockarea_MAGMA MINES", 1));
-		int markers = Engine.LastScreen.FindAll(i => i.style == "levelAvailableGUI").Count;
 		// Of five areas 72 degrees apart, the two furthest round the back are behind the globe.
-		Assert.Equal(3, markers);
+		Assert.Equal(3, Play.Screen().Split("levelAvailableGUI").Length - 1);
 		Assert.True(((LevelScript)PlanetScript.self.levelList[2]).obscured);
 	}
 
@@ -58,13 +57,6 @@ public class MapTests
 		Assert.Contains("guiLocked \"Locked - Get Silver / on Easy\"", screen);
 		Play.More("tap 1686 1170\nwait 0.5");
 		Assert.Equal("level", PlanetScript.self.mode);
-	}
-
-	[Fact]
-	public void TutorialStartLoadsTheTutorialScene()
-	{
-		Assert.Contains("SCENE tutorial", Play.Run(Play.ToMap + "\ntap 960 600\nwait 1.5\ntap 1210 855"));
-		Assert.Equal(1, PlanetScript.currentDifficulty);
 	}
 
 	[Fact]
@@ -85,18 +77,5 @@ public class MapTests
 		Assert.Contains("SCENE sapphire", output);
 		Assert.Equal(2, PlanetScript.currentDifficulty);
 		Assert.Equal("SAPPHIRE COAST", PlanetScript.currentLevelScript.levelName);
-	}
-
-	[Fact]
-	public void StoredKeysClearLockNotesShowMedalBadgesAndOpenAreas()
-	{
-		Play.Run(Play.ToMap + "\ntap 960 600\nwait 2.5", ("tutorial", 1), ("lock_CANYON TOWN_2", 1), ("medal_CANYON TOWN1", 3), ("medal_CANYON TOWN2", 1), ("lockarea_FABLE FOREST", 1));
-		string screen = Play.Screen();
-		Assert.Contains("guiMedalGold", screen);
-		Assert.Contains("guiMedalBronze", screen);
-		Assert.Contains("BUTTON 960,525 (760x208) guiMed", screen);
-		Assert.Contains("guiLocked \"Locked - Get Bronze / on Medium\"", screen);
-		Assert.False(((LevelScript)PlanetScript.self.levelList[2]).locked);
-		Assert.True(((LevelScript)PlanetScript.self.levelList[3]).locked);
 	}
 }

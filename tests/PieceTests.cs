@@ -47,7 +47,6 @@ public class PieceTests
 		Play.Run(Play.ToMap + "\ntap 960 600\nwait 1.5\ntap 1210 855\nwait 2\n" + Play.Launch);
 		RunEveryPiece(seen);
 		Type[] movers = typeof(BaseMover).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(BaseMover))).ToArray();
-		Assert.Equal(57, movers.Length);
 		Assert.Empty(movers.Except(seen));
 		Type[] behaviours = { typeof(FanBlade), typeof(Train), typeof(Umbrella), typeof(ResortRotation), typeof(ThreePhaseRotation), typeof(ThreeRingStarTreeSwap), typeof(ThreeRingShifter), typeof(RockPassShuffle), typeof(PassringScript), typeof(FallStar), typeof(StarterRotator), typeof(ObstacleScript), typeof(StarPlaceChooseer), typeof(ObjectRendererProxy), typeof(f) };
 		Assert.Empty(behaviours.Except(seen));

@@ -1,14 +1,33 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>Starts the player afresh with the given stored prefs, runs typed commands and returns
 /// what it printed.</summary>
 static class Play
 {
+	/// <summary>The scripts' and the engine's static fields as they started, so that each test
+	/// gets a fresh game in this one process.</summary>
+	static readonly List<(FieldInfo field, object value)> initialStatics = typeof(PlaneScript).Assembly.GetTypes()
+		.Concat(new[] { typeof(Time), typeof(GUI), typeof(Input) })
+		.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+		.Where(f => !f.IsLiteral && !f.IsInitOnly)
+		.Select(f => (f, f.GetValue(null)))
+		.ToList();
+
 	public static string Run(string commands, params (string key, int value)[] prefs)
 	{
+		foreach ((FieldInfo field, object value) in initialStatics)
+		{
+			field.SetValue(null, value);
+		}
+		UnityEngine.Random.seed = 1;
 		PlayerPrefs.DeleteAll();
 		foreach ((string key, int value) in prefs)
 		{
@@ -47,7 +66,7 @@ static class Play
 		{
 			Console.SetOut(console);
 		}
-		Xunit.Assert.Empty(Engine.errors);
+		Assert.DoesNotContain("EXCEPTION in", output.ToString());
 		return output.ToString();
 	}
 
@@ -58,8 +77,6 @@ static class Play
 		Engine.PrintScreen(w);
 		return w.ToString();
 	}
-
-	public static bool Shows(string style) => Engine.LastScreen.Any(i => i.style == style);
 
 	/// <summary>Boots to the title: the loader runs about five seconds.</summary>
 	public const string ToTitle = "wait 6";
@@ -82,4 +99,29 @@ static class Play
 
 	/// <summary>Taps the start screen below its top band: the run begins.</summary>
 	public const string Launch = "tap 960 800\nwait 0.5";
+
+	static PlaneScript Plane => PlaneScript.self;
+
+	/// <summary>Puts a pooled pick-up just ahead of the plane, where the next step meets it.</summary>
+	public static string Pick(string pool)
+	{
+		BonusScript b = TerrainScroll.self.AddBonus(pool);
+		b.transform.position = Plane.transform.position + new Vector3(0f, 0f, 0.5f);
+		return More("wait 0.1");
+	}
+
+	/// <summary>Puts a zone 1 piece of the type in the plane's way.</summary>
+	public static ObjectScript Obstacle(int type)
+	{
+		ObjectScript piece = TerrainScroll.self.AddObject(1, type, 1);
+		piece.transform.position = new Vector3(Plane.transform.position.x, Plane.transform.position.y - 2f, Plane.transform.position.z + 3f);
+		return piece;
+	}
+
+	/// <summary>Puts a star high to the side, where the plane passes it by.</summary>
+	public static void MissedStar()
+	{
+		BonusScript missed = TerrainScroll.self.AddBonus("star");
+		missed.transform.position = new Vector3(5f, 9f, Plane.transform.position.z + 2f);
+	}
 }

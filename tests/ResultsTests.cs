@@ -12,12 +12,9 @@ public class ResultsTests
 		Plane.combo = 1;
 		for (int i = 0; i < 3; i++)
 		{
-			BonusScript b = TerrainScroll.self.AddBonus("superstar");
-			b.transform.position = Plane.transform.position + new Vector3(0f, 0f, 0.5f);
-			Play.More("wait 0.1");
+			Play.Pick("superstar");
 		}
-		ObjectScript piece = TerrainScroll.self.AddObject(1, 1, 1);
-		piece.transform.position = new Vector3(Plane.transform.position.x, Plane.transform.position.y - 2f, Plane.transform.position.z + 3f);
+		Play.Obstacle(1);
 		return Play.More("wait 1");
 	}
 
@@ -72,8 +69,7 @@ public class ResultsTests
 	{
 		Play.ToLevel(0, 1, Play.Launch + "\nwait 1");
 		Crash();
-		Play.More("wait 3\ntap 1460 1180\nwait 1");
-		Assert.Equal("canyon", Application.loadedLevelName);
+		Assert.DoesNotContain("SCENE", Play.More("wait 3\ntap 1460 1180\nwait 1"));
 		Assert.False(Plane.gameOver);
 		Assert.True(Plane.startPause);
 		Assert.Equal(0, Plane.score);

@@ -7,15 +7,13 @@ public class RuleTests
 	static PlaneScript Plane => PlaneScript.self;
 
 	[Fact]
-	public void AMissedStarKeepsTheComboInABonusModeOrAStormAndObstaclesAreIgnoredInABoostOrClimb()
+	public void AMissedStarKeepsTheComboInABonusModeAndObstaclesAreIgnoredInABoostOrClimb()
 	{
 		Play.ToLevel(0, 1, Play.Launch + "\nwait 3");
 		Plane.combo = 7;
 		Plane.bonusMode = "boost";
-		BonusScript missed = TerrainScroll.self.AddBonus("star");
-		missed.transform.position = new Vector3(5f, 9f, Plane.transform.position.z + 2f);
-		ObjectScript piece = TerrainScroll.self.AddObject(1, 1, 1);
-		piece.transform.position = new Vector3(Plane.transform.position.x, Plane.transform.position.y - 2f, Plane.transform.position.z + 3f);
+		Play.MissedStar();
+		Play.Obstacle(1);
 		Play.More("wait 1");
 		Assert.Equal(7, Plane.combo);
 		Assert.False(Plane.gameOver);
@@ -23,8 +21,7 @@ public class RuleTests
 		// In a climb's hold an obstacle only cuts the hold short.
 		Plane.bonusMode = "strato";
 		Plane.stayUpTimer = 10f;
-		piece = TerrainScroll.self.AddObject(1, 2, 1);
-		piece.transform.position = new Vector3(Plane.transform.position.x, Plane.transform.position.y - 2f, Plane.transform.position.z + 3f);
+		Play.Obstacle(2);
 		Play.More("wait 0.5");
 		Assert.False(Plane.gameOver);
 		Assert.True(Plane.stayUpTimer <= 0.3f);

@@ -8,8 +8,8 @@ public class TutorialTests
 	[Fact]
 	public void TheTutorialStepsThroughItsTextsWaitsForAComboOfSixGivesObstaclesThenReturnsToTheMap()
 	{
-		Play.Run(Play.ToMap + "\ntap 960 600\nwait 1.5\ntilt 0 0 -1\ntap 1210 855\nwait 2");
-		Assert.Equal("tutorial", Application.loadedLevelName);
+		Assert.Contains("SCENE tutorial", Play.Run(Play.ToMap + "\ntap 960 600\nwait 1.5\ntilt 0 0 -1\ntap 1210 855\nwait 2"));
+		Assert.Equal(1, PlanetScript.currentDifficulty);
 		Assert.Contains("WELCOME TO THE TUTORIAL.", Play.Screen());
 		Play.More("tap 960 800\ntilt 0 -1 -0.3\nwait 2.5");
 		Assert.Contains("THIS IS YOUR PLANE", Play.Screen());
@@ -22,9 +22,7 @@ public class TutorialTests
 		PlaneScript.self.combo = 1;
 		for (int i = 0; i < 5; i++)
 		{
-			BonusScript star = TerrainScroll.self.AddBonus("star");
-			star.transform.position = PlaneScript.self.transform.position + new Vector3(0f, 0f, 0.5f);
-			Play.More("wait 0.1");
+			Play.Pick("star");
 		}
 		Assert.Equal(3, Gui.tutorialIndex);
 		Assert.Equal(2, TerrainScroll.self.tutorialMode);

@@ -11,10 +11,6 @@ namespace UnityEngine
 	{
 		public string name = string.Empty;
 
-		public GUIStyle()
-		{
-		}
-
 		public GUIStyle(string name)
 		{
 			this.name = name;

@@ -115,8 +115,6 @@ namespace UnityEngine
 
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
 
-		public Collider collider => GetComponent<Collider>();
-
 		public ConstantForce constantForce => GetComponent<ConstantForce>();
 
 		/// <summary>Takes this hierarchy out of the scene, as an asset that Instantiate copies.</summary>
@@ -187,11 +185,7 @@ namespace UnityEngine
 
 		public Rigidbody rigidbody => gameObject.rigidbody;
 
-		public Collider collider => gameObject.collider;
-
 		public ConstantForce constantForce => gameObject.constantForce;
-
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 
 		public Component GetComponent(string typeName) => gameObject.GetComponent(typeName);
 

@@ -25,8 +25,6 @@ namespace UnityEngine
 			this = m > 1E-05f ? this / m : new Vector2(0f, 0f);
 		}
 
-		public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
-
 		public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
 
 		public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
@@ -36,8 +34,6 @@ namespace UnityEngine
 		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
 
 		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0f);
-
-		public override string ToString() => $"({x:0.0}, {y:0.0})";
 	}
 
 	public struct Vector3
@@ -89,11 +85,7 @@ namespace UnityEngine
 
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
 
-		public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
-
 		public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
-
-		public static Vector3 operator *(float d, Vector3 a) => a * d;
 
 		public static Vector3 operator /(Vector3 a, float d) => new Vector3(a.x / d, a.y / d, a.z / d);
 
@@ -108,8 +100,6 @@ namespace UnityEngine
 		internal System.Numerics.Vector3 N => new System.Numerics.Vector3(x, y, z);
 
 		internal static Vector3 From(System.Numerics.Vector3 v) => new Vector3(v.X, v.Y, v.Z);
-
-		public override string ToString() => $"({x:0.0}, {y:0.0}, {z:0.0})";
 	}
 
 	public struct Quaternion
@@ -234,15 +224,11 @@ namespace UnityEngine
 
 		public static float Cos(float f) => (float)Math.Cos(f);
 
-		public static float Atan(float f) => (float)Math.Atan(f);
-
 		public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
 
 		public static float Sqrt(float f) => (float)Math.Sqrt(f);
 
 		public static float Abs(float f) => Math.Abs(f);
-
-		public static int Abs(int i) => Math.Abs(i);
 
 		public static float Floor(float f) => (float)Math.Floor(f);
 

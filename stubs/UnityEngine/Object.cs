@@ -52,11 +52,6 @@ namespace UnityEngine
 			return base.GetHashCode();
 		}
 
-		public override string ToString()
-		{
-			return name + " (" + GetType().Name + ")";
-		}
-
 		public static void Destroy(Object o)
 		{
 			if (!ReferenceEquals(o, null) && !pendingDestroy.Contains(o))

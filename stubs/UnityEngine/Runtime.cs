@@ -79,15 +79,9 @@ namespace UnityEngine
 
 	public enum RuntimePlatform
 	{
-		OSXEditor,
-		OSXPlayer,
-		WindowsPlayer,
 		OSXWebPlayer,
-		OSXDashboardPlayer,
 		WindowsWebPlayer,
-		WindowsEditor,
-		IPhonePlayer,
-		Android = 11
+		Android
 	}
 
 	public static class Application
