@@ -13,8 +13,9 @@ public class BankMover : BaseMover {
   }
 
   public override void WakeUp() {
-    // Even odds: yaw 0 or yaw 180; the x and z tilt read back from the current rotation is kept.
-    if (Random.value > 0.5f) {
+    // Yaw 180 with the given chance, else yaw 0; the x and z tilt read back from the current
+    // rotation is kept.
+    if (Random.value > chance) {
       Quaternion rot = transform.rotation;
       Vector3 ea = rot.eulerAngles;
       ea.y = 0;

@@ -18,7 +18,7 @@ public class BonusPlacer : MonoBehaviour {
 				if (Random.value < 0.9f) type = 0;
 				else type = 9;
 			}
-			else type = (int)Mathf.Floor (Random.value*5);
+			else type = (int)Mathf.Min (Mathf.Floor (Random.value*5), 4);
 			
 			
 			bh = BonusHolder.self as BonusHolder;

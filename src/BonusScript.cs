@@ -42,6 +42,7 @@ public class BonusScript : MonoBehaviour {
 			// speedSlow in [0, 2) sets the pull time: the 4 - speedSlow divisor means 2 to 4
 			// seconds.
 			speedSlow = Random.value * 2;
+			staticDistance = 1;
 			rend.enabled = true;
 		}
 		
@@ -76,8 +77,7 @@ public class BonusScript : MonoBehaviour {
 		
 			if (staticAttract){
 					
-					// staticDistance is never reset here, so a bonus's pull runs only once per
-					// lifetime.
+					// staticDistance is reset at each WakeUp, so a reused bonus is pulled in again.
 					staticDistance -= Time.deltaTime / (4-speedSlow);
 					if (staticDistance < 0) staticAttract = false;
 					

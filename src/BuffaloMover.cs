@@ -29,7 +29,7 @@ public class BuffaloMover : BaseMover
 		// Sideways offset spans plus or minus difficulty: difficulty 3 gives -3 to 3.
 		position.x = (UnityEngine.Random.value - 0.5f) * ((BaseMover)this).getDifficulty() * 2;
 		transform.position = position;
-		pathWidth += multi;
+		pathWidth = 3f + multi;
 		// Width is 3 + multi - difficulty/4 + random 0..1; difficulty 4 with multi 0 gives 2 to 3.
 		pathWidth -= ((BaseMover)this).getDifficulty() / 4f - UnityEngine.Random.value;
 		// Cacti 1 and 3 go to the left edge and 2 and 4 to the right, each nudged inward by up to

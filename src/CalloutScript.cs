@@ -62,7 +62,6 @@ public class CalloutScript : MonoBehaviour {
 			// later. An unknown name adds nothing and toDisplay[0] would throw on an empty queue.
 			if (closeTimer <= 0) {
 				cStyle = (GUIStyle)toDisplay[0];
-				toDisplay.RemoveAt(0);
 				resetDisplayTimers();
 			}
 			
@@ -114,8 +113,7 @@ public class CalloutScript : MonoBehaviour {
 			
 			else if (toDisplay.Count > 0) {
 				print("PRECALLOUT "+toDisplay.Count);
-				// Remove drops the first entry equal to the shown style; show already took that
-				// one off the queue, so a later copy of the same banner can be lost here.
+				// The shown style stays first in the queue until it has closed; Remove drops it.
 				toDisplay.Remove(cStyle);
 				print("POSTCALLOU "+toDisplay.Count);
 				if (toDisplay.Count > 0)

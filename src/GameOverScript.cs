@@ -263,10 +263,9 @@ public class GameOverScript : MonoBehaviour
         cd.animateType = 1;
         cd.guiStyle = FontHolder.self.GetSmallFont("r");
         cd.color = Color.white;
-        // Color channels are set on a 0..1 scale, so 251, 189 and 0 clamp when drawn to full red,
-        // full green and no blue.
-        cd.color.r = 251;
-        cd.color.g = 189;
+        // Color channels are on a 0..1 scale, so the 0..255 values are divided by 255.
+        cd.color.r = 251 / 255f;
+        cd.color.g = 189 / 255f;
         cd.color.b = 0;
         cd.outline = true;
         cd.str = "HI SCORE";
@@ -287,8 +286,8 @@ public class GameOverScript : MonoBehaviour
         cd.animateType = 1;
         cd.guiStyle = FontHolder.self.GetSmallFont("r");
         cd.color = Color.white;
-        cd.color.r = 251;
-        cd.color.g = 189;
+        cd.color.r = 251 / 255f;
+        cd.color.g = 189 / 255f;
         cd.color.b = 0;
         cd.outline = true;
         cd.str = "MILES";
@@ -308,7 +307,7 @@ public class GameOverScript : MonoBehaviour
         cd.guiStyle = FontHolder.self.GetLargeFont("r");
         cd.color = Color.white;
         cd.color.r = 255;
-        cd.color.g = 228;
+        cd.color.g = 228 / 255f;
         cd.color.b = 0;
         cd.outline = true;
         cd.str = "SCORE";
@@ -758,8 +757,8 @@ public class GameOverScript : MonoBehaviour
         }
         else if (messageQueue.Count > 0)
         {
-            // mess is set in Update. If OnGUI ran before the first Update with a non-empty queue,
-            // mess would still be null.
+            // mess is also set in Update, but OnGUI may run before it with a new queue.
+            mess = messageQueue[0] as Message;
             messageClick.str = mess.str;
             messageClick.OnGUI();
             messageIconClick.guiStyle = mess.guiStyle;

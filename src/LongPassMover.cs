@@ -28,8 +28,7 @@ public class LongPassMover : BaseMover
 	public static float sinPhase;
 
 	/// <summary>
-	/// Shared step direction, flipped when the centre hits a bound; WakeUp first overwrites it with
-	/// this instance's lxDir.
+	/// Shared step direction, flipped when the centre hits a bound, so the path bounces back.
 	/// </summary>
 	public static int xDir = 1;
 
@@ -80,7 +79,6 @@ public class LongPassMover : BaseMover
 	public override void WakeUp()
 	{
 		bool flag = true;
-		xDir = lxDir;
 		// Random uniform scale in [0.7, 1.4); it is applied to each side piece only when cityMode
 		// is off.
 		size = (float)0.7 + UnityEngine.Random.value * (float)0.7;

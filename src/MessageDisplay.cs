@@ -37,6 +37,7 @@ public class MessageDisplay : MonoBehaviour
 	public virtual void showGUI(string str)
 	{
 		doClose = false;
+		closeTimer = 0.3f;
 		
 		bgAlpha = 0;
 		timer = 0;
@@ -102,8 +103,7 @@ public class MessageDisplay : MonoBehaviour
 			}
 			
 			if(doClose) {
-				// closeTimer is never reset here, so after the first close, later messages close
-				// on the next frame after a tap.
+				// closeTimer is reset in showGUI, so each message closes 0.3 s after its tap.
 				closeTimer -= Time.deltaTime;
 				if(closeTimer < 0)
 				{

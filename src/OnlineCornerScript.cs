@@ -42,7 +42,6 @@ public class OnlineCornerScript : MonoBehaviour
 		guiList = new ArrayList();
 			
 			
-			// p is never added to guiList, so UpdateSelf and OnGUI go through an empty list.
 			p = new ClickDisplay();
 			p.width = 540;
 			p.height = 120;
@@ -64,6 +63,7 @@ public class OnlineCornerScript : MonoBehaviour
 			p.animateFromY = 134;
 			p.animateDuration = 1;
 			p.animateType = 1;
+			guiList.Add(p);
 		
 	}
 	

@@ -674,7 +674,7 @@ public class PlaneScript : MonoBehaviour
 			{
                 if (staticTimer < 5.0f)
                 {
-                    phsA = boostTimer * 6;
+                    phsA = staticTimer * 6;
 					
 					trainGlowAlpha = Mathf.Abs(Mathf.Cos(phsA));
                 }

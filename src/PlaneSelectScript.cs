@@ -264,7 +264,7 @@ public class PlaneSelectScript : MonoBehaviour
 						// gives the direction.
 						if (tdif.magnitude > 40) {
 								if (tdif.x < 0) swipePreformed (-1);
-								if (tdif.x > 0) swipePreformed (1);
+								if (tdif.x >= 0) swipePreformed (1);
 					SoundManager.self.playSound("MenuSwipe",0);
 						}
 				}

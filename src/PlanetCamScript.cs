@@ -35,6 +35,7 @@ public class PlanetCamScript : MonoBehaviour
 				} else {
 						if (fromTitleTimer > 0)
 								fromTitleTimer -= Time.deltaTime*3;
+						if (fromTitleTimer < 0) fromTitleTimer = 0;
 						float z = -4.755734f + ((1.5f)*ps.camOffsetZ) - fromTitleTimer;
 						Vector3 pos = this.transform.position;
 						pos.z = z;

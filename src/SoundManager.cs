@@ -63,7 +63,7 @@ public class SoundManager : MonoBehaviour
 		soundVolume = OptionsScript.soundValue / 3F;
 		if ( ctrack != null )
 		{
-			ctrack.volume = OptionsScript.musicValue * 0.5F;
+			ctrack.volume = musicVolume;
 		}
 	}
 	

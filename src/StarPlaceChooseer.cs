@@ -121,7 +121,7 @@ public class StarPlaceChooseer : MonoBehaviour
             // chosen bonus only at the last.
             if(pmode==0) { //place random
        
-                pl =  array[System.Convert.ToInt32(Mathf.Floor(UnityEngine.Random.value*array.Count))] as GameObject;
+                pl =  array[System.Convert.ToInt32(Mathf.Min(Mathf.Floor(UnityEngine.Random.value*array.Count), array.Count-1))] as GameObject;
             
                 pf = os.ts.AddBonus(str) as BonusScript;
             

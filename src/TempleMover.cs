@@ -38,9 +38,9 @@ public class TempleMover : BaseMover {
  public virtual void Awake() {
 	f1s=f1.transform.localPosition;
 	f2s=f2.transform.localPosition;
-	f1r=f1.transform.rotation;
-	f2r=f2.transform.rotation;
-	if (f3!=null) f3r=f3.transform.rotation;
+	f1r=f1.transform.localRotation;
+	f2r=f2.transform.localRotation;
+	if (f3!=null) f3r=f3.transform.localRotation;
  }
 
  public override void WakeUp() {
@@ -65,9 +65,10 @@ public class TempleMover : BaseMover {
 	// Restores the saved pose so a reused temple appears whole again.
 	f1.transform.localPosition=f1s;
 	f2.transform.localPosition=f2s;
-	f1.transform.rotation=f1r;
-	f2.transform.rotation=f2r;
-	if (f3!=null) f3.transform.rotation=f3r;
+	f1.transform.localRotation=f1r;
+	f2.transform.localRotation=f2r;
+	if (f3!=null) f3.transform.localRotation=f3r;
+	angle=0;
  }
 
  public override void Hibernate() {}
@@ -86,7 +87,6 @@ public class TempleMover : BaseMover {
     pos=f1.transform.position; pos.z=f1.transform.position.z-Time.deltaTime/2*PlaneScript.self.speed; f1.transform.position=pos;
     pos=f2.transform.position; pos.z=f2.transform.position.z+Time.deltaTime/2*PlaneScript.self.speed; f2.transform.position=pos;
    }
-   // angle is never reset, so on a reused temple the tilt carries on from its last value.
    angle-=(Time.deltaTime*10*PlaneScript.self.speed);
    rot=f1.transform.rotation.eulerAngles; rot.z=angle; f1.transform.rotation=Quaternion.Euler(rot);
    // The third part follows at half the tilt until angle passes -100.

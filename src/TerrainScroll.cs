@@ -516,7 +516,6 @@ public class TerrainScroll : MonoBehaviour
 				if (longPassCount > 0)
 				{
 					rollDiceForLongPass();
-					longPassCount = checked(longPassCount - 1);
 				}
 				else if (bombTargets > 0)
 				{
@@ -572,9 +571,8 @@ public class TerrainScroll : MonoBehaviour
 
 	public virtual void placeObject()
 	{
-		// longPassCount is also decremented in UpdateSelf, so each long pass slot uses up two
-		// counts.
-		if (longPassCount >= 0)
+		// Each long pass slot uses up one count of the run.
+		if (longPassCount > 0)
 		{
 			longPassCount = checked(longPassCount - 1);
 			instantiateLongPass();
@@ -704,7 +702,7 @@ public class TerrainScroll : MonoBehaviour
 	{
 		nextType = 0;
 		// The obstacle variety grows with distance, for example at 20 miles dm becomes 4, so dice
-		// is 1..4 when maxObjects allows it; from 90 miles dm keeps the value it had before.
+		// is 1..4 when maxObjects allows it; from 60 miles on it becomes 6, capped at maxObjects.
 		if (ps.miles < 3)
 		{
 			dm = 1;
@@ -721,7 +719,7 @@ public class TerrainScroll : MonoBehaviour
 		{
 			dm = 4;
 		}
-		else if (ps.miles < 90)
+		else
 		{
 			dm = 5;
 		}
@@ -749,11 +747,8 @@ public class TerrainScroll : MonoBehaviour
 	public virtual void rollDiceForBombTarget()
 	{
 		nextType = 2;
-		// The gap only changes when dice is 0, so usually the previous gap is kept.
-		if (dice == 0)
-		{
-			nextObjectIn = 15f;
-		}
+		// Each bomb target is followed by a gap of 15.
+		nextObjectIn = 15f;
 	}
 
 	public virtual void setStarWave()

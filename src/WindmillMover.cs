@@ -29,8 +29,7 @@ public class WindmillMover : BaseMover {
 	} else {
    	 pos=w1.transform.localPosition; pos.x=-2; w1.transform.localPosition=pos;
 	}
-	// This check tests w1, not w2, so w2 is used whenever w1 is set.
-	if (w1!=null) if (Random.value>0.5) {
+	if (w2!=null) if (Random.value>0.5) {
    	 pos=w2.transform.localPosition; pos.x=2; w2.transform.localPosition=pos;
 	} else {
    	 pos=w2.transform.localPosition; pos.x=-2; w2.transform.localPosition=pos;

@@ -232,6 +232,8 @@ namespace UnityEngine
 
 		public static float Floor(float f) => (float)Math.Floor(f);
 
+		public static float Min(float a, float b) => Math.Min(a, b);
+
 		public static float Round(float f) => (float)Math.Round(f, MidpointRounding.ToEven);
 	}
 
