@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -75,6 +76,19 @@ public class LevelTests
 		Play.More("wait 6");
 		Assert.Contains(piece, pool.Cast<object>());
 		Assert.False(piece.gameObject.active);
+		// far into a run every obstacle type keeps coming
+		Plane.miles = 100f;
+		HashSet<string> types = new HashSet<string>();
+		bonuses = Terrain.bonusesActive.Count;
+		for (int i = 0; i < 40; i++)
+		{
+			Terrain.rollDiceForObject();
+			Terrain.placeObject();
+			ObjectScript placed = (ObjectScript)Terrain.objectsActive[Terrain.objectsActive.Count - 1];
+			types.Add(placed.cacheName.Split('_')[1]);
+			Play.PutBack(placed, bonuses);
+		}
+		Assert.Equal(Terrain.maxObjects, types.Count);
 	}
 
 	[Fact]
@@ -202,5 +216,17 @@ public class LevelTests
 		Play.More("wait 0.2");
 		Vector2 after = star.transform.position - Plane.transform.position;
 		Assert.True(after.magnitude < before.magnitude * 0.9f);
+
+		// picked up, back in its pool and handed out again, it is pulled in afresh from where it is put
+		Assert.True(WaitUntil(() => !Terrain.bonusesActive.Contains(star), 3f));
+		for (BonusScript other = Terrain.AddBonus("star"); other != star; other = Terrain.AddBonus("star"))
+		{
+			Terrain.RemoveBonus(other);
+		}
+		star.transform.position = Plane.transform.position + new Vector3(4f, 3f, 10f);
+		Play.More("wait 0.06");
+		after = star.transform.position - Plane.transform.position;
+		// put 5 off the plane's line, the first frames' pull takes only a little of that
+		Assert.True(after.magnitude > 5f * 0.9f);
 	}
 }

@@ -48,6 +48,8 @@ public class MenuTests
 		Assert.Equal(1, PlayerPrefs.GetInt("musicValue"));
 		Assert.Equal(0f, SoundManager.self.soundVolume);
 		Assert.Equal(1f / 3f, SoundManager.self.musicVolume, 3);
+		// the playing track takes the music volume at once, as a newly started one would
+		Assert.Equal(SoundManager.self.musicVolume, SoundManager.self.ctrack.volume);
 		Play.More("tap 1686 1170");
 		Assert.False(OptionsScript.open);
 		Assert.Equal(1f, Time.timeScale);

@@ -124,4 +124,15 @@ static class Play
 		BonusScript missed = TerrainScroll.self.AddBonus("star");
 		missed.transform.position = new Vector3(5f, 9f, Plane.transform.position.z + 2f);
 	}
+
+	/// <summary>Puts a woken piece back in its pool, and the pick-ups handed out after the first
+	/// given number back in theirs.</summary>
+	public static void PutBack(ObjectScript piece, int bonuses)
+	{
+		TerrainScroll.self.removeObject(piece);
+		while (TerrainScroll.self.bonusesActive.Count > bonuses)
+		{
+			TerrainScroll.self.RemoveBonus((BonusScript)TerrainScroll.self.bonusesActive[bonuses]);
+		}
+	}
 }
