@@ -31,8 +31,8 @@ public class FireMover : BaseMover {
 			transform.parent.position = new Vector3(0, transform.parent.position.y, transform.parent.position.z);
 		}
 		
-		// pathWidth is a field, so the shrink carries over from one wake to the next; once it
-		// drops below zero the inner pair of cacti is no longer moved.
+		// Each wake starts from a width of 4, less a quarter of the difficulty, plus up to 1.
+		pathWidth = 4;
 		pathWidth -= getDifficulty()/4 - Random.value;
 		
 		// The cacti are mirrored at -pathWidth and +pathWidth, then each is nudged inward by up to

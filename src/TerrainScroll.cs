@@ -634,7 +634,7 @@ public class TerrainScroll : MonoBehaviour
 		{
 			return;
 		}
-		AddObject(zone, dice, checked((int)(1f + Mathf.Floor(UnityEngine.Random.value * 2))));
+		AddObject(zone, dice, checked((int)(1f + Mathf.Min(Mathf.Floor(UnityEngine.Random.value * 2), 1f))));
 	}
 
 	public virtual void rollDiceForChal()
@@ -648,7 +648,7 @@ public class TerrainScroll : MonoBehaviour
 		{
 			dm = 4;
 		}
-		dm = checked((int)Mathf.Floor(UnityEngine.Random.value * dm));
+		dm = checked((int)Mathf.Min(Mathf.Floor(UnityEngine.Random.value * dm), dm - 1));
 		dice = checked(dm + 1);
 		// Challenge spacing reads the zone3 timer fields by name, so dice must stay within 1..4 to
 		// match an existing zone3_PrefabN_Timer field.
@@ -732,7 +732,7 @@ public class TerrainScroll : MonoBehaviour
 		{
 			dm = maxObjects;
 		}
-		dm = checked((int)Mathf.Floor(UnityEngine.Random.value * dm));
+		dm = checked((int)Mathf.Min(Mathf.Floor(UnityEngine.Random.value * dm), dm - 1));
 		dice = checked(dm + 1);
 		// The timer field is looked up for the current zone and dice; dice can reach maxObjects,
 		// so a maxObjects above 5 would name a field that does not exist.

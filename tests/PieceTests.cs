@@ -76,6 +76,9 @@ public class PieceTests
 			// the left edge of the cactus path lies within 3 + multi of its centre
 			Assert.InRange(buffalo.cactus1.transform.localPosition.x, -3f - buffalo.multi, 0f);
 			Play.PutBack(piece, bonuses);
+			piece = Wake(typeof(FireMover));
+			Assert.InRange(((FireMover)piece.baseMover).cactus1.transform.localPosition.x, -4f, 0f);
+			Play.PutBack(piece, bonuses);
 		}
 
 		Play.ToLevel(2, 4, Play.Launch);
