@@ -16,9 +16,7 @@ public class PieceTests
 		PlaneScript.self.bonusMode = "boost";
 		foreach (string key in ts.objectsCacheHash.Keys.Cast<string>().ToArray())
 		{
-			int[] n = key.Substring("objectCache".Length).Split('_').Select(int.Parse).ToArray();
-			ObjectScript piece = ts.AddObject(n[0], n[1], n[2]);
-			Collect(piece.transform, seen);
+			Collect(WakeFromPool(key).transform, seen);
 		}
 		Play.More("wait 0.5");
 		while (ts.objectsActive.Count > 0)
@@ -54,13 +52,19 @@ public class PieceTests
 		Assert.Empty(behaviours.Except(seen));
 	}
 
-	/// <summary>Wakes the first piece in the pools that carries the mover, as the scroller does.</summary>
+	/// <summary>Wakes the next piece of the pool named "objectCache" + zone_type_version, as the
+	/// scroller does.</summary>
+	static ObjectScript WakeFromPool(string key)
+	{
+		int[] n = key.Substring("objectCache".Length).Split('_').Select(int.Parse).ToArray();
+		return TerrainScroll.self.AddObject(n[0], n[1], n[2]);
+	}
+
+	/// <summary>Wakes the first piece in the pools that carries the mover.</summary>
 	static ObjectScript Wake(Type mover)
 	{
 		TerrainScroll ts = TerrainScroll.self;
-		string key = ts.objectsCacheHash.Keys.Cast<string>().OrderBy(k => k).First(k => ((ObjectScript)((ArrayList)ts.objectsCacheHash[k])[0]).baseMover.GetType() == mover);
-		int[] n = key.Substring("objectCache".Length).Split('_').Select(int.Parse).ToArray();
-		return ts.AddObject(n[0], n[1], n[2]);
+		return WakeFromPool(ts.objectsCacheHash.Keys.Cast<string>().OrderBy(k => k).First(k => ((ObjectScript)((ArrayList)ts.objectsCacheHash[k])[0]).baseMover.GetType() == mover));
 	}
 
 	[Fact]
