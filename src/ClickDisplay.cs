@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -255,7 +253,7 @@ public class ClickDisplay
 				float num7 = (a5 = num6);
 				Color color8 = (GUI.color = color7);
 			}
-			if (!RuntimeServices.EqualityOperator(callback, null))
+			if (callback != null)
 			{
 				if (GUI.Button(new Rect(xPosFinal, yPosFinal, finalWidth, finalHeight), str, guiStyle))
 				{

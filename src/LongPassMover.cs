@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -132,7 +131,7 @@ public class LongPassMover : BaseMover
 			ref float x = ref position.x;
 			float num4 = (x = num);
 			Vector3 vector = (transform.position = position);
-			print(RuntimeServices.op_Addition(xCenter, (object)"@@@@"));
+			print(xCenter + "@@@@");
 		}
 		if (mode == 2)
 		{

@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class PlanetScript : MonoBehaviour
@@ -329,11 +327,11 @@ public class PlanetScript : MonoBehaviour
 	{
 		// Nothing is drawn in title, plane or select mode, or while options or a message is open.
 		// Outside those cases menuSelectedLevelScript has been set by setLevel.
-		if (this.mode == "title" || this.mode == "plane" || this.mode == "select" || RuntimeServices.EqualityOperator(this.guiList, null) || OptionsScript.open || MessageDisplay.open)
+		if (this.mode == "title" || this.mode == "plane" || this.mode == "select" || this.guiList == null || OptionsScript.open || MessageDisplay.open)
 		{
 			return;
 		}
-		if (!RuntimeServices.EqualityOperator(this.guiList, null))
+		if (this.guiList != null)
 		{
 			int i = 0;
 			while (i < this.guiList.Count)
@@ -437,11 +435,11 @@ public class PlanetScript : MonoBehaviour
 		{
 			PlanetScript.resolveTrophy(1390522, "BOMBER JACK ACHIEVEMENT!\n10 BOMB HITS.");
 		}
-		if (PlayerPrefs.GetInt(RuntimeServices.op_Addition("lockarea_", "FABLE FOREST")) == 1 && PlayerPrefs.GetInt(RuntimeServices.op_Addition("lockarea_", "CAPITAL CITY")) == 1 && PlayerPrefs.GetInt(RuntimeServices.op_Addition("lockarea_", "MAGMA MINES")) == 1)
+		if (PlayerPrefs.GetInt("lockarea_FABLE FOREST") == 1 && PlayerPrefs.GetInt("lockarea_CAPITAL CITY") == 1 && PlayerPrefs.GetInt("lockarea_MAGMA MINES") == 1)
 		{
 			PlanetScript.resolveTrophy(1390542, "AROUND THE WORLD ACHIEVEMENT!\nALL AREAS UNLOCKED.");
 		}
-		if (PlayerPrefs.GetInt(RuntimeServices.op_Addition("lock_", "CANYON TOWN_3")) == 1 && PlayerPrefs.GetInt(RuntimeServices.op_Addition("lock_", "SAPPHIRE COAST_3")) == 1 && PlayerPrefs.GetInt(RuntimeServices.op_Addition("lock_", "FABLE FOREST_3")) == 1 && PlayerPrefs.GetInt(RuntimeServices.op_Addition("lock_", "CAPITAL CITY_3")) == 1 && PlayerPrefs.GetInt(RuntimeServices.op_Addition("lock_", "MAGMA MINES_3")) == 1)
+		if (PlayerPrefs.GetInt("lock_CANYON TOWN_3") == 1 && PlayerPrefs.GetInt("lock_SAPPHIRE COAST_3") == 1 && PlayerPrefs.GetInt("lock_FABLE FOREST_3") == 1 && PlayerPrefs.GetInt("lock_CAPITAL CITY_3") == 1 && PlayerPrefs.GetInt("lock_MAGMA MINES_3") == 1)
 		{
 			PlanetScript.resolveTrophy(1390582, "HIGH FLYER ACHIEVEMENT!\nALL HARD DIFFICULTIES UNLOCKED.");
 		}
@@ -453,12 +451,12 @@ public class PlanetScript : MonoBehaviour
 	/// </summary>
 	public static void resolveTrophy(int an, string msg)
 	{
-		Debug.Log(RuntimeServices.op_Addition("ACHIEVEMENT", an));
+		Debug.Log("ACHIEVEMENT" + an);
 		OpenFeintManager.self.reportAcheivement(an);
-		if (PlayerPrefs.GetInt(RuntimeServices.op_Addition("fin_", an)) == 0)
+		if (PlayerPrefs.GetInt("fin_" + an) == 0)
 		{
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("fin_", an), 1);
-			PlanetScript.messageQueue.Add(new Message(RuntimeServices.op_Addition(msg, "\n\nTAP TO CONTINUE"), PlanetScript.self.iconTrophyUnlockGUI));
+			PlayerPrefs.SetInt("fin_" + an, 1);
+			PlanetScript.messageQueue.Add(new Message(msg + "\n\nTAP TO CONTINUE", PlanetScript.self.iconTrophyUnlockGUI));
 		}
 	}
 
@@ -480,13 +478,13 @@ public class PlanetScript : MonoBehaviour
 			leaderboardId = lbPrefix + "_hard";
 		if (difficulty == 4)
 			leaderboardId = lbPrefix + "_insane";
-		print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("GAME CENTER SCORE: ", leaderboardId), " "), score));
+		print("GAME CENTER SCORE: " + leaderboardId + " " + score);
 		OpenFeintManager.self.reportScore(score, leaderboardId);
 		// The high score is kept per area and difficulty, for example "hs_CAPITAL CITY2". A score
 		// equal to the stored one rewrites the same value.
-		if (PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("hs_", levelName), string.Empty), difficulty)) <= score)
+		if (PlayerPrefs.GetInt("hs_" + levelName + difficulty) <= score)
 		{
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("hs_", levelName), string.Empty), difficulty), score);
+			PlayerPrefs.SetInt("hs_" + levelName + difficulty, score);
 		}
 		int medal = 0;
 		// Medal thresholds scale with difficulty / 2. Difficulty 1 halves them, 2 uses them as
@@ -521,9 +519,9 @@ public class PlanetScript : MonoBehaviour
 		// Nothing below runs unless the medal beats the one stored for this area and difficulty.
 		// Every unlock is tied to a medal improvement, and a repeated or lower medal returns
 		// early.
-		if (PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("medal_", levelName), string.Empty), difficulty)) < medal)
+		if (PlayerPrefs.GetInt("medal_" + levelName + difficulty) < medal)
 		{
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("medal_", levelName), string.Empty), difficulty), medal);
+			PlayerPrefs.SetInt("medal_" + levelName + difficulty, medal);
 		}
 		else
 		{
@@ -531,20 +529,20 @@ public class PlanetScript : MonoBehaviour
 		}
 		// Each difficulty unlocks the next one on the same area once its medal meets that area's
 		// threshold. The lock_ flag is checked first, so its message is queued only once.
-		if (difficulty == 1 && medal >= PlanetScript.currentLevelScript.diffUnlockMedal2 && PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("lock_", levelName), "_2")) == 0)
+		if (difficulty == 1 && medal >= PlanetScript.currentLevelScript.diffUnlockMedal2 && PlayerPrefs.GetInt("lock_" + levelName + "_2") == 0)
 		{
-			PlanetScript.messageQueue.Add(new Message(RuntimeServices.op_Addition(RuntimeServices.op_Addition("CONGRATULATIONS!\n", levelName), " MEDIUM UNLOCKED!\n\nTAP TO CONTINUE"), PlanetScript.self.iconDifficultyUnlockGUI));
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("lock_", levelName), "_2"), 1);
+			PlanetScript.messageQueue.Add(new Message("CONGRATULATIONS!\n" + levelName + " MEDIUM UNLOCKED!\n\nTAP TO CONTINUE", PlanetScript.self.iconDifficultyUnlockGUI));
+			PlayerPrefs.SetInt("lock_" + levelName + "_2", 1);
 		}
-		if (difficulty == 2 && medal >= PlanetScript.currentLevelScript.diffUnlockMedal3 && PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("lock_", levelName), "_3")) == 0)
+		if (difficulty == 2 && medal >= PlanetScript.currentLevelScript.diffUnlockMedal3 && PlayerPrefs.GetInt("lock_" + levelName + "_3") == 0)
 		{
-			PlanetScript.messageQueue.Add(new Message(RuntimeServices.op_Addition(RuntimeServices.op_Addition("CONGRATULATIONS!\n", levelName), " HARD UNLOCKED!\n\nTAP TO CONTINUE"), PlanetScript.self.iconDifficultyUnlockGUI));
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("lock_", levelName), "_3"), 1);
+			PlanetScript.messageQueue.Add(new Message("CONGRATULATIONS!\n" + levelName + " HARD UNLOCKED!\n\nTAP TO CONTINUE", PlanetScript.self.iconDifficultyUnlockGUI));
+			PlayerPrefs.SetInt("lock_" + levelName + "_3", 1);
 		}
-		if (difficulty == 3 && medal >= PlanetScript.currentLevelScript.diffUnlockMedal4 && PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("lock_", levelName), "_4")) == 0)
+		if (difficulty == 3 && medal >= PlanetScript.currentLevelScript.diffUnlockMedal4 && PlayerPrefs.GetInt("lock_" + levelName + "_4") == 0)
 		{
-			PlanetScript.messageQueue.Add(new Message(RuntimeServices.op_Addition(RuntimeServices.op_Addition("CONGRATULATIONS!\n", levelName), " INSANE UNLOCKED!\n\nTAP TO CONTINUE"), PlanetScript.self.iconDifficultyUnlockGUI));
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("lock_", levelName), "_4"), 1);
+			PlanetScript.messageQueue.Add(new Message("CONGRATULATIONS!\n" + levelName + " INSANE UNLOCKED!\n\nTAP TO CONTINUE", PlanetScript.self.iconDifficultyUnlockGUI));
+			PlayerPrefs.SetInt("lock_" + levelName + "_4", 1);
 		}
 		if (levelName == "SAPPHIRE COAST" && difficulty == 3 && medal >= 2 && PlayerPrefs.GetInt("planelock3") == 0)
 		{
@@ -573,22 +571,22 @@ public class PlanetScript : MonoBehaviour
 		}
 		// Areas open in a chain: Sapphire Coast opens Fable Forest, which opens Capital City,
 		// which opens Magma Mines.
-		if (levelName == "SAPPHIRE COAST" && difficulty == 1 && medal >= 1 && PlayerPrefs.GetInt(RuntimeServices.op_Addition("lockarea_", "FABLE FOREST")) == 0)
+		if (levelName == "SAPPHIRE COAST" && difficulty == 1 && medal >= 1 && PlayerPrefs.GetInt("lockarea_FABLE FOREST") == 0)
 		{
 			PlanetScript.messageQueue.Add(new Message("FABLE FOREST UNLOCKED!\nGO BACK AND MAP TO CHECK IT OUT!\n\nTAP TO CONTINUE", PlanetScript.self.iconAreaUnlockGUI));
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("lockarea_", "FABLE FOREST"), 1);
+			PlayerPrefs.SetInt("lockarea_FABLE FOREST", 1);
 		}
-		if (levelName == "FABLE FOREST" && difficulty == 2 && medal >= 2 && PlayerPrefs.GetInt(RuntimeServices.op_Addition("lockarea_", "CAPITAL CITY")) == 0)
+		if (levelName == "FABLE FOREST" && difficulty == 2 && medal >= 2 && PlayerPrefs.GetInt("lockarea_CAPITAL CITY") == 0)
 		{
 			PlanetScript.messageQueue.Add(new Message("CAPITAL CITY UNLOCKED!\nGO BACK AND MAP TO CHECK IT OUT!\n\nTAP TO CONTINUE", PlanetScript.self.iconAreaUnlockGUI));
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("lockarea_", "CAPITAL CITY"), 1);
+			PlayerPrefs.SetInt("lockarea_CAPITAL CITY", 1);
 		}
-		if (levelName == "CAPITAL CITY" && difficulty == 2 && medal >= 2 && PlayerPrefs.GetInt(RuntimeServices.op_Addition("lockarea_", "MAGMA MINES")) == 0)
+		if (levelName == "CAPITAL CITY" && difficulty == 2 && medal >= 2 && PlayerPrefs.GetInt("lockarea_MAGMA MINES") == 0)
 		{
 			PlanetScript.messageQueue.Add(new Message("MAGMA MINES UNLOCKED!\nGO BACK AND FMAP TO CHECK THEM OUT!\n\nTAP TO CONTINUE", PlanetScript.self.iconAreaUnlockGUI));
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("lockarea_", "MAGMA MINES"), 1);
+			PlayerPrefs.SetInt("lockarea_MAGMA MINES", 1);
 		}
-		print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("WRITING MEDAL : ", levelName), " "), difficulty), " "), medal));
+		print("WRITING MEDAL : " + levelName + " " + difficulty + " " + medal);
 	}
 
 	/// <summary>
@@ -598,12 +596,7 @@ public class PlanetScript : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("planetselection", this.lsIndex);
 		PlanetScript.currentDifficulty = 1;
-		object obj = this.levelList[this.lsIndex];
-		if (!(obj is LevelScript))
-		{
-			obj = RuntimeServices.Coerce(obj, typeof(LevelScript));
-		}
-		PlanetScript.currentLevelScript = (LevelScript)obj;
+		PlanetScript.currentLevelScript = (LevelScript)this.levelList[this.lsIndex];
 		LoadingScript.showLoad();
 		Application.LoadLevel("tutorial");
 	}
@@ -617,12 +610,7 @@ public class PlanetScript : MonoBehaviour
 		SoundManager.self.playSound("MenuStart", 0f);
 		PlayerPrefs.SetInt("planetselection", this.lsIndex);
 		PlanetScript.currentDifficulty = lev;
-		object obj = this.levelList[this.lsIndex];
-		if (!(obj is LevelScript))
-		{
-			obj = RuntimeServices.Coerce(obj, typeof(LevelScript));
-		}
-		PlanetScript.currentLevelScript = (LevelScript)obj;
+		PlanetScript.currentLevelScript = (LevelScript)this.levelList[this.lsIndex];
 		LoadingScript.showLoad();
 		Application.LoadLevel(PlanetScript.currentLevelScript.loadName);
 	}
@@ -660,12 +648,7 @@ public class PlanetScript : MonoBehaviour
 		int i = 0;
 		while (i < this.levelList.Count)
 		{
-			object obj = this.levelList[i];
-			if (!(obj is LevelScript))
-			{
-				obj = RuntimeServices.Coerce(obj, typeof(LevelScript));
-			}
-			LevelScript levelScript = (LevelScript)obj;
+			LevelScript levelScript = (LevelScript)this.levelList[i];
 			levelScript.showUI = true;
 			checked { i++; }
 		}
@@ -717,19 +700,11 @@ public class PlanetScript : MonoBehaviour
 		this.levelList = new ArrayList();
 		// Every child carrying a LevelScript becomes a selectable area and takes the shared marker
 		// styles.
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(base.transform);
-		while (enumerator.MoveNext())
+		foreach (Transform transform in base.transform)
 		{
-			object item = enumerator.Current;
-			if (!(item is Transform))
-			{
-				item = RuntimeServices.Coerce(item, typeof(Transform));
-			}
-			Transform transform = (Transform)item;
 			if (transform.gameObject.GetComponent("LevelScript"))
 			{
 				LevelScript levelScript = transform.gameObject.GetComponent("LevelScript") as LevelScript;
-				UnityRuntimeServices.Update(enumerator, transform);
 				this.levelList.Add(levelScript);
 				levelScript.selectedStyle = this.levelSelectedGUI;
 				levelScript.availableStyle = this.levelAvailableGUI;
@@ -824,7 +799,7 @@ public class PlanetScript : MonoBehaviour
 		}
 		else
 		{
-			if (!RuntimeServices.EqualityOperator(this.guiList, null))
+			if (this.guiList != null)
 			{
 				int i = 0;
 				while (i < this.guiList.Count)
@@ -848,12 +823,7 @@ public class PlanetScript : MonoBehaviour
 				int j = 0;
 				while (j < this.levelList.Count)
 				{
-					object obj = this.levelList[j];
-					if (!(obj is LevelScript))
-					{
-						obj = RuntimeServices.Coerce(obj, typeof(LevelScript));
-					}
-					LevelScript levelScript = (LevelScript)obj;
+					LevelScript levelScript = (LevelScript)this.levelList[j];
 					if (j == this.lsIndex)
 					{
 						levelScript.selected = true;
