@@ -114,13 +114,9 @@ public class ChalCupsMover : BaseMover
 				centerPoint /= 2f;
 			}
 		}
-		float num;
 		Vector3 position;
-		float num2;
 		Vector3 position2;
-		float num3;
 		Vector3 position3;
-		float num4;
 		Vector3 position4;
 		if (!(rotTimer <= (float)0))
 		{
@@ -132,26 +128,18 @@ public class ChalCupsMover : BaseMover
 			// The angle goes from pi down to 0 over one second. At pi, mcup1 is at centre.x -
 			// halfrad (its own spot), and at 0 it is at centre.x + halfrad (the other cup's spot).
 			ang = rotTimer * (float)(Math.PI * 1.0);
-			num = centerPoint.x + Mathf.Cos(ang) * halfrad;
 			position = mcup1.transform.position;
-			ref float x = ref position.x;
-			float num5 = (x = num);
-			Vector3 vector = (mcup1.transform.position = position);
-			num2 = centerPoint.z + Mathf.Sin(ang) * halfrad;
+			position.x = centerPoint.x + Mathf.Cos(ang) * halfrad;
+			mcup1.transform.position = position;
 			position2 = mcup1.transform.position;
-			ref float z = ref position2.z;
-			float num6 = (z = num2);
-			Vector3 vector2 = (mcup1.transform.position = position2);
-			num3 = centerPoint.x - Mathf.Cos(ang) * halfrad;
+			position2.z = centerPoint.z + Mathf.Sin(ang) * halfrad;
+			mcup1.transform.position = position2;
 			position3 = mcup2.transform.position;
-			ref float x2 = ref position3.x;
-			float num7 = (x2 = num3);
-			Vector3 vector3 = (mcup2.transform.position = position3);
-			num4 = centerPoint.z - Mathf.Sin(ang) * halfrad;
+			position3.x = centerPoint.x - Mathf.Cos(ang) * halfrad;
+			mcup2.transform.position = position3;
 			position4 = mcup2.transform.position;
-			ref float z2 = ref position4.z;
-			float num8 = (z2 = num4);
-			Vector3 vector4 = (mcup2.transform.position = position4);
+			position4.z = centerPoint.z - Mathf.Sin(ang) * halfrad;
+			mcup2.transform.position = position4;
 			if (!(rotTimer > (float)0))
 			{
 				// Once the swap is complete, the one-second wait before the next swap starts

@@ -24,11 +24,9 @@ public class ChalRingMover : BaseMover
 
 	public override void WakeUp()
 	{
-		float num = UnityEngine.Random.value * (float)14 - (float)7;
 		Vector3 position = transform.position;
-		ref float x = ref position.x;
-		float num2 = (x = num);
-		Vector3 vector = (transform.position = position);
+		position.x = UnityEngine.Random.value * (float)14 - (float)7;
+		transform.position = position;
 	}
 
 	public virtual void BaseMover()
@@ -42,11 +40,9 @@ public class ChalRingMover : BaseMover
 			waitTimer -= Time.deltaTime;
 			return;
 		}
-		float num = transform.position.x + xdif * Time.deltaTime;
 		Vector3 position = transform.position;
-		ref float x = ref position.x;
-		float num2 = (x = num);
-		Vector3 vector = (transform.position = position);
+		position.x = transform.position.x + xdif * Time.deltaTime;
+		transform.position = position;
 		// The direction only flips while still moving outward, so an overshoot past a bound cannot
 		// make it flip back and forth every frame.
 		if (!(transform.position.x <= (float)3) && !(xdif <= (float)0))
@@ -59,11 +55,9 @@ public class ChalRingMover : BaseMover
 		}
 		if (vert)
 		{
-			float num3 = transform.position.y + ydif * Time.deltaTime;
 			position = transform.position;
-			ref float y = ref position.y;
-			float num4 = (y = num3);
-			Vector3 vector2 = (transform.position = position);
+			position.y = transform.position.y + ydif * Time.deltaTime;
+			transform.position = position;
 			if (!(transform.position.y <= (float)2) && !(ydif <= (float)0))
 			{
 				ydif *= -1;

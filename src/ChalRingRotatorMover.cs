@@ -31,11 +31,9 @@ public class ChalRingRotatorMover : BaseMover
 		{
 			dir = (int)num;
 		}
-		float num2 = UnityEngine.Random.value * (float)6 - 3f;
 		Vector3 position = transform.position;
-		ref float x = ref position.x;
-		float num3 = (x = num2);
-		Vector3 vector = (transform.position = position);
+		position.x = UnityEngine.Random.value * (float)6 - 3f;
+		transform.position = position;
 		// rs grows with difficulty; difficulty 4 gives 4. In the code shown it only advances phs,
 		// which is never read.
 		rs = (float)2 + (float)PlaneScript.self.difficulty / 2f;
@@ -44,12 +42,10 @@ public class ChalRingRotatorMover : BaseMover
 	public override void UpdateSelf()
 	{
 		phs += Time.deltaTime * rs * 3f;
-		float num = r1.transform.rotation.eulerAngles.z + Time.deltaTime * (float)30;
 		Quaternion rotation = r1.transform.rotation;
 		Vector3 eulerAngles = rotation.eulerAngles;
-		ref float z = ref eulerAngles.z;
-		float num2 = (z = num);
-		Vector3 vector = (rotation.eulerAngles = eulerAngles);
+		eulerAngles.z = r1.transform.rotation.eulerAngles.z + Time.deltaTime * (float)30;
+		rotation.eulerAngles = eulerAngles;
 		r1.transform.rotation = rotation;
 	}
 

@@ -214,22 +214,18 @@ public class ClickDisplay
 			if (blink)
 			{
 				blinkPhase += Time.deltaTime * 2f;
-				float a = Mathf.Abs(Mathf.Cos(blinkPhase));
 				Color blinkColor = GUI.color;
-				ref float a2 = ref blinkColor.a;
-				float num = (a2 = a);
-				Color color2 = (GUI.color = blinkColor);
+				blinkColor.a = Mathf.Abs(Mathf.Cos(blinkPhase));
+				GUI.color = blinkColor;
 			}
 			// A ca below 1 fades the element in over about (1 - ca) seconds, replacing any blink
 			// alpha for that frame.
 			if (!(ca >= (float)1))
 			{
 				ca += Time.deltaTime;
-				float num2 = ca;
 				Color color3 = GUI.color;
-				ref float a3 = ref color3.a;
-				float num3 = (a3 = num2);
-				Color color4 = (GUI.color = color3);
+				color3.a = ca;
+				GUI.color = color3;
 			}
 			// Four black copies offset diagonally by outlineWidth are drawn first, so the text has
 			// a dark edge with the same alpha as the main element.
@@ -237,21 +233,17 @@ public class ClickDisplay
 			{
 				lastA = GUI.color.a;
 				GUI.color = Color.black;
-				float num4 = lastA;
 				Color color5 = GUI.color;
-				ref float a4 = ref color5.a;
-				float num5 = (a4 = num4);
-				Color color6 = (GUI.color = color5);
+				color5.a = lastA;
+				GUI.color = color5;
 				GUI.Box(new Rect(xPosFinal - outlineWidth, yPosFinal - outlineWidth, finalWidth, finalHeight), str, guiStyle);
 				GUI.Box(new Rect(xPosFinal + outlineWidth, yPosFinal + outlineWidth, finalWidth, finalHeight), str, guiStyle);
 				GUI.Box(new Rect(xPosFinal + outlineWidth, yPosFinal - outlineWidth, finalWidth, finalHeight), str, guiStyle);
 				GUI.Box(new Rect(xPosFinal - outlineWidth, yPosFinal + outlineWidth, finalWidth, finalHeight), str, guiStyle);
 				GUI.color = color;
-				float num6 = lastA;
 				Color color7 = GUI.color;
-				ref float a5 = ref color7.a;
-				float num7 = (a5 = num6);
-				Color color8 = (GUI.color = color7);
+				color7.a = lastA;
+				GUI.color = color7;
 			}
 			if (callback != null)
 			{
@@ -267,11 +259,9 @@ public class ClickDisplay
 		}
 		// Reset so later GUI drawing in the same frame is not tinted by this element.
 		GUI.color = Color.white;
-		float num8 = (float)1;
 		Color color9 = GUI.color;
-		ref float a6 = ref color9.a;
-		float num9 = (a6 = num8);
-		Color color10 = (GUI.color = color9);
+		color9.a = (float)1;
+		GUI.color = color9;
 	}
 
 	public virtual void Main()

@@ -92,11 +92,8 @@ public class LongPassMover : BaseMover
 			k2.transform.rotation = UnityEngine.Quaternion.AngleAxis(UnityEngine.Random.value * (float)360, UnityEngine.Vector3.up);
 			k3.transform.rotation = UnityEngine.Quaternion.AngleAxis(UnityEngine.Random.value * (float)360, UnityEngine.Vector3.up);
 		}
-		float num;
 		Vector3 position;
-		float num2;
 		Vector3 localPosition;
-		float num3;
 		if (mode == 0)
 		{
 			// pathWidth is set to 2 just above, so the else branch always runs and mode 0 ends
@@ -126,11 +123,9 @@ public class LongPassMover : BaseMover
 				xDir = (int)((float)xDir * -1f);
 			}
 			xCenter += (float)xDir;
-			num = xCenter * tmult;
 			position = transform.position;
-			ref float x = ref position.x;
-			float num4 = (x = num);
-			Vector3 vector = (transform.position = position);
+			position.x = xCenter * tmult;
+			transform.position = position;
 			print(xCenter + "@@@@");
 		}
 		if (mode == 2)
@@ -150,11 +145,9 @@ public class LongPassMover : BaseMover
 				}
 				xDir = (int)((float)xDir * -1f);
 			}
-			num2 = xCenter * tmult;
-			localPosition = transform.position;
-			ref float x2 = ref localPosition.x;
-			float num5 = (x2 = num2);
-			Vector3 vector2 = (transform.position = localPosition);
+			position = transform.position;
+			position.x = xCenter * tmult;
+			transform.position = position;
 		}
 		if (mode == 1)
 		{
@@ -171,61 +164,43 @@ public class LongPassMover : BaseMover
 			// This overwrites the ±1 nudges above, so only the phase counter affects the result in
 			// mode 1.
 			xCenter = Mathf.Cos(sinPhase) * (float)4 * tmult;
-			num3 = xCenter;
-			localPosition = transform.position;
-			ref float x3 = ref localPosition.x;
-			float num6 = (x3 = num3);
-			Vector3 vector3 = (transform.position = localPosition);
+			position = transform.position;
+			position.x = xCenter;
+			transform.position = position;
 		}
 		// k1 and k3 sit symmetrically at ±pathWidth * wmult. For example, a width of 1.5 with
 		// wmult 2 gives x = ±3.
-		float num7 = pathWidth * (float)1 * wmult;
 		localPosition = k1.transform.localPosition;
-		ref float x4 = ref localPosition.x;
-		float num8 = (x4 = num7);
-		Vector3 vector4 = (k1.transform.localPosition = localPosition);
-		float num9 = pathWidth * (float)(-1) * wmult;
+		localPosition.x = pathWidth * (float)1 * wmult;
+		k1.transform.localPosition = localPosition;
 		localPosition = k3.transform.localPosition;
-		ref float x5 = ref localPosition.x;
-		float num10 = (x5 = num9);
-		Vector3 vector5 = (k3.transform.localPosition = localPosition);
+		localPosition.x = pathWidth * (float)(-1) * wmult;
+		k3.transform.localPosition = localPosition;
 		// For narrow paths the middle piece goes to y = -20, out of reach, and both posts go to
 		// the centre. For wider paths the posts sit halfway to each side piece.
 		if (!(pathWidth > middlePathDrop))
 		{
-			int num11 = -20;
 			localPosition = k2.transform.localPosition;
-			ref float y = ref localPosition.y;
-			float num12 = (y = num11);
-			Vector3 vector6 = (k2.transform.localPosition = localPosition);
-			int num13 = 0;
+			localPosition.y = -20;
+			k2.transform.localPosition = localPosition;
 			Vector3 localPosition2 = pl1.transform.localPosition;
-			ref float x6 = ref localPosition2.x;
-			float num14 = (x6 = num13);
-			Vector3 vector7 = (pl1.transform.localPosition = localPosition2);
-			int num15 = 0;
+			localPosition2.x = 0;
+			pl1.transform.localPosition = localPosition2;
 			Vector3 localPosition3 = pl2.transform.localPosition;
-			ref float x7 = ref localPosition3.x;
-			float num16 = (x7 = num15);
-			Vector3 vector8 = (pl2.transform.localPosition = localPosition3);
+			localPosition3.x = 0;
+			pl2.transform.localPosition = localPosition3;
 		}
 		else
 		{
-			float num17 = k1.transform.localPosition.x / 2f;
 			Vector3 localPosition4 = pl1.transform.localPosition;
-			ref float x8 = ref localPosition4.x;
-			float num18 = (x8 = num17);
-			Vector3 vector9 = (pl1.transform.localPosition = localPosition4);
-			float num19 = k3.transform.localPosition.x / 2f;
+			localPosition4.x = k1.transform.localPosition.x / 2f;
+			pl1.transform.localPosition = localPosition4;
 			Vector3 localPosition5 = pl2.transform.localPosition;
-			ref float x9 = ref localPosition5.x;
-			float num20 = (x9 = num19);
-			Vector3 vector10 = (pl2.transform.localPosition = localPosition5);
-			int num21 = 0;
+			localPosition5.x = k3.transform.localPosition.x / 2f;
+			pl2.transform.localPosition = localPosition5;
 			Vector3 localPosition6 = k2.transform.localPosition;
-			ref float y2 = ref localPosition6.y;
-			float num22 = (y2 = num21);
-			Vector3 vector11 = (k2.transform.localPosition = localPosition6);
+			localPosition6.y = 0;
+			k2.transform.localPosition = localPosition6;
 		}
 	}
 

@@ -35,27 +35,21 @@ public class ThreeRingMover : BaseMover
 	{
 		// hoff lies in [-2, 2) and is not read in the code shown.
 		hoff = (UnityEngine.Random.value - (float)0.5) * (float)4;
-		float num = (float)(-2) + (float)4 * UnityEngine.Random.value;
 		Vector3 position = transform.position;
-		ref float x = ref position.x;
-		float num2 = (x = num);
-		Vector3 vector = (transform.position = position);
+		position.x = (float)(-2) + (float)4 * UnityEngine.Random.value;
+		transform.position = position;
 		if (!rotate)
 		{
 			// Pushes ring1 and ring3 apart or together by the same amount, by up to 2 / distMult;
 			// this only happens when the rings do not rotate.
 			float num3 = (float)(-1) + (float)2 * UnityEngine.Random.value;
 			num3 *= 2f / TerrainScroll.self.distMult;
-			float num4 = ring1.transform.position.x + num3;
 			position = ring1.transform.position;
-			ref float x2 = ref position.x;
-			float num5 = (x2 = num4);
-			Vector3 vector2 = (ring1.transform.position = position);
-			float num6 = ring3.transform.position.x - num3;
+			position.x = ring1.transform.position.x + num3;
+			ring1.transform.position = position;
 			Vector3 position2 = ring3.transform.position;
-			ref float x3 = ref position2.x;
-			float num7 = (x3 = num6);
-			Vector3 vector3 = (ring3.transform.position = position2);
+			position2.x = ring3.transform.position.x - num3;
+			ring3.transform.position = position2;
 		}
 		if (!(UnityEngine.Random.value <= 0.5f))
 		{
@@ -78,48 +72,36 @@ public class ThreeRingMover : BaseMover
 	{
 		if (rotate)
 		{
-			float num = ring1.transform.rotation.eulerAngles.z + Time.deltaTime * speed;
 			Quaternion rotation = ring1.transform.rotation;
 			Vector3 eulerAngles = rotation.eulerAngles;
-			ref float z = ref eulerAngles.z;
-			float num2 = (z = num);
-			Vector3 vector = (rotation.eulerAngles = eulerAngles);
+			eulerAngles.z = ring1.transform.rotation.eulerAngles.z + Time.deltaTime * speed;
+			rotation.eulerAngles = eulerAngles;
 			ring1.transform.rotation = rotation;
-			float num3 = ring2.transform.rotation.eulerAngles.z + Time.deltaTime * speed;
 			rotation = ring2.transform.rotation;
 			eulerAngles = rotation.eulerAngles;
-			ref float z2 = ref eulerAngles.z;
-			float num4 = (z2 = num3);
-			Vector3 vector2 = (rotation.eulerAngles = eulerAngles);
+			eulerAngles.z = ring2.transform.rotation.eulerAngles.z + Time.deltaTime * speed;
+			rotation.eulerAngles = eulerAngles;
 			ring2.transform.rotation = rotation;
-			float num5 = ring3.transform.rotation.eulerAngles.z + Time.deltaTime * speed;
 			rotation = ring3.transform.rotation;
 			eulerAngles = rotation.eulerAngles;
-			ref float z3 = ref eulerAngles.z;
-			float num6 = (z3 = num5);
-			Vector3 vector3 = (rotation.eulerAngles = eulerAngles);
+			eulerAngles.z = ring3.transform.rotation.eulerAngles.z + Time.deltaTime * speed;
+			rotation.eulerAngles = eulerAngles;
 			ring3.transform.rotation = rotation;
 		}
 		if (horisontalMove)
 		{
 			phase += Time.deltaTime * 1.2f;
-			float num7 = Mathf.Cos(phase) * (float)3;
 			Vector3 localPosition = ring1.transform.localPosition;
-			ref float x = ref localPosition.x;
-			float num8 = (x = num7);
-			Vector3 vector4 = (ring1.transform.localPosition = localPosition);
+			localPosition.x = Mathf.Cos(phase) * (float)3;
+			ring1.transform.localPosition = localPosition;
 			// Phase offsets of 0.7 rad between the rings make the sway a travelling wave rather
 			// than a move in unison.
-			float num9 = Mathf.Cos(phase + 0.7f) * (float)3;
 			Vector3 localPosition2 = ring2.transform.localPosition;
-			ref float x2 = ref localPosition2.x;
-			float num10 = (x2 = num9);
-			Vector3 vector5 = (ring2.transform.localPosition = localPosition2);
-			float num11 = Mathf.Cos(phase + 1.4f) * (float)3;
+			localPosition2.x = Mathf.Cos(phase + 0.7f) * (float)3;
+			ring2.transform.localPosition = localPosition2;
 			Vector3 localPosition3 = ring3.transform.localPosition;
-			ref float x3 = ref localPosition3.x;
-			float num12 = (x3 = num11);
-			Vector3 vector6 = (ring3.transform.localPosition = localPosition3);
+			localPosition3.x = Mathf.Cos(phase + 1.4f) * (float)3;
+			ring3.transform.localPosition = localPosition3;
 		}
 	}
 
