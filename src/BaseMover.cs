@@ -28,7 +28,7 @@ public class BaseMover : MonoBehaviour
 	/// </summary>
 	public virtual float getVL(float startpos, float dir)
 	{
-		return (!(dir == (float)0)) ? (startpos + UnityEngine.Random.value * getDifficulty() * dir * 2.5f) : (startpos + (UnityEngine.Random.value - (float)0.5) * getDifficulty() * (float)5);
+		return (dir != 0f) ? (startpos + UnityEngine.Random.value * getDifficulty() * dir * 2.5f) : (startpos + (UnityEngine.Random.value - 0.5f) * getDifficulty() * 5f);
 	}
 
 	public virtual int getDifficulty()

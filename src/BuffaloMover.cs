@@ -27,11 +27,11 @@ public class BuffaloMover : BaseMover
 	{
 		Vector3 position = transform.position;
 		// Sideways offset spans plus or minus difficulty: difficulty 3 gives -3 to 3.
-		position.x = (UnityEngine.Random.value - 0.5f) * ((BaseMover)this).getDifficulty() * 2;
+		position.x = (UnityEngine.Random.value - 0.5f) * getDifficulty() * 2;
 		transform.position = position;
 		pathWidth = 3f + multi;
 		// Width is 3 + multi - difficulty/4 + random 0..1; difficulty 4 with multi 0 gives 2 to 3.
-		pathWidth -= ((BaseMover)this).getDifficulty() / 4f - UnityEngine.Random.value;
+		pathWidth -= getDifficulty() / 4f - UnityEngine.Random.value;
 		// Cacti 1 and 3 go to the left edge and 2 and 4 to the right, each nudged inward by up to
 		// 1 so the gap may narrow further.
 		Vector3 localPosition = cactus1.transform.localPosition;
@@ -61,7 +61,7 @@ public class BuffaloMover : BaseMover
 		Quaternion rotation = transform.rotation;
 		Vector3 angles = rotation.eulerAngles;
 		// Yaw spans plus or minus 3 degrees per difficulty level.
-		angles.y = (UnityEngine.Random.value * 6f - 3f) * ((BaseMover)this).getDifficulty();
+		angles.y = (UnityEngine.Random.value * 6f - 3f) * getDifficulty();
 		rotation.eulerAngles = angles;
 		transform.rotation = rotation;
 		// Star is recentred on the path each wake-up.

@@ -44,11 +44,11 @@ public class ChalCupsMover : BaseMover
 	/// </summary>
 	public override void WakeUp()
 	{
-		waitTimer = (float)1;
-		rotTimer = (float)0;
-		cup1.transform.localPosition = new Vector3((float)(-6), 3.2f, (float)0);
-		cup2.transform.localPosition = new Vector3((float)0, 3.2f, (float)0);
-		cup3.transform.localPosition = new Vector3((float)6, 3.2f, (float)0);
+		waitTimer = 1f;
+		rotTimer = 0f;
+		cup1.transform.localPosition = new Vector3(-6f, 3.2f, 0f);
+		cup2.transform.localPosition = new Vector3(0f, 3.2f, 0f);
+		cup3.transform.localPosition = new Vector3(6f, 3.2f, 0f);
 	}
 
 	public override void UpdateSelf()
@@ -56,20 +56,20 @@ public class ChalCupsMover : BaseMover
 		planeDistVec = PlaneScript.self.transform.position - transform.position;
 		// The countdown only runs while the plane is more than 13 units away; nearer than that, no
 		// new swap starts, but one already under way still finishes.
-		if (!(waitTimer <= (float)0) && !(planeDistVec.magnitude <= (float)13))
+		if (waitTimer > 0f && planeDistVec.magnitude > 13f)
 		{
 			waitTimer -= Time.deltaTime;
-			if (!(waitTimer > (float)0))
+			if (waitTimer <= 0f)
 			{
-				rotTimer = (float)1;
+				rotTimer = 1f;
 				// Random pair index 0, 1 or 2; Random.value can return 1, giving 3, and then no
 				// pair is chosen and the cups from the previous swap are reused.
-				dice = (int)Mathf.Floor(UnityEngine.Random.value * (float)3);
+				dice = (int)Mathf.Floor(UnityEngine.Random.value * 3f);
 				if (dice == 0)
 				{
 					// Orders the pair so that mcup1 is the left cup. This keeps the half circle at
 					// angle pi starting from each cup's current position.
-					if (!(cup1.transform.position.x <= cup2.transform.position.x))
+					if (cup1.transform.position.x > cup2.transform.position.x)
 					{
 						mcup1 = cup2;
 						mcup2 = cup1;
@@ -82,7 +82,7 @@ public class ChalCupsMover : BaseMover
 				}
 				if (dice == 1)
 				{
-					if (!(cup2.transform.position.x <= cup3.transform.position.x))
+					if (cup2.transform.position.x > cup3.transform.position.x)
 					{
 						mcup1 = cup3;
 						mcup2 = cup2;
@@ -95,7 +95,7 @@ public class ChalCupsMover : BaseMover
 				}
 				if (dice == 2)
 				{
-					if (!(cup3.transform.position.x <= cup1.transform.position.x))
+					if (cup3.transform.position.x > cup1.transform.position.x)
 					{
 						mcup1 = cup1;
 						mcup2 = cup3;
@@ -118,16 +118,16 @@ public class ChalCupsMover : BaseMover
 		Vector3 position2;
 		Vector3 position3;
 		Vector3 position4;
-		if (!(rotTimer <= (float)0))
+		if (rotTimer > 0f)
 		{
 			rotTimer -= Time.deltaTime;
-			if (!(rotTimer >= (float)0))
+			if (rotTimer < 0f)
 			{
-				rotTimer = (float)0;
+				rotTimer = 0f;
 			}
 			// The angle goes from pi down to 0 over one second. At pi, mcup1 is at centre.x -
 			// halfrad (its own spot), and at 0 it is at centre.x + halfrad (the other cup's spot).
-			ang = rotTimer * (float)(Math.PI * 1.0);
+			ang = rotTimer * Mathf.PI;
 			position = mcup1.transform.position;
 			position.x = centerPoint.x + Mathf.Cos(ang) * halfrad;
 			mcup1.transform.position = position;
@@ -140,11 +140,11 @@ public class ChalCupsMover : BaseMover
 			position4 = mcup2.transform.position;
 			position4.z = centerPoint.z - Mathf.Sin(ang) * halfrad;
 			mcup2.transform.position = position4;
-			if (!(rotTimer > (float)0))
+			if (rotTimer <= 0f)
 			{
 				// Once the swap is complete, the one-second wait before the next swap starts
 				// again.
-				waitTimer = (float)1;
+				waitTimer = 1f;
 			}
 		}
 	}

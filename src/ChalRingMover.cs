@@ -18,14 +18,14 @@ public class ChalRingMover : BaseMover
 
 	public ChalRingMover()
 	{
-		xdif = (float)3;
-		ydif = (float)3;
+		xdif = 3f;
+		ydif = 3f;
 	}
 
 	public override void WakeUp()
 	{
 		Vector3 position = transform.position;
-		position.x = UnityEngine.Random.value * (float)14 - (float)7;
+		position.x = UnityEngine.Random.value * 14f - 7f;
 		transform.position = position;
 	}
 
@@ -35,7 +35,7 @@ public class ChalRingMover : BaseMover
 
 	public override void UpdateSelf()
 	{
-		if (!(waitTimer <= (float)0))
+		if (waitTimer > 0f)
 		{
 			waitTimer -= Time.deltaTime;
 			return;
@@ -45,11 +45,11 @@ public class ChalRingMover : BaseMover
 		transform.position = position;
 		// The direction only flips while still moving outward, so an overshoot past a bound cannot
 		// make it flip back and forth every frame.
-		if (!(transform.position.x <= (float)3) && !(xdif <= (float)0))
+		if (transform.position.x > 3f && xdif > 0f)
 		{
 			xdif *= -1;
 		}
-		if (!(transform.position.x >= (float)(-3)) && !(xdif >= (float)0))
+		if (transform.position.x < -3f && xdif < 0f)
 		{
 			xdif *= -1;
 		}
@@ -58,12 +58,12 @@ public class ChalRingMover : BaseMover
 			position = transform.position;
 			position.y = transform.position.y + ydif * Time.deltaTime;
 			transform.position = position;
-			if (!(transform.position.y <= (float)2) && !(ydif <= (float)0))
+			if (transform.position.y > 2f && ydif > 0f)
 			{
 				ydif *= -1;
 				waitTimer = 0.5f;
 			}
-			if (!(transform.position.y >= (float)0) && !(ydif >= (float)0))
+			if (transform.position.y < 0f && ydif < 0f)
 			{
 				ydif *= -1;
 				waitTimer = 0.5f;

@@ -17,13 +17,13 @@ public class ChalRingRotatorMover : BaseMover
 
 	public ChalRingRotatorMover()
 	{
-		phs = (float)3;
+		phs = 3f;
 	}
 
 	public override void WakeUp()
 	{
 		float num = -1f;
-		if (!(UnityEngine.Random.value <= 0.5f))
+		if (UnityEngine.Random.value > 0.5f)
 		{
 			dir = 1;
 		}
@@ -32,11 +32,11 @@ public class ChalRingRotatorMover : BaseMover
 			dir = (int)num;
 		}
 		Vector3 position = transform.position;
-		position.x = UnityEngine.Random.value * (float)6 - 3f;
+		position.x = UnityEngine.Random.value * 6f - 3f;
 		transform.position = position;
 		// rs grows with difficulty; difficulty 4 gives 4. In the code shown it only advances phs,
 		// which is never read.
-		rs = (float)2 + (float)PlaneScript.self.difficulty / 2f;
+		rs = 2f + PlaneScript.self.difficulty / 2f;
 	}
 
 	public override void UpdateSelf()
@@ -44,7 +44,7 @@ public class ChalRingRotatorMover : BaseMover
 		phs += Time.deltaTime * rs * 3f;
 		Quaternion rotation = r1.transform.rotation;
 		Vector3 eulerAngles = rotation.eulerAngles;
-		eulerAngles.z = r1.transform.rotation.eulerAngles.z + Time.deltaTime * (float)30;
+		eulerAngles.z = r1.transform.rotation.eulerAngles.z + Time.deltaTime * 30f;
 		rotation.eulerAngles = eulerAngles;
 		r1.transform.rotation = rotation;
 	}

@@ -24,22 +24,22 @@ public class ChalRingSpinnerMover : BaseMover
 
 	public ChalRingSpinnerMover()
 	{
-		phs = (float)3;
-		ydif = (float)1;
+		phs = 3f;
+		ydif = 1f;
 	}
 
 	public override void WakeUp()
 	{
 		Vector3 position = transform.position;
-		position.x = UnityEngine.Random.value * (float)6 - 3f;
+		position.x = UnityEngine.Random.value * 6f - 3f;
 		transform.position = position;
 		// The orbit speed in rad/s grows with difficulty; difficulty 4 gives (1 + 1) / 2 = 1.
-		rs = ((float)1 + (float)PlaneScript.self.difficulty / 4f) / 2f;
+		rs = (1f + PlaneScript.self.difficulty / 4f) / 2f;
 	}
 
 	public override void UpdateSelf()
 	{
-		if (!(waitTimer <= (float)0))
+		if (waitTimer > 0f)
 		{
 			waitTimer -= Time.deltaTime;
 			return;
@@ -47,16 +47,16 @@ public class ChalRingSpinnerMover : BaseMover
 		phs += Time.deltaTime * rs;
 		// r2 uses the negated offsets, so the two rings are always diametrically opposite.
 		Vector3 position = r1.transform.position;
-		position.x = transform.position.x + Mathf.Cos(phs) * (float)3;
+		position.x = transform.position.x + Mathf.Cos(phs) * 3f;
 		r1.transform.position = position;
 		position = r1.transform.position;
-		position.z = transform.position.z + Mathf.Sin(phs) * (float)3;
+		position.z = transform.position.z + Mathf.Sin(phs) * 3f;
 		r1.transform.position = position;
 		Vector3 position2 = r2.transform.position;
-		position2.x = transform.position.x - Mathf.Cos(phs) * (float)3;
+		position2.x = transform.position.x - Mathf.Cos(phs) * 3f;
 		r2.transform.position = position2;
 		position2 = r2.transform.position;
-		position2.z = transform.position.z - Mathf.Sin(phs) * (float)3;
+		position2.z = transform.position.z - Mathf.Sin(phs) * 3f;
 		r2.transform.position = position2;
 		if (bounce)
 		{
@@ -65,15 +65,15 @@ public class ChalRingSpinnerMover : BaseMover
 			transform.position = position;
 			// Both bounce edges set waitTimer to 0, so there is no pause at the turns; the bob
 			// runs between y = 0 and 1.7 at 1.5 units per second.
-			if (!(transform.position.y <= 1.7f) && !(ydif <= (float)0))
+			if (transform.position.y > 1.7f && ydif > 0f)
 			{
 				ydif *= -1;
-				waitTimer = (float)0;
+				waitTimer = 0f;
 			}
-			if (!(transform.position.y >= (float)0) && !(ydif >= (float)0))
+			if (transform.position.y < 0f && ydif < 0f)
 			{
 				ydif *= -1;
-				waitTimer = (float)0;
+				waitTimer = 0f;
 			}
 		}
 	}

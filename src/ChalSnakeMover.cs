@@ -27,14 +27,14 @@ public class ChalSnakeMover : BaseMover
 	{
 		// The angle's magnitude lies in [10, 20) degrees with a random sign, so the bend is never
 		// nearly straight.
-		ang = UnityEngine.Random.value * (float)10;
-		if (!(UnityEngine.Random.value <= 0.5f))
+		ang = UnityEngine.Random.value * 10f;
+		if (UnityEngine.Random.value > 0.5f)
 		{
-			ang = (float)10 + ang;
+			ang = 10f + ang;
 		}
 		else
 		{
-			ang = (float)(-10) - ang;
+			ang = -10f - ang;
 		}
 		// s2 and s3 turn one way and s4 and s5 the other, which gives an S-shaped body.
 		Quaternion localRotation = s2.transform.localRotation;

@@ -104,7 +104,7 @@ public class ClickDisplay
 
 	public virtual void Update()
 	{
-		if (!(delay <= 0f))
+		if (delay > 0f)
 		{
 			delay -= Time.deltaTime;
 			return;
@@ -118,8 +118,8 @@ public class ClickDisplay
 			if (pulse)
 			{
 				// Pulse adds between 10 and 50 reference units to each side.
-				finalWidth += ((float)1.5 + Mathf.Cos(pulsePhase)) * 20f;
-				finalHeight += ((float)1.5 + Mathf.Cos(pulsePhase)) * 20f;
+				finalWidth += (1.5f + Mathf.Cos(pulsePhase)) * 20f;
+				finalHeight += (1.5f + Mathf.Cos(pulsePhase)) * 20f;
 				pulsePhase += Time.deltaTime * 4f;
 			}
 			if (PlanetScript.self != null)
@@ -168,7 +168,7 @@ public class ClickDisplay
 			if (animate)
 			{
 				animateDurationCurrent -= Time.deltaTime;
-				if (!(animateDurationCurrent >= 0f))
+				if (animateDurationCurrent < 0f)
 				{
 					animateDurationCurrent = 0f;
 					animate = false;
@@ -183,7 +183,7 @@ public class ClickDisplay
 				}
 				else if (animateType == 1)
 				{
-					moveDiff *= (float)1 - Mathf.Cos(animateDurationCurrent / animateDuration * (float)Math.PI);
+					moveDiff *= 1f - Mathf.Cos(animateDurationCurrent / animateDuration * Mathf.PI);
 				}
 				xPosFinal += moveDiff.x * hscale;
 				yPosFinal += moveDiff.y * vscale;
@@ -220,7 +220,7 @@ public class ClickDisplay
 			}
 			// A ca below 1 fades the element in over about (1 - ca) seconds, replacing any blink
 			// alpha for that frame.
-			if (!(ca >= (float)1))
+			if (ca < 1f)
 			{
 				ca += Time.deltaTime;
 				Color color3 = GUI.color;
@@ -260,7 +260,7 @@ public class ClickDisplay
 		// Reset so later GUI drawing in the same frame is not tinted by this element.
 		GUI.color = Color.white;
 		Color color9 = GUI.color;
-		color9.a = (float)1;
+		color9.a = 1f;
 		GUI.color = color9;
 	}
 

@@ -13,7 +13,7 @@ public class DustyRockPassMover : BaseMover
 	public override void WakeUp()
 	{
 		// A coin flip mirrors the whole pass by turning it 180 degrees.
-		if (!(UnityEngine.Random.value <= 0.5f))
+		if (UnityEngine.Random.value > 0.5f)
 		{
 			Quaternion rotation = transform.rotation;
 			Vector3 angles = rotation.eulerAngles;
@@ -23,13 +23,13 @@ public class DustyRockPassMover : BaseMover
 		}
 		Vector3 localPosition = m1.transform.localPosition;
 		// Spacing shrinks as difficulty rises: difficulty 1 gives 6 units, difficulty 3 gives 3.
-		localPosition.z = -6f / (0.5f + ((BaseMover)this).getDifficulty() / 2f);
+		localPosition.z = -6f / (0.5f + getDifficulty() / 2f);
 		m1.transform.localPosition = localPosition;
 		Vector3 localPosition2 = m2.transform.localPosition;
-		localPosition2.z = 6f / (0.5f + ((BaseMover)this).getDifficulty() / 2f);
+		localPosition2.z = 6f / (0.5f + getDifficulty() / 2f);
 		m2.transform.localPosition = localPosition2;
 		Vector3 localPosition3 = m3.transform.localPosition;
-		localPosition3.z = 6f / (0.5f + ((BaseMover)this).getDifficulty() / 2f);
+		localPosition3.z = 6f / (0.5f + getDifficulty() / 2f);
 		m3.transform.localPosition = localPosition3;
 	}
 	

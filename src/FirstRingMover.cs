@@ -12,7 +12,7 @@ public class FirstRingMover : BaseMover
 	{
 		// Random x in [-2, 2).
 		Vector3 position = transform.position;
-		position.x = (float)(-2) + (float)4 * UnityEngine.Random.value;
+		position.x = -2f + 4f * UnityEngine.Random.value;
 		transform.position = position;
 	}
 

@@ -62,10 +62,10 @@ public class GameStartScript : MonoBehaviour {
         if (PlanetScript.getUseSmallFonts()) { guiTextMed = guiTextSmall; }
         
         // Init scales
-        hscale = (float)Screen.width / 1920f;
+        hscale = Screen.width / 1920f;
         // Layout is measured against a 1920x1280 reference screen. For example, a 960x640 screen
         // gives hscale and vscale of 0.5.
-        vscale = (float)Screen.height / 1280f;
+        vscale = Screen.height / 1280f;
         
         // Init wake timer
         wakeTimer = 0.3f;
@@ -414,7 +414,7 @@ public class GameStartScript : MonoBehaviour {
                         // Mouse y counts up from the bottom, so this is the distance from the top.
                         // Taps in the top 350 reference pixels, where the leaderboards button
                         // sits, do not start play. On a 640-high screen that band is 175 px.
-                        if (((float)Screen.height-Input.mousePosition.y) > 350f*vscale) { 
+                        if ((Screen.height-Input.mousePosition.y) > 350f*vscale) { 
                             // Start game
                             starting = trueProp;
                             ps.startPause = false;

@@ -4,12 +4,12 @@ using UnityEngine;
 [Serializable]
 public class HorseStableMover : BaseMover
 {
-	public int diff = checked((int)1f);
+	public int diff = 1;
 	
 	public override void WakeUp()
 	{
 		// Half the time the stable is turned to face the opposite way.
-		if (!(UnityEngine.Random.value <= 0.5f))
+		if (UnityEngine.Random.value > 0.5f)
 		{
 			Quaternion rotation = transform.rotation;
 			Vector3 angles = rotation.eulerAngles;

@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class HorseStableMover2 : BaseMover
 {
-	public int diff = checked((int)1f);
+	public int diff = 1;
 	
 	public GameObject rot;
 	
@@ -12,7 +12,7 @@ public class HorseStableMover2 : BaseMover
 	{
 		Vector3 position = transform.position;
 		// Sideways offset spans plus or minus difficulty.
-		position.x = (UnityEngine.Random.value - 0.5f) * 2 * ((BaseMover)this).getDifficulty();
+		position.x = (UnityEngine.Random.value - 0.5f) * 2 * getDifficulty();
 		transform.position = position;
 	}
 	

@@ -80,17 +80,17 @@ public class LongPassMover : BaseMover
 		bool flag = true;
 		// Random uniform scale in [0.7, 1.4); it is applied to each side piece only when cityMode
 		// is off.
-		size = (float)0.7 + UnityEngine.Random.value * (float)0.7;
+		size = 0.7f + UnityEngine.Random.value * 0.7f;
 		if (cityMode != flag)
 		{
 			k1.transform.localScale = new Vector3(size, size, size);
-			size = (float)0.7 + UnityEngine.Random.value * (float)0.7;
+			size = 0.7f + UnityEngine.Random.value * 0.7f;
 			k2.transform.localScale = new Vector3(size, size, size);
-			size = (float)0.7 + UnityEngine.Random.value * (float)0.7;
+			size = 0.7f + UnityEngine.Random.value * 0.7f;
 			k3.transform.localScale = new Vector3(size, size, size);
-			k1.transform.rotation = UnityEngine.Quaternion.AngleAxis(UnityEngine.Random.value * (float)360, UnityEngine.Vector3.up);
-			k2.transform.rotation = UnityEngine.Quaternion.AngleAxis(UnityEngine.Random.value * (float)360, UnityEngine.Vector3.up);
-			k3.transform.rotation = UnityEngine.Quaternion.AngleAxis(UnityEngine.Random.value * (float)360, UnityEngine.Vector3.up);
+			k1.transform.rotation = UnityEngine.Quaternion.AngleAxis(UnityEngine.Random.value * 360f, UnityEngine.Vector3.up);
+			k2.transform.rotation = UnityEngine.Quaternion.AngleAxis(UnityEngine.Random.value * 360f, UnityEngine.Vector3.up);
+			k3.transform.rotation = UnityEngine.Quaternion.AngleAxis(UnityEngine.Random.value * 360f, UnityEngine.Vector3.up);
 		}
 		Vector3 position;
 		Vector3 localPosition;
@@ -99,7 +99,7 @@ public class LongPassMover : BaseMover
 			// pathWidth is set to 2 just above, so the else branch always runs and mode 0 ends
 			// with a width of 1.5.
 			pathWidth = 2f;
-			if (!(pathWidth >= 2f))
+			if (pathWidth < 2f)
 			{
 				pathWidth = 2f;
 			}
@@ -110,9 +110,9 @@ public class LongPassMover : BaseMover
 			// The clamp runs before the step, so the centre can end one step past the bound. For
 			// example, 3 with xDir 1 becomes 4; the next call clamps it back to 3, flips the
 			// direction and moves it to 2.
-			if (xCenter > (float)3 || !(xCenter >= (float)(-3)))
+			if (xCenter > 3f || xCenter < -3f)
 			{
-				if (!(xCenter <= (float)0))
+				if (xCenter > 0f)
 				{
 					xCenter = 3f;
 				}
@@ -120,9 +120,9 @@ public class LongPassMover : BaseMover
 				{
 					xCenter = -3f;
 				}
-				xDir = (int)((float)xDir * -1f);
+				xDir *= -1;
 			}
-			xCenter += (float)xDir;
+			xCenter += xDir;
 			position = transform.position;
 			position.x = xCenter * tmult;
 			transform.position = position;
@@ -132,10 +132,10 @@ public class LongPassMover : BaseMover
 		{
 			pathWidth = 3f;
 			// Here the step comes before the clamp, so the centre stays inside [-2, 2].
-			xCenter += (float)xDir;
-			if (xCenter > (float)2 || !(xCenter >= (float)(-2)))
+			xCenter += xDir;
+			if (xCenter > 2f || xCenter < -2f)
 			{
-				if (!(xCenter <= (float)0))
+				if (xCenter > 0f)
 				{
 					xCenter = 2f;
 				}
@@ -143,7 +143,7 @@ public class LongPassMover : BaseMover
 				{
 					xCenter = -2f;
 				}
-				xDir = (int)((float)xDir * -1f);
+				xDir *= -1;
 			}
 			position = transform.position;
 			position.x = xCenter * tmult;
@@ -152,18 +152,18 @@ public class LongPassMover : BaseMover
 		if (mode == 1)
 		{
 			pathWidth = 1.5f;
-			if (!(xCenter <= (float)0))
+			if (xCenter > 0f)
 			{
 				xCenter -= 1f;
 			}
-			if (!(xCenter >= (float)0))
+			if (xCenter < 0f)
 			{
 				xCenter += 1f;
 			}
-			sinPhase += (float)0.6 * smult;
+			sinPhase += 0.6f * smult;
 			// This overwrites the ±1 nudges above, so only the phase counter affects the result in
 			// mode 1.
-			xCenter = Mathf.Cos(sinPhase) * (float)4 * tmult;
+			xCenter = Mathf.Cos(sinPhase) * 4f * tmult;
 			position = transform.position;
 			position.x = xCenter;
 			transform.position = position;
@@ -171,14 +171,14 @@ public class LongPassMover : BaseMover
 		// k1 and k3 sit symmetrically at ±pathWidth * wmult. For example, a width of 1.5 with
 		// wmult 2 gives x = ±3.
 		localPosition = k1.transform.localPosition;
-		localPosition.x = pathWidth * (float)1 * wmult;
+		localPosition.x = pathWidth * wmult;
 		k1.transform.localPosition = localPosition;
 		localPosition = k3.transform.localPosition;
-		localPosition.x = pathWidth * (float)(-1) * wmult;
+		localPosition.x = pathWidth * -1f * wmult;
 		k3.transform.localPosition = localPosition;
 		// For narrow paths the middle piece goes to y = -20, out of reach, and both posts go to
 		// the centre. For wider paths the posts sit halfway to each side piece.
-		if (!(pathWidth > middlePathDrop))
+		if (pathWidth <= middlePathDrop)
 		{
 			localPosition = k2.transform.localPosition;
 			localPosition.y = -20;

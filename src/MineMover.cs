@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class MineMover : BaseMover
 {
-	public int diff = checked((int)1f);
+	public int diff = 1;
 	
 	public GameObject cactus1;
 	
@@ -13,11 +13,11 @@ public class MineMover : BaseMover
 	public override void WakeUp()
 	{
 		// Either shifts sideways or yaws, never both.
-		if (!(UnityEngine.Random.value <= 0.5f))
+		if (UnityEngine.Random.value > 0.5f)
 		{
 			Vector3 position = transform.position;
 			// Adds to the existing x, spanning plus or minus difficulty.
-			position.x = transform.position.x + (UnityEngine.Random.value - 0.5f) * ((BaseMover)this).getDifficulty() * 2;
+			position.x = transform.position.x + (UnityEngine.Random.value - 0.5f) * getDifficulty() * 2;
 			transform.position = position;
 		}
 		else
@@ -25,7 +25,7 @@ public class MineMover : BaseMover
 			Quaternion rotation = transform.rotation;
 			Vector3 angles = rotation.eulerAngles;
 			// Yaw change spans plus or minus 4 degrees per difficulty level.
-			angles.y = transform.rotation.eulerAngles.y + (UnityEngine.Random.value - 0.5f) * ((BaseMover)this).getDifficulty() * 8f;
+			angles.y = transform.rotation.eulerAngles.y + (UnityEngine.Random.value - 0.5f) * getDifficulty() * 8f;
 			rotation.eulerAngles = angles;
 			transform.rotation = rotation;
 		}

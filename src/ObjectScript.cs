@@ -137,7 +137,7 @@ public class ObjectScript : MonoBehaviour {
         if (!physicsAwake) {
             // Physics wakes when the object is less than 20 units ahead. With the player at z 100,
             // an object at z 119 wakes and one at z 120 does not.
-            if (!(myTransform.position.z-psTransform.position.z >= 20)) {
+            if (myTransform.position.z-psTransform.position.z < 20) {
                 WakeUpPhysics();
             }
         }
@@ -146,7 +146,7 @@ public class ObjectScript : MonoBehaviour {
         
         // The object is removed once it is more than 12 units behind. With the player at z 100, it
         // is kept at z 88 and removed at z 87.9.
-        if (!(myTransform.position.z >= psTransform.position.z-12)) {
+        if (myTransform.position.z < psTransform.position.z-12) {
             ts.removeObject(this);
         }
     }

@@ -51,8 +51,8 @@ public class OptionsScript : MonoBehaviour
 
 				// The layout is authored for 1920x1280, so these factors scale it to the device.
 				// For example, an 960-wide screen gives hscale 0.5.
-				this.hscale = ((float)Screen.width) / 1920f;
-				this.vscale = ((float)Screen.height) / 1280f;
+				this.hscale = Screen.width / 1920f;
+				this.vscale = Screen.height / 1280f;
 				
 				optClick = new ClickDisplay();
 				optClick.width = 180.2f;

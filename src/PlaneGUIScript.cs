@@ -166,8 +166,8 @@ public class PlaneGUIScript : MonoBehaviour
             {sc=0.6f;guiNumbers=guiNumbersSmall;}
         print("SC"+sc);
         // For example, a 960 px wide screen gives hscale 0.5.
-        hscale=(((float)Screen.width)/1920f);
-        vscale=(((float)Screen.height)/1280f);
+        hscale=Screen.width/1920f;
+        vscale=Screen.height/1280f;
         setupGUI();
     }
     public virtual void Update()

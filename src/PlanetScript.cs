@@ -276,7 +276,7 @@ public class PlanetScript : MonoBehaviour
 				pulseOnSelected = true,
 				levelScript = levelScript
 			});
-			checked { i++; }
+			i++;
 		}
 		this.guiList.Add(new ClickDisplay
 		{
@@ -338,7 +338,7 @@ public class PlanetScript : MonoBehaviour
 			{
 				ClickDisplay clickDisplay = this.guiList[i] as ClickDisplay;
 				clickDisplay.OnGUI();
-				checked { i++; }
+				i++;
 			}
 		}
 		// The unlock hint is drawn on its own, only while a locked area is selected.
@@ -358,15 +358,15 @@ public class PlanetScript : MonoBehaviour
 		storedMiles = PlayerPrefs.GetFloat("ach_miles");
 		PlayerPrefs.SetFloat("ach_miles", storedMiles + miles);
 		storedCount = PlayerPrefs.GetInt("ach_unicorns");
-		PlayerPrefs.SetInt("ach_unicorns", checked(storedCount + unicorns));
+		PlayerPrefs.SetInt("ach_unicorns", storedCount + unicorns);
 		storedCount = PlayerPrefs.GetInt("ach_shuttles");
-		PlayerPrefs.SetInt("ach_shuttles", checked(storedCount + shuttles));
+		PlayerPrefs.SetInt("ach_shuttles", storedCount + shuttles);
 		storedCount = PlayerPrefs.GetInt("ach_magnets");
-		PlayerPrefs.SetInt("ach_magnets", checked(storedCount + magnets));
+		PlayerPrefs.SetInt("ach_magnets", storedCount + magnets);
 		storedCount = PlayerPrefs.GetInt("ach_boosts");
-		PlayerPrefs.SetInt("ach_boosts", checked(storedCount + boosts));
+		PlayerPrefs.SetInt("ach_boosts", storedCount + boosts);
 		storedCount = PlayerPrefs.GetInt("ach_bombhits");
-		PlayerPrefs.SetInt("ach_bombhits", checked(storedCount + bombhits));
+		PlayerPrefs.SetInt("ach_bombhits", storedCount + bombhits);
 		if (PlayerPrefs.GetFloat("ach_miles") >= 100f)
 		{
 			PlanetScript.resolveTrophy(1390592, "TRAILBLAZER ACHIEVEMENT!\nYOU TRAVELED 100 MILES.");
@@ -490,15 +490,15 @@ public class PlanetScript : MonoBehaviour
 		// Medal thresholds scale with difficulty / 2. Difficulty 1 halves them, 2 uses them as
 		// set, 3 multiplies them by 1.5; with bronzeAt 1000 on difficulty 3, bronze needs 1500.
 		// The checks run in rising order, so the best medal reached wins.
-		if (score >= PlanetScript.currentLevelScript.bronzeAt * ((float)PlanetScript.currentDifficulty / 2f))
+		if (score >= PlanetScript.currentLevelScript.bronzeAt * (PlanetScript.currentDifficulty / 2f))
 		{
 			medal = 1;
 		}
-		if (score >= PlanetScript.currentLevelScript.silverAt * ((float)PlanetScript.currentDifficulty / 2f))
+		if (score >= PlanetScript.currentLevelScript.silverAt * (PlanetScript.currentDifficulty / 2f))
 		{
 			medal = 2;
 		}
-		if (score >= PlanetScript.currentLevelScript.goldAt * ((float)PlanetScript.currentDifficulty / 2f))
+		if (score >= PlanetScript.currentLevelScript.goldAt * (PlanetScript.currentDifficulty / 2f))
 		{
 			medal = 3;
 		}
@@ -650,7 +650,7 @@ public class PlanetScript : MonoBehaviour
 		{
 			LevelScript levelScript = (LevelScript)this.levelList[i];
 			levelScript.showUI = true;
-			checked { i++; }
+			i++;
 		}
 		// One backward step makes sure a selection exists, and sets menuSelectedLevelScript,
 		// before the loop below runs.
@@ -669,7 +669,7 @@ public class PlanetScript : MonoBehaviour
 	/// </summary>
 	public static bool getUseSmallFonts()
 	{
-		return !(Screen.width >= 800);
+		return Screen.width < 800;
 	}
 
 	/// <summary>
@@ -695,8 +695,8 @@ public class PlanetScript : MonoBehaviour
 		}
 		// GUI layout is authored for a 1920x1280 reference screen. These factors map it to the
 		// real screen; a width of 960 gives hscale 0.5.
-		this.hscale = (float)Screen.width / 1920f;
-		this.vscale = (float)Screen.height / 1280f;
+		this.hscale = Screen.width / 1920f;
+		this.vscale = Screen.height / 1280f;
 		this.levelList = new ArrayList();
 		// Every child carrying a LevelScript becomes a selectable area and takes the shared marker
 		// styles.
@@ -731,22 +731,22 @@ public class PlanetScript : MonoBehaviour
 		// The sign is flipped here, so a caller's 1 advances the index and -1 moves it back. The
 		// index wraps at both ends and always stays within 0..Count-1; with 5 areas, stepping
 		// forward from 4 gives 0 and stepping back from 0 gives 4.
-		dir = checked(dir * -1);
+		dir = dir * -1;
 		// Clearing touchdown makes each press trigger at most one swipe, however far the finger
 		// keeps moving.
 		this.touchdown = false;
 		if (dir == 1)
 		{
-			this.lsIndex = checked(this.lsIndex - 1);
+			this.lsIndex = this.lsIndex - 1;
 			if (this.lsIndex < 0)
 			{
-				this.lsIndex = checked(this.levelList.Count - 1);
+				this.lsIndex = this.levelList.Count - 1;
 			}
 		}
 		else
 		{
-			this.lsIndex = checked(this.lsIndex + 1);
-			if (this.lsIndex > checked(this.levelList.Count - 1))
+			this.lsIndex = this.lsIndex + 1;
+			if (this.lsIndex > this.levelList.Count - 1)
 			{
 				this.lsIndex = 0;
 			}
@@ -806,7 +806,7 @@ public class PlanetScript : MonoBehaviour
 				{
 					ClickDisplay clickDisplay = this.guiList[i] as ClickDisplay;
 					clickDisplay.Update();
-					checked { i++; }
+					i++;
 				}
 			}
 			// backFade falls at 3 per second and stops at 0.
@@ -832,7 +832,7 @@ public class PlanetScript : MonoBehaviour
 					{
 						levelScript.selected = false;
 					}
-					checked { j++; }
+					j++;
 				}
 				if (PlanetScript.menuSelectedLevelScript.locked)
 				{
@@ -847,7 +847,7 @@ public class PlanetScript : MonoBehaviour
 					// 640-high screen vscale is 0.5, so each band is 130 px.
 					if (Screen.height - Input.mousePosition.y > 260f * this.vscale)
 					{
-						if (Screen.height - Input.mousePosition.y < (float)Screen.height - 260f * this.vscale)
+						if (Screen.height - Input.mousePosition.y < Screen.height - 260f * this.vscale)
 						{
 							this.touchdown = true;
 							this.touchdownSpot = Input.mousePosition;
@@ -958,6 +958,6 @@ public class PlanetScript : MonoBehaviour
 	/// </summary>
 	public virtual int radialSort(LevelScript a, LevelScript b)
 	{
-		return checked(a.radialOrder - b.radialOrder);
+		return a.radialOrder - b.radialOrder;
 	}
 }

@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class SaloonMover : BaseMover
 {
-	public int diff = checked((int)1f);
+	public int diff = 1;
 	
 	public GameObject cactus1;
 	
@@ -13,7 +13,7 @@ public class SaloonMover : BaseMover
 	public override void WakeUp()
 	{
 		// Either faces the opposite way or resets yaw to exactly 0.
-		if (!(UnityEngine.Random.value <= 0.5f))
+		if (UnityEngine.Random.value > 0.5f)
 		{
 			Quaternion rotation = transform.rotation;
 			Vector3 angles = rotation.eulerAngles;
@@ -31,14 +31,14 @@ public class SaloonMover : BaseMover
 		}
 		Vector3 localPosition = cactus1.transform.localPosition;
 		// Both cacti move inward as difficulty rises: difficulty 1.3 puts them at x 6.
-		localPosition.x = 7f - ((BaseMover)this).getDifficulty() / 1.3f;
+		localPosition.x = 7f - getDifficulty() / 1.3f;
 		cactus1.transform.localPosition = localPosition;
 		Vector3 localPosition2 = cactus2.transform.localPosition;
-		localPosition2.x = 7f - ((BaseMover)this).getDifficulty() / 1.3f;
+		localPosition2.x = 7f - getDifficulty() / 1.3f;
 		cactus2.transform.localPosition = localPosition2;
 		Vector3 position = transform.position;
 		// Sideways offset spans plus or minus difficulty, applied after the cacti are placed.
-		position.x = (UnityEngine.Random.value - 0.5f) * ((BaseMover)this).getDifficulty() * 2;
+		position.x = (UnityEngine.Random.value - 0.5f) * getDifficulty() * 2;
 		transform.position = position;
 	}
 	

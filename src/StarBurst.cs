@@ -46,7 +46,7 @@ public class StarBurst : MonoBehaviour
         dist = 2.0f;
         dir = 1f;
         rotate = true;
-        if (!(UnityEngine.Random.value <= 0.5f))
+        if (UnityEngine.Random.value > 0.5f)
         {
             dir = -1f;
         }

@@ -290,7 +290,7 @@ public class TerrainScroll : MonoBehaviour
 	{
 		tempBonusCache = new ArrayList();
 		string str = nm;
-		for (int j = 0; j < num; j = checked(j + 1))
+		for (int j = 0; j < num; j++)
 		{
 			GameObject gameObject = pref;
 			Vector3 vector = new Vector3(0, 0, ps.transform.position.z - 156f);
@@ -324,7 +324,7 @@ public class TerrainScroll : MonoBehaviour
 		{
 			num = 15;
 		}
-		for (int i = 0; i < num; i = checked(i + 1))
+		for (int i = 0; i < num; i++)
 		{
 			// The prefab is looked up by reflection on the public field name, so renaming a
 			// zoneN_PrefabM_VerK field breaks this lookup at run time with a null reference, not a
@@ -389,7 +389,7 @@ public class TerrainScroll : MonoBehaviour
 		objectsCache = ((objectsCacheHash["objectCache" + zone + "_" + type + "_" + ver]) as ArrayList);
 		// The random index only serves as a guard; the object taken is always the first in the
 		// pool.
-		workIndex = checked((int)Mathf.Floor(UnityEngine.Random.value * objectsCache.Count));
+		workIndex = (int)Mathf.Floor(UnityEngine.Random.value * objectsCache.Count);
 		ObjectScript result;
 		if (workIndex < 0)
 		{
@@ -419,9 +419,9 @@ public class TerrainScroll : MonoBehaviour
 	{
 		// The pass-by sound plays on about 40% of removals, outside strato mode, and is split
 		// evenly between the two clips.
-		if (ps.bonusMode != "strato" && !(UnityEngine.Random.value <= 0.6f))
+		if (ps.bonusMode != "strato" && UnityEngine.Random.value > 0.6f)
 		{
-			if (!(UnityEngine.Random.value <= 0.5f))
+			if (UnityEngine.Random.value > 0.5f)
 			{
 				SoundManager.self.playSoundPitch("PassBy1", 1f);
 			}
@@ -483,7 +483,7 @@ public class TerrainScroll : MonoBehaviour
 					if (zoneChangeTimer <= 0)
 					{
 						zoneChangeTimer = (6 + UnityEngine.Random.value * 10) * zoneMult;
-						zone = checked(zone + 1);
+						zone = zone + 1;
 						if (zone > 2)
 						{
 							zone = 1;
@@ -502,13 +502,13 @@ public class TerrainScroll : MonoBehaviour
 							// The long pass mode is a random value from 0 to longPassMax, capped
 							// at difficulty - 1; with difficulty 2 and longPassMax 3 the mode is
 							// at most 1.
-							LongPassMover.mode = checked((int)Mathf.Floor(UnityEngine.Random.value * (longPassMax + 1)));
-							if (LongPassMover.mode > checked(PlaneScript.self.difficulty - 1))
+							LongPassMover.mode = (int)Mathf.Floor(UnityEngine.Random.value * (longPassMax + 1));
+							if (LongPassMover.mode > PlaneScript.self.difficulty - 1)
 							{
-								LongPassMover.mode = checked(PlaneScript.self.difficulty - 1);
+								LongPassMover.mode = PlaneScript.self.difficulty - 1;
 							}
 							// A long pass run covers 3 to 5 consecutive slots.
-							longPassCount = checked((int)(3f + Mathf.Floor(UnityEngine.Random.value * 3)));
+							longPassCount = (int)(3f + Mathf.Floor(UnityEngine.Random.value * 3));
 						}
 					}
 				}
@@ -519,18 +519,18 @@ public class TerrainScroll : MonoBehaviour
 				}
 				else if (bombTargets > 0)
 				{
-					bombTargets = checked(bombTargets - 1);
+					bombTargets = bombTargets - 1;
 					rollDiceForBombTarget();
 				}
 				else if (tutorial)
 				{
 					rollDiceForTutorial();
 				}
-				else if (!(UnityEngine.Random.value <= 0.4f))
+				else if (UnityEngine.Random.value > 0.4f)
 				{
 					rollDiceForObject();
 				}
-				else if (!(ps.miles <= 2))
+				else if (ps.miles > 2)
 				{
 					rollDiceForChal();
 				}
@@ -557,14 +557,14 @@ public class TerrainScroll : MonoBehaviour
 			{
 				workObject = objectsActive[i] as ObjectScript;
 				workObject.UpdateSelf();
-				i = checked(i + 1);
+				i++;
 			}
 			i = 0;
 			while (i < bonusesActive.Count)
 			{
 				workBonus = bonusesActive[i] as BonusScript;
 				workBonus.UpdateSelf();
-				i = checked(i + 1);
+				i++;
 			}
 		}
 	}
@@ -574,7 +574,7 @@ public class TerrainScroll : MonoBehaviour
 		// Each long pass slot uses up one count of the run.
 		if (longPassCount > 0)
 		{
-			longPassCount = checked(longPassCount - 1);
+			longPassCount = longPassCount - 1;
 			instantiateLongPass();
 		}
 		else if (tutorial)
@@ -599,7 +599,7 @@ public class TerrainScroll : MonoBehaviour
 
 	public virtual void instantiateLongPass()
 	{
-		if (!(ps.bonusMode == "space") && ps.stormTimer <= 0)
+		if (ps.bonusMode != "space" && ps.stormTimer <= 0)
 		{
 			AddObject(5, 1, 1);
 		}
@@ -622,7 +622,7 @@ public class TerrainScroll : MonoBehaviour
 
 	public virtual void instantiateChal()
 	{
-		if (!(ps.bonusMode == "space"))
+		if (ps.bonusMode != "space")
 		{
 			AddObject(3, dice, 1);
 		}
@@ -634,7 +634,7 @@ public class TerrainScroll : MonoBehaviour
 		{
 			return;
 		}
-		AddObject(zone, dice, checked((int)(1f + Mathf.Min(Mathf.Floor(UnityEngine.Random.value * 2), 1f))));
+		AddObject(zone, dice, (int)(1f + Mathf.Min(Mathf.Floor(UnityEngine.Random.value * 2), 1f)));
 	}
 
 	public virtual void rollDiceForChal()
@@ -642,14 +642,14 @@ public class TerrainScroll : MonoBehaviour
 		nextType = 1;
 		// The challenge range grows with distance: floor(miles/10)+2, capped at 4; at 25 miles it
 		// is 4, so dice is 1..4.
-		dm = checked((int)Mathf.Floor(ps.miles / 10f));
-		dm = checked(dm + 2);
+		dm = (int)Mathf.Floor(ps.miles / 10f);
+		dm = dm + 2;
 		if (dm > 4 || unlockAllTheThings)
 		{
 			dm = 4;
 		}
-		dm = checked((int)Mathf.Min(Mathf.Floor(UnityEngine.Random.value * dm), dm - 1));
-		dice = checked(dm + 1);
+		dm = (int)Mathf.Min(Mathf.Floor(UnityEngine.Random.value * dm), dm - 1);
+		dice = dm + 1;
 		// Challenge spacing reads the zone3 timer fields by name, so dice must stay within 1..4 to
 		// match an existing zone3_PrefabN_Timer field.
 		int num = (int)GetType().GetField("zone" + 3 + "_Prefab" + dice + "_Timer").GetValue(this);
@@ -686,7 +686,7 @@ public class TerrainScroll : MonoBehaviour
 		// type 1 from the fifth call on.
 		if (tutorialMode == 2)
 		{
-			tutObst = checked(tutObst + 1);
+			tutObst = tutObst + 1;
 			dice = 3;
 			if (tutObst > 4)
 			{
@@ -723,7 +723,7 @@ public class TerrainScroll : MonoBehaviour
 		{
 			dm = 5;
 		}
-		dm = checked(dm + 1);
+		dm = dm + 1;
 		if (dm > maxObjects || unlockAllTheThings)
 		{
 			dm = maxObjects;
@@ -732,8 +732,8 @@ public class TerrainScroll : MonoBehaviour
 		{
 			dm = maxObjects;
 		}
-		dm = checked((int)Mathf.Min(Mathf.Floor(UnityEngine.Random.value * dm), dm - 1));
-		dice = checked(dm + 1);
+		dm = (int)Mathf.Min(Mathf.Floor(UnityEngine.Random.value * dm), dm - 1);
+		dice = dm + 1;
 		// The timer field is looked up for the current zone and dice; dice can reach maxObjects,
 		// so a maxObjects above 5 would name a field that does not exist.
 		int num = (int)GetType().GetField("zone" + zone + "_Prefab" + dice + "_Timer").GetValue(this);
@@ -775,7 +775,7 @@ public class TerrainScroll : MonoBehaviour
 		dice = 1;
 		unlockAllTheThings = PlanetScript.self.unlockAllTheThings;
 		nextObjectIn = 15f;
-		if (!(PlanetScript.currentDifficulty == null))
+		if (PlanetScript.currentDifficulty != null)
 		{
 			if (PlanetScript.currentDifficulty == 1)
 			{
@@ -826,7 +826,7 @@ public class TerrainScroll : MonoBehaviour
 		{
 			ssy = UnityEngine.Random.value * 3f;
 			// Between 3 and 5 stars are laid out, one more for each difficulty level.
-			vmax = checked((int)Mathf.Floor((float)(3 + PlaneScript.self.difficulty)));
+			vmax = 3 + PlaneScript.self.difficulty;
 			if (vmax > 5)
 			{
 				vmax = 5;
@@ -856,9 +856,9 @@ public class TerrainScroll : MonoBehaviour
 				starPosition = workBonus.transform.position;
 				// Stars start at z = 15 and are spaced 11 - difficulty apart, so at difficulty 2
 				// they sit at 15, 24, 33 and so on.
-				starPosition.z = 15f + (float)i * (float)(11 - PlaneScript.self.difficulty);
+				starPosition.z = 15f + i * (11 - PlaneScript.self.difficulty);
 				workBonus.transform.position = starPosition;
-				i = checked(i + 1);
+				i++;
 			}
 		}
 		GC.Collect();

@@ -20,7 +20,7 @@ public class ThreePhaseRotation : MonoBehaviour
 			transform.localPosition = localPosition;
 		}
 		// Half the time the star is raised by starYRandom, 3 by default.
-		if (!(star == null) && !(UnityEngine.Random.value <= 0.5f))
+		if (star != null && UnityEngine.Random.value > 0.5f)
 		{
 			Vector3 position = star.transform.position;
 			position.y = star.transform.position.y + starYRandom;

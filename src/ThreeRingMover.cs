@@ -34,15 +34,15 @@ public class ThreeRingMover : BaseMover
 	public override void WakeUp()
 	{
 		// hoff lies in [-2, 2) and is not read in the code shown.
-		hoff = (UnityEngine.Random.value - (float)0.5) * (float)4;
+		hoff = (UnityEngine.Random.value - 0.5f) * 4f;
 		Vector3 position = transform.position;
-		position.x = (float)(-2) + (float)4 * UnityEngine.Random.value;
+		position.x = -2f + 4f * UnityEngine.Random.value;
 		transform.position = position;
 		if (!rotate)
 		{
 			// Pushes ring1 and ring3 apart or together by the same amount, by up to 2 / distMult;
 			// this only happens when the rings do not rotate.
-			float num3 = (float)(-1) + (float)2 * UnityEngine.Random.value;
+			float num3 = -1f + 2f * UnityEngine.Random.value;
 			num3 *= 2f / TerrainScroll.self.distMult;
 			position = ring1.transform.position;
 			position.x = ring1.transform.position.x + num3;
@@ -51,7 +51,7 @@ public class ThreeRingMover : BaseMover
 			position2.x = ring3.transform.position.x - num3;
 			ring3.transform.position = position2;
 		}
-		if (!(UnityEngine.Random.value <= 0.5f))
+		if (UnityEngine.Random.value > 0.5f)
 		{
 			dir = 1;
 		}
@@ -61,7 +61,7 @@ public class ThreeRingMover : BaseMover
 		}
 		// 20 degrees per second times (1 + difficulty / 4) with a random sign; difficulty 4 gives
 		// ±40.
-		speed = (float)20 * (float)dir * ((float)1 + (float)PlaneScript.self.difficulty / 4f);
+		speed = 20f * dir * (1f + PlaneScript.self.difficulty / 4f);
 	}
 
 	public override void Hibernate()
@@ -92,15 +92,15 @@ public class ThreeRingMover : BaseMover
 		{
 			phase += Time.deltaTime * 1.2f;
 			Vector3 localPosition = ring1.transform.localPosition;
-			localPosition.x = Mathf.Cos(phase) * (float)3;
+			localPosition.x = Mathf.Cos(phase) * 3f;
 			ring1.transform.localPosition = localPosition;
 			// Phase offsets of 0.7 rad between the rings make the sway a travelling wave rather
 			// than a move in unison.
 			Vector3 localPosition2 = ring2.transform.localPosition;
-			localPosition2.x = Mathf.Cos(phase + 0.7f) * (float)3;
+			localPosition2.x = Mathf.Cos(phase + 0.7f) * 3f;
 			ring2.transform.localPosition = localPosition2;
 			Vector3 localPosition3 = ring3.transform.localPosition;
-			localPosition3.x = Mathf.Cos(phase + 1.4f) * (float)3;
+			localPosition3.x = Mathf.Cos(phase + 1.4f) * 3f;
 			ring3.transform.localPosition = localPosition3;
 		}
 	}

@@ -11,7 +11,7 @@ public class ThreeRingStarTreeSwap : MonoBehaviour
 	public virtual void Awake()
 	{
 		// Half the time the two rings trade world positions.
-		if (!(UnityEngine.Random.value <= 0.5f))
+		if (UnityEngine.Random.value > 0.5f)
 		{
 			Vector3 position = ring1.transform.position;
 			Vector3 position2 = ring2.transform.position;

@@ -17,9 +17,9 @@ public class Train : MonoBehaviour
 	public virtual void Update()
 	{
 		// Waits gotime seconds, then rolls at 2 units per second until local x reaches -154.
-		if (!(gotime > 0))
+		if (gotime <= 0)
 		{
-			if (!(transform.localPosition.x >= -154))
+			if (transform.localPosition.x < -154)
 			{
 				Vector3 localPosition = transform.localPosition;
 				localPosition.x = transform.localPosition.x + Time.deltaTime * 2f;

@@ -103,7 +103,7 @@ public class UnicornScript : MonoBehaviour
 		}
 		// Spawning waits until stayUpTimer passes 5; below 2 the creature backs off instead at a
 		// net 7 per second.
-		if (starTimer < 0 && !(ps.stayUpTimer <= 5f))
+		if (starTimer < 0 && ps.stayUpTimer > 5f)
 		{
 			starTimer = 0.5f;
 			if (secondaryMode == 1)
@@ -123,7 +123,7 @@ public class UnicornScript : MonoBehaviour
 				fartDist = 1f;
 			}
 		}
-		else if (!(ps.stayUpTimer >= 2f))
+		else if (ps.stayUpTimer < 2f)
 		{
 			@out -= Time.deltaTime * 10f;
 		}
@@ -257,7 +257,7 @@ public class UnicornScript : MonoBehaviour
 		if (fartDist > 0)
 		{
 			fartDist -= Time.deltaTime * 2f;
-			if (!(fartDist <= 0.5f))
+			if (fartDist > 0.5f)
 			{
 				Vector3 position = transform.position;
 				position.x = transform.position.x + fartDist * UnityEngine.Random.value * 0.5f;
