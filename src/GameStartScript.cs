@@ -74,9 +74,6 @@ public class GameStartScript : MonoBehaviour {
     // Setup GUI elements
     public virtual void setupGUI()
     {
-        // Condition definition
-        bool trueProp = true;
-        
         // Play sound
         SoundManager.self.playSoundPitch("PassBy2", 0.5f);
         
@@ -104,7 +101,7 @@ public class GameStartScript : MonoBehaviour {
         guiList.Add(tapUI);
         
         // Add medals if not in tutorial
-        if (ps.tutorial != trueProp) {
+        if (!ps.tutorial) {
             // Bronze medal
             tapUI = new ClickDisplay();
             tapUI.width = 128f;
@@ -312,11 +309,8 @@ public class GameStartScript : MonoBehaviour {
     // OnGUI
     public virtual void OnGUI()
     {
-        // Condition
-        bool trueProp = true;
-        
         // Show bg box
-        if (ps.startPause == trueProp && OptionsScript.open == false && Message.open == false && starting == false && guiList != null) {
+        if (ps.startPause && OptionsScript.open == false && Message.open == false && starting == false && guiList != null) {
             // Alpha is forced to 1 so the menu is never drawn with an alpha left behind by another
             // script.
             Color guiColor = GUI.color;
@@ -357,9 +351,6 @@ public class GameStartScript : MonoBehaviour {
     // Update game timer
     public virtual void Update()
     {
-        // Condition
-        bool trueProp = true;
-        
         // Stop function
         if (OptionsScript.open) { return; }
         
@@ -376,14 +367,14 @@ public class GameStartScript : MonoBehaviour {
         }
         
         // Check if pause
-        if (ps.startPause != trueProp || Message.open == trueProp) {
+        if (!ps.startPause || Message.open) {
             // btt and fadeTimer are rearmed every frame the menu is hidden or a message is open.
             btt = 0.4f;
             fadeTimer = 1f;
         }
         else {
             // Show background
-            if (!bgShow && starting != trueProp) {
+            if (!bgShow && !starting) {
                 // setupGUI runs once each time the menu appears. bgShow is cleared on start, so
                 // the list is rebuilt and the sound replays next time.
                 bgShow = true;
@@ -416,7 +407,7 @@ public class GameStartScript : MonoBehaviour {
                         // sits, do not start play. On a 640-high screen that band is 175 px.
                         if ((Screen.height-Input.mousePosition.y) > 350f*vscale) { 
                             // Start game
-                            starting = trueProp;
+                            starting = true;
                             ps.startPause = false;
                             
                             // Set far clipping plane

@@ -58,8 +58,6 @@ public class LevelInfoScript : MonoBehaviour
 	/// </summary>
 	public virtual void setupGUI()
 	{
-		bool always;
-		always = true;
 		// A missing "tutorial" key reads as 0, so a first run always gets the offer.
 		if(PlayerPrefs.GetInt("tutorial", 0) == 0)
 		{
@@ -77,7 +75,7 @@ public class LevelInfoScript : MonoBehaviour
 		
 		// Only the tutorial dialog is built in this branch; the difficulty buttons and back button
 		// are not added until skipTutorial rebuilds the list.
-		if(tutorialOffer == always) {
+		if(tutorialOffer) {
 			tbga = 0;
 			temp = new ClickDisplay();
 			temp.width = 1000;

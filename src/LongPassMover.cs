@@ -77,11 +77,10 @@ public class LongPassMover : BaseMover
 	/// </summary>
 	public override void WakeUp()
 	{
-		bool flag = true;
 		// Random uniform scale in [0.7, 1.4); it is applied to each side piece only when cityMode
 		// is off.
 		size = 0.7f + UnityEngine.Random.value * 0.7f;
-		if (cityMode != flag)
+		if (!cityMode)
 		{
 			k1.transform.localScale = new Vector3(size, size, size);
 			size = 0.7f + UnityEngine.Random.value * 0.7f;

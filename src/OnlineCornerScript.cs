@@ -34,8 +34,6 @@ public class OnlineCornerScript : MonoBehaviour
 	/// </summary>
 	public virtual void setupGUI(bool title)
 	{
-		var always = true;
-		
 		show = true;
 		
 		
@@ -50,7 +48,7 @@ public class OnlineCornerScript : MonoBehaviour
 			
 			
 			
-			if(title != always) {
+			if(!title) {
 				p.guiStyle = guiLeaderboard;
 				p.callback = openLeaderboard;
 			} else {

@@ -40,8 +40,7 @@ public class OpenFeintManager : MonoBehaviour
 	/// </summary>
 	public virtual void reportScore(int score, string nm)
 	{
-		var always = true;
-		if (openFeint.isUserLoggedIn() == always) {
+		if (openFeint.isUserLoggedIn()) {
         	openFeint.SubmitScore(nm, score);
         }
 	}
@@ -53,8 +52,7 @@ public class OpenFeintManager : MonoBehaviour
 	
 	public virtual void reportAcheivement(int nm)
 	{
-		var always = true;
-		if (openFeint.isUserLoggedIn() == always) {
+		if (openFeint.isUserLoggedIn()) {
 	        openFeint.UnlockAchievement(nm);
 		} else {
 			Debug.Log("OPEN FEINT USER NOT LOGIN INIT");
@@ -67,11 +65,10 @@ public class OpenFeintManager : MonoBehaviour
 	/// </summary>
 	public virtual void init()
 	{
-		var always = true;
 		
-		if (openFeint.isUserLoggedIn() != always) {
+		if (!openFeint.isUserLoggedIn()) {
 			Debug.Log(">>>>>>>ELSE OF:USER NOT LOGGED IN");
-			if (openFeint.isInitialized() != always) {
+			if (!openFeint.isInitialized()) {
 				openFeint.Init(appName, key, secret, id, 0);
 			}else{
 				Debug.Log("OpenFeint already inited");

@@ -139,7 +139,6 @@ public class OptionsScript : MonoBehaviour
 		/// </summary>
 		public virtual void setupGUI ()
 		{
-				bool isTrue = true;
 				guiList = new ArrayList();
 				
 				float xPos = 700;
@@ -283,7 +282,7 @@ public class OptionsScript : MonoBehaviour
 				s.animateType = 1;
 				guiList .Add (s);
 				
-				if(isTitle!=isTrue){
+				if(!isTitle){
 				s = new ClickDisplay();
 				s.width = 660;
 				s.height = 120f;
@@ -364,17 +363,16 @@ public class OptionsScript : MonoBehaviour
 		
 		public virtual void OnGUI ()
 		{
-				bool isTrue = true;
 				GUI.depth = 0;
 				// Nothing is drawn while the loading screen is showing.
-				if(LoadingScript.self.show==isTrue) return;
+				if(LoadingScript.self.show) return;
 				if (open)
 						GUI.Box (new Rect(0,0,Screen.width+4,Screen.height), "",guiBG);
 						
 				else
 						optClick.OnGUI();
 				
-				if (open != isTrue) return;
+				if (!open) return;
 				if (guiList != null) {
 						for (int i = 0; i < guiList.Count; i++) {
 								ClickDisplay c = guiList [i] as ClickDisplay;
@@ -412,10 +410,9 @@ public class OptionsScript : MonoBehaviour
 		/// </summary>
 		public virtual void Update ()
 		{
-				bool isTrue = true;
 				optClick.Update();
 				
-				if (open != isTrue) return;
+				if (!open) return;
 				if (guiList != null) {
 						for (int i = 0; i < guiList.Count; i++) {
 								ClickDisplay c = guiList [i] as ClickDisplay;

@@ -457,7 +457,6 @@ public class TerrainScroll : MonoBehaviour
 
 	public virtual void UpdateSelf(float scrollDelta)
 	{
-		bool flag = true;
 		if (mat != null)
 		{
 			toffset = Time.time / 150f;
@@ -473,7 +472,7 @@ public class TerrainScroll : MonoBehaviour
 			// placement.
 			if (halfTime < 0)
 			{
-				if (placedObject != flag)
+				if (!placedObject)
 				{
 					placedObject = true;
 					placeObject();
@@ -771,7 +770,6 @@ public class TerrainScroll : MonoBehaviour
 
 	public virtual void resetSelf()
 	{
-		bool flag = true;
 		dice = 1;
 		unlockAllTheThings = PlanetScript.self.unlockAllTheThings;
 		nextObjectIn = 15f;
@@ -822,7 +820,7 @@ public class TerrainScroll : MonoBehaviour
 		{
 			ssp *= -1f;
 		}
-		if (tutorial != flag)
+		if (!tutorial)
 		{
 			ssy = UnityEngine.Random.value * 3f;
 			// Between 3 and 5 stars are laid out, one more for each difficulty level.

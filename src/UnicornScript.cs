@@ -61,14 +61,13 @@ public class UnicornScript : MonoBehaviour
 	
 	public virtual void Awake()
 	{
-		bool flag = true;
 		GameObject gameObject;
 		ps = (((gameObject = GameObject.Find("PaperPlane") as GameObject) == null) ? null : (gameObject.GetComponent("PlaneScript") as PlaneScript));
 		if (secondaryMode == 1)
 		{
 			setSecondary();
 		}
-		else if (shuttle != flag)
+		else if (!shuttle)
 		{
 			SoundManager.self.playSound("Unicorn", 0f);
 		}
@@ -76,7 +75,6 @@ public class UnicornScript : MonoBehaviour
 	
 	public virtual void UpdateSelf()
 	{
-		bool flag = true;
 		if (pfMeteor != null)
 		{
 			meteorTimer -= Time.deltaTime;
@@ -118,7 +116,7 @@ public class UnicornScript : MonoBehaviour
 				str.transform.position = transform.position;
 			}
 			// A fresh spawn resets fartDist so the sideways jitter below replays after each drop.
-			if (shuttle != flag)
+			if (!shuttle)
 			{
 				fartDist = 1f;
 			}
@@ -159,7 +157,7 @@ public class UnicornScript : MonoBehaviour
 				else
 				{
 					stopTimer = UnityEngine.Random.value + 0.5f;
-					if (shuttle == flag)
+					if (shuttle)
 					{
 						stop = true;
 					}
@@ -174,7 +172,7 @@ public class UnicornScript : MonoBehaviour
 		{
 			stopTimer -= Time.deltaTime;
 		}
-		if (shuttle != flag)
+		if (!shuttle)
 		{
 			Quaternion rotation = transform.rotation;
 			Vector3 angles = rotation.eulerAngles;
@@ -188,7 +186,7 @@ public class UnicornScript : MonoBehaviour
 			angles.x = 0f;
 			rotation.eulerAngles = angles;
 			transform.rotation = rotation;
-			if (stop != flag)
+			if (!stop)
 			{
 				phs += Time.deltaTime / 2f;
 			}
@@ -241,7 +239,7 @@ public class UnicornScript : MonoBehaviour
 			angles.x = -20f;
 			rotation.eulerAngles = angles;
 			transform.rotation = rotation;
-			if (stop != flag)
+			if (!stop)
 			{
 				phs += Time.deltaTime;
 			}
