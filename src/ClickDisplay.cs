@@ -26,7 +26,7 @@ public class ClickDisplay
 
 	public float height;
 
-	public CompilerGenerated.h callback;
+	public CompilerGenerated.Callback callback;
 
 	public string str;
 

@@ -1,8 +1,8 @@
 /// <summary>
-/// The callable types the script compiler generates; h is a method that takes and returns nothing,
-/// as a ClickDisplay callback.
+/// The callable types the script compiler generates; Callback is a method that takes and returns
+/// nothing, as a ClickDisplay callback.
 /// </summary>
 public static class CompilerGenerated
 {
-	public delegate void h();
+	public delegate void Callback();
 }

@@ -214,7 +214,7 @@ public class GameOverScript : MonoBehaviour
         cd.animateFromY = (1450f + off);
         cd.animateDuration = (1f);
         cd.animateType = 1;
-        cd.callback = new CompilerGenerated.h(gotoMenu);
+        cd.callback = new CompilerGenerated.Callback(gotoMenu);
         cd.guiStyle = (guiMap);
         guiList.Add(cd);
 
@@ -229,7 +229,7 @@ public class GameOverScript : MonoBehaviour
         cd.animateFromY = (1450f + off);
         cd.animateDuration = (1f);
         cd.animateType = 1;
-        cd.callback = new CompilerGenerated.h(ps.reset);
+        cd.callback = new CompilerGenerated.Callback(ps.reset);
         cd.guiStyle = (guiRestart);
         guiList.Add(cd);
 
@@ -247,7 +247,7 @@ public class GameOverScript : MonoBehaviour
         cd.animateFromY = (1450f + off);
         cd.animateDuration = (1f);
         cd.guiStyle = guiHeyZap;
-        cd.callback = new CompilerGenerated.h(checkIn);
+        cd.callback = new CompilerGenerated.Callback(checkIn);
         cd.animateType = 1;
 
         cd = new ClickDisplay();
@@ -409,7 +409,7 @@ public class GameOverScript : MonoBehaviour
         cd.xPos = (367f);
         cd.yPos = (134);
         cd.guiStyle = (guiLeaderboards);
-        cd.callback = new CompilerGenerated.h(openLeaderboards);
+        cd.callback = new CompilerGenerated.Callback(openLeaderboards);
         cd.animate = (true);
         cd.animateFromX = (-(500f));
         cd.animateFromY = (134);
@@ -451,7 +451,7 @@ public class GameOverScript : MonoBehaviour
             cd.xPos = (1780f);
             cd.yPos = 50 + miny;
             cd.guiStyle = (PlanetScript.self.guiRateUs);
-            cd.callback = new CompilerGenerated.h(postRating);
+            cd.callback = new CompilerGenerated.Callback(postRating);
             cd.animate = (true);
             cd.animateFromX = (2500);
             cd.animateFromY = 200 + miny;
@@ -470,7 +470,7 @@ public class GameOverScript : MonoBehaviour
         cd.xPos = (1780f);
         cd.yPos = 230 + miny;
         cd.guiStyle = (PlanetScript.self.guiFacebook);
-        cd.callback = new CompilerGenerated.h(postFacebookStatus);
+        cd.callback = new CompilerGenerated.Callback(postFacebookStatus);
         cd.animate = (true);
         cd.animateFromX = (2500);
         cd.animateFromY = 200 + miny;
@@ -486,7 +486,7 @@ public class GameOverScript : MonoBehaviour
         cd.xPos = (1780f);
         cd.yPos = 410 + miny;
         cd.guiStyle = (PlanetScript.self.guiTwitter);
-        cd.callback = new CompilerGenerated.h(postTwitterStatus);
+        cd.callback = new CompilerGenerated.Callback(postTwitterStatus);
         cd.animate = (true);
         cd.animateFromX = (2500);
         cd.animateFromY = 350 + miny;
@@ -504,7 +504,7 @@ public class GameOverScript : MonoBehaviour
         cd.xPos = (1780f);
         cd.yPos = 560 + miny;
         cd.guiStyle = (PlanetScript.self.guiHeyzap);
-        cd.callback = new CompilerGenerated.h(postToHeyzap);
+        cd.callback = new CompilerGenerated.Callback(postToHeyzap);
         cd.animate = (true);
         cd.animateFromX = (2500);
         cd.animateFromY = 500 + miny;

@@ -9,7 +9,7 @@ public class HalfChaseDestroy : MonoBehaviour
 		// Keeps the object with probability 0.65, destroying it otherwise.
 		if (UnityEngine.Random.value > 0.65f)
 		{
-			UnityEngine.Object.Destroy(gameObject);
+			Destroy(gameObject);
 		}
 	}
 	

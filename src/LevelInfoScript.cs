@@ -126,11 +126,11 @@ public class LevelInfoScript : MonoBehaviour
 		} else {
 			ClickDisplay temp3 = new ClickDisplay();
 			
-			var ampWhoKnewBro = 1.1f;
+			var buttonScale = 1.1f;
 			
 			// Button size is 512x140 scaled by 1.35 and 1.1, about 760x208.
-			temp.width = 512 * lscale*ampWhoKnewBro;
-			temp.height = 140 * lscale*ampWhoKnewBro;
+			temp.width = 512 * lscale*buttonScale;
+			temp.height = 140 * lscale*buttonScale;
 			temp.xPos = 960;
 			temp.yPos = 300;
 			temp.followYOffset = -250;
@@ -148,8 +148,8 @@ public class LevelInfoScript : MonoBehaviour
 				temp.guiStyle = guiEasy;
 				
 				temp3 = new ClickDisplay();
-				temp3.width = 128*ampWhoKnewBro;
-				temp3.height = 128*ampWhoKnewBro;
+				temp3.width = 128*buttonScale;
+				temp3.height = 128*buttonScale;
 				temp3.xPos = 440;
 				temp3.yPos = 300;
 				// Badges slide in a second after their button, staggered by 0.25s like the
@@ -171,8 +171,8 @@ public class LevelInfoScript : MonoBehaviour
 			
 			
 			temp = new ClickDisplay();
-			temp.width = 512 * lscale*ampWhoKnewBro;
-			temp.height = 140 * lscale*ampWhoKnewBro;
+			temp.width = 512 * lscale*buttonScale;
+			temp.height = 140 * lscale*buttonScale;
 			temp.xPos = 960;
 			temp.yPos = 525;
 			temp.followYOffset = -250;
@@ -186,8 +186,8 @@ public class LevelInfoScript : MonoBehaviour
 			if(ls2 == "") {
 				temp.callback = startMed;
 				temp3 = new ClickDisplay();
-				temp3.width = 128*ampWhoKnewBro;
-				temp3.height = 128*ampWhoKnewBro;
+				temp3.width = 128*buttonScale;
+				temp3.height = 128*buttonScale;
 				temp3.xPos = 440;
 				temp3.yPos = 525;
 				temp3.guiStyle = getMedaStyle(1);
@@ -209,8 +209,8 @@ public class LevelInfoScript : MonoBehaviour
 			
 			
 			temp = new ClickDisplay();
-			temp.width = 512 * lscale*ampWhoKnewBro;
-			temp.height = 140 * lscale*ampWhoKnewBro;
+			temp.width = 512 * lscale*buttonScale;
+			temp.height = 140 * lscale*buttonScale;
 			temp.xPos = 960;
 			temp.yPos = 750;
 			temp.guiStyle = guiHard;
@@ -225,8 +225,8 @@ public class LevelInfoScript : MonoBehaviour
 			if(ls3 == "") {
 				temp.callback = startHard;
 				temp3 = new ClickDisplay();
-				temp3.width = 128*ampWhoKnewBro;
-				temp3.height = 128*ampWhoKnewBro;
+				temp3.width = 128*buttonScale;
+				temp3.height = 128*buttonScale;
 				temp3.xPos = 440;
 				temp3.yPos = 750;
 				temp3.guiStyle = getMedaStyle(2);
@@ -248,8 +248,8 @@ public class LevelInfoScript : MonoBehaviour
 			
 			
 			temp = new ClickDisplay();
-			temp.width = 512 * lscale*ampWhoKnewBro;
-			temp.height = 140 * lscale*ampWhoKnewBro;
+			temp.width = 512 * lscale*buttonScale;
+			temp.height = 140 * lscale*buttonScale;
 			temp.xPos = 960;
 			temp.yPos = 975;
 			temp.guiStyle = guiFullOn;
@@ -264,8 +264,8 @@ public class LevelInfoScript : MonoBehaviour
 			if(ls4 == "") {
 				temp.callback = startFullOn;
 				temp3 = new ClickDisplay();
-				temp3.width = 128*ampWhoKnewBro;
-				temp3.height = 128*ampWhoKnewBro;
+				temp3.width = 128*buttonScale;
+				temp3.height = 128*buttonScale;
 				temp3.xPos = 440;
 				temp3.yPos = 975;
 				temp3.guiStyle = getMedaStyle(3);
@@ -403,17 +403,15 @@ public class LevelInfoScript : MonoBehaviour
 			{
 				int i;
 				if(tutorialOffer) {
-					float a = tbga;
-					Color cxcc = GUI.color;
-					cxcc.a = a;
-					GUI.color = cxcc;
+					Color guiColor = GUI.color;
+					guiColor.a = tbga;
+					GUI.color = guiColor;
 					// The backdrop fades in with tbga, then alpha is put back to 1 so the buttons
 					// draw opaque. The extra 4 pixels cover a rounding gap at the right edge.
 					GUI.Box(new Rect(0,0,Screen.width+4, Screen.height), "", tutorialBG);
-					float aa = 1;
-					Color cxccd = GUI.color;
-					cxccd.a = aa;
-					GUI.color = cxccd;
+					guiColor = GUI.color;
+					guiColor.a = 1;
+					GUI.color = guiColor;
 				}
 				
 				

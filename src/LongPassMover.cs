@@ -87,9 +87,9 @@ public class LongPassMover : BaseMover
 			k2.transform.localScale = new Vector3(size, size, size);
 			size = 0.7f + UnityEngine.Random.value * 0.7f;
 			k3.transform.localScale = new Vector3(size, size, size);
-			k1.transform.rotation = UnityEngine.Quaternion.AngleAxis(UnityEngine.Random.value * 360f, UnityEngine.Vector3.up);
-			k2.transform.rotation = UnityEngine.Quaternion.AngleAxis(UnityEngine.Random.value * 360f, UnityEngine.Vector3.up);
-			k3.transform.rotation = UnityEngine.Quaternion.AngleAxis(UnityEngine.Random.value * 360f, UnityEngine.Vector3.up);
+			k1.transform.rotation = Quaternion.AngleAxis(UnityEngine.Random.value * 360f, Vector3.up);
+			k2.transform.rotation = Quaternion.AngleAxis(UnityEngine.Random.value * 360f, Vector3.up);
+			k3.transform.rotation = Quaternion.AngleAxis(UnityEngine.Random.value * 360f, Vector3.up);
 		}
 		Vector3 position;
 		Vector3 localPosition;

@@ -67,15 +67,13 @@ public class MessageDisplay : MonoBehaviour
 	{
 		if(open)
 		{
-			float a = bgAlpha;
-			Color cxcc = GUI.color;
-			cxcc.a = a;
-			GUI.color = cxcc;
+			Color guiColor = GUI.color;
+			guiColor.a = bgAlpha;
+			GUI.color = guiColor;
 			GUI.Box(new Rect(0,0,Screen.width, Screen.height), "", guiBG);
-			float aa = 1;
-			Color cxccd = GUI.color;
-			cxccd.a = aa;
-			GUI.color = cxccd;
+			guiColor = GUI.color;
+			guiColor.a = 1;
+			GUI.color = guiColor;
 			
 			p.OnGUI();
 		}

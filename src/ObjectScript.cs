@@ -46,7 +46,7 @@ public class ObjectScript : MonoBehaviour {
         renderers.Add(op);
         op.renderer.enabled = false;
         
-        MonoBehaviour.print("ADD RENDER");
+        print("ADD RENDER");
     }
     
     // Report a renderer

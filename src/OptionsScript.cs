@@ -38,7 +38,7 @@ public class OptionsScript : MonoBehaviour
 		public bool isTitle;
 		public ClickDisplay cc;
 		
-		float oldTimeStep;
+		float oldTimeScale;
 		
 		public virtual void  Awake ()
 		{
@@ -392,11 +392,11 @@ public class OptionsScript : MonoBehaviour
 				if (open) {
 						bgAlpha = 0;
 						OptionsScript.open = false;
-						Time.timeScale = oldTimeStep;
+						Time.timeScale = oldTimeScale;
 						optClick.guiStyle = guiOptions;
 				} else {
 						OptionsScript.open = true;
-						oldTimeStep = Time.timeScale;
+						oldTimeScale = Time.timeScale;
 						Time.timeScale = 0;
 						presslock = 0;
 						this.setupGUI ();

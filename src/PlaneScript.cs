@@ -130,7 +130,7 @@ public class PlaneScript : MonoBehaviour
 	// Trail glow hax
 	public GameObject trailGlow;
 	public GameObject trailGlow2;
-	float trainGlowAlpha = 1f;
+	float trailGlowAlpha = 1f;
 	
 	float trailPhase = 1.0f;
 	
@@ -380,7 +380,7 @@ public class PlaneScript : MonoBehaviour
 		TerrainScroll.reset();
         gos.showGUI(false, 0, null, null);
     
-        trainGlowAlpha = 4;
+        trailGlowAlpha = 4;
         // The first goodie is placed after half a mile of the new run.
         StarPlaceChooseer.nextGoodieMileMarker = 0.5f;
 		
@@ -388,7 +388,7 @@ public class PlaneScript : MonoBehaviour
 		
 		myTransform.position = planePos;	
 		
-		trainGlowAlpha = 3;
+		trailGlowAlpha = 3;
 	}
 	
     public virtual void  updateTutorial()
@@ -676,10 +676,10 @@ public class PlaneScript : MonoBehaviour
                 {
                     phsA = staticTimer * 6;
 					
-					trainGlowAlpha = Mathf.Abs(Mathf.Cos(phsA));
+					trailGlowAlpha = Mathf.Abs(Mathf.Cos(phsA));
                 }
                 else
-                    trainGlowAlpha = 1;
+                    trailGlowAlpha = 1;
                 
 				staticTimer -= Time.deltaTime;
 				
@@ -782,31 +782,31 @@ public class PlaneScript : MonoBehaviour
 				if (boostTimer < 5.0f)
 				{
 					phsA = boostTimer * 6;			
-					trainGlowAlpha = Mathf.Abs(Mathf.Cos(phsA));
+					trailGlowAlpha = Mathf.Abs(Mathf.Cos(phsA));
 				}
 				else
-					trainGlowAlpha = 1;
+					trailGlowAlpha = 1;
 			}
 			
 			if (bonusMode == "strato" || bonusMode == "space")
 			{
-					trainGlowAlpha = 1;
+					trailGlowAlpha = 1;
 			}
 			
-			// trainGlowAlpha may be set to 3 or 4 as a longer glow; the material alpha is twice
+			// trailGlowAlpha may be set to 3 or 4 as a longer glow; the material alpha is twice
 			// the value, so it holds at full brightness until it drops below 0.5.
-			if (trainGlowAlpha > 0)
+			if (trailGlowAlpha > 0)
 			{
-				trainGlowAlpha -= Time.deltaTime;
+				trailGlowAlpha -= Time.deltaTime;
 				
 				trailPhase += Time.deltaTime;
 				
 				tempColor = trailGlow.renderer.material.color;
-				tempColor.a = trainGlowAlpha * 2;
+				tempColor.a = trailGlowAlpha * 2;
 				trailGlow.renderer.material.color = tempColor;
 				
 				tempColor = trailGlow2.renderer.material.color;
-				tempColor.a = trainGlowAlpha * 2;
+				tempColor.a = trailGlowAlpha * 2;
 				trailGlow2.renderer.material.color = tempColor;
 				
 				// Horay extra eargasm spinny trail
@@ -881,7 +881,7 @@ public class PlaneScript : MonoBehaviour
 		            {
 						if (bonusMode == "space")
 						{
-							trainGlowAlpha = 0.4f;
+							trailGlowAlpha = 0.4f;
 							mf = (MeshFilter)tailMesh.GetComponent(typeof(MeshFilter));
 							mf.mesh = meshTail3;
 													
@@ -1004,7 +1004,7 @@ public class PlaneScript : MonoBehaviour
 		if (bs != null)
 		{
 			flareTimer = 1.0f;
-			trainGlowAlpha = 1;
+			trailGlowAlpha = 1;
 			if (bs.bonusType == 11)
 			{
 				for (int i = 0; i < 3; i++)
@@ -1074,7 +1074,7 @@ public class PlaneScript : MonoBehaviour
 			
 			if (bs.bonusType == 1)
 			{
-				trainGlowAlpha = 3;
+				trailGlowAlpha = 3;
 				// Only the primary unicorn, picked half the time, counts toward the unicorn
 				// achievement. The shuttle branch below works the same way.
 				if (Random.value > 0.5f)
@@ -1156,7 +1156,7 @@ public class PlaneScript : MonoBehaviour
 				mf = (MeshFilter)tailMesh.GetComponent(typeof(MeshFilter));
 			 	mf.mesh = meshTail1;
 				
-				trainGlowAlpha = 3;
+				trailGlowAlpha = 3;
 				setStorm(true);
 			}
 			if (bs.bonusType == 7)

@@ -12,8 +12,8 @@ public class ShuttleIntroScript : MonoBehaviour
     {
         // Grows without bound at four degrees per second, so one full turn takes ninety seconds;
         // AngleAxis wraps it.
-        rot = rot + (UnityEngine.Time.deltaTime * 4f);
-        base.transform.rotation = UnityEngine.Quaternion.AngleAxis(this.rot, UnityEngine.Vector3.up);
+        rot = rot + (Time.deltaTime * 4f);
+        transform.rotation = Quaternion.AngleAxis(this.rot, Vector3.up);
     }
     
     public virtual void Main() {}

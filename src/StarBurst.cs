@@ -17,10 +17,10 @@ public class StarBurst : MonoBehaviour
     //ref to the materials' renderer
     public MeshRenderer irenderer;
 
-    public UnityEngine.Vector3 startPosition;
-    public UnityEngine.Vector3 startScale;
-    public UnityEngine.Transform myTransform;
-    public UnityEngine.Transform psTransform;
+    public Vector3 startPosition;
+    public Vector3 startScale;
+    public Transform myTransform;
+    public Transform psTransform;
     
     public float md; //incoming dist
 
@@ -29,12 +29,12 @@ public class StarBurst : MonoBehaviour
     public StarBurst() { }
 
     public virtual void Awake() {
-        startPosition = base.transform.position;
-        startScale = base.transform.localScale;
+        startPosition = transform.position;
+        startScale = transform.localScale;
             
         irenderer.enabled = false; //turn glow off
         
-        myTransform = base.transform;
+        myTransform = transform;
     }
     
     /// <summary>
@@ -57,7 +57,7 @@ public class StarBurst : MonoBehaviour
         md = dist;
             
         //---scale the starburst mesh
-        myTransform.localScale = (new UnityEngine.Vector3(1f, 1f, 1f) * (1.5f - (dist)) * 0.2f * (2f)); //how large is the starburst?
+        myTransform.localScale = (new Vector3(1f, 1f, 1f) * (1.5f - (dist)) * 0.2f * (2f)); //how large is the starburst?
         irenderer.enabled = true; //turn glow on
     }
 
@@ -67,7 +67,7 @@ public class StarBurst : MonoBehaviour
     public virtual void UpdateSelf() {
         // Radius shrinks five units per second, so a burst starting at 2.5 reaches the plane in
         // half a second.
-        dist -= (UnityEngine.Time.deltaTime * 5f);
+        dist -= (Time.deltaTime * 5f);
       
         if ((dist < 0)) {
             
@@ -78,23 +78,23 @@ public class StarBurst : MonoBehaviour
       
         // ang is used as radians by Cos and Sin, so five per second is close to one turn every
         // 1.26 seconds.
-        if (rotate) ang += ((UnityEngine.Time.deltaTime * 5f) * this.dir);
-        else ang += ((UnityEngine.Time.deltaTime * 2f) * this.dir);
+        if (rotate) ang += ((Time.deltaTime * 5f) * this.dir);
+        else ang += ((Time.deltaTime * 2f) * this.dir);
       
         if ((dist < 0f)) dist = 0;
       
-        float newX = (psTransform.position.x + (UnityEngine.Mathf.Cos(ang) * dist * 0.5f));
-        UnityEngine.Vector3 posX = myTransform.position;
+        float newX = (psTransform.position.x + (Mathf.Cos(ang) * dist * 0.5f));
+        Vector3 posX = myTransform.position;
         posX.x = newX;
         myTransform.position = posX;
-        float newY = (psTransform.position.y + (UnityEngine.Mathf.Sin(ang) * dist * 0.5f));
-        UnityEngine.Vector3 posY = myTransform.position;
+        float newY = (psTransform.position.y + (Mathf.Sin(ang) * dist * 0.5f));
+        Vector3 posY = myTransform.position;
         posY.y = newY;
         myTransform.position = posY;
         // Depth follows the same shrinking radius, so the burst closes in from ahead while
         // spiralling, ending 0.1 past the plane.
         float newZ = (psTransform.position.z + (dist * 0.5f) + 0.1f);
-        UnityEngine.Vector3 posZ = myTransform.position;
+        Vector3 posZ = myTransform.position;
         posZ.z = newZ;
         myTransform.position = posZ;
         // Scale grows from zero as dist leaves md, then shrinks to zero over the last unit; with

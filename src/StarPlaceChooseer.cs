@@ -6,9 +6,9 @@ using System.Collections;
 public class StarPlaceChooseer : MonoBehaviour
 {
     //there could be anywhere from 1 to 3 placement objects.  for each one found, a bonus is created
-    public UnityEngine.GameObject p1;
-    public UnityEngine.GameObject p2;
-    public UnityEngine.GameObject p3;
+    public GameObject p1;
+    public GameObject p2;
+    public GameObject p3;
     
     public static float nextGoodieMileMarker = .5f; //sections on globe for goodies
     
@@ -50,7 +50,7 @@ public class StarPlaceChooseer : MonoBehaviour
             for( i=1; i<4; i++) { //start at 1, go until you have objects.  gameobject1... 2... etc 
             
         
-                prf = (this.GetType().GetField( "p"+i).GetValue(this) as UnityEngine.GameObject);
+                prf = (this.GetType().GetField( "p"+i).GetValue(this) as GameObject);
                 if(prf==null) {
                     break;    
                 }

@@ -10,7 +10,7 @@ public class StarterRotator : MonoBehaviour
 	{
 		a += Time.deltaTime * 20f;
 		// Angle grows without bound at 20 degrees per second; AngleAxis handles wrapping.
-		transform.localRotation = UnityEngine.Quaternion.AngleAxis(a, UnityEngine.Vector3.forward);
+		transform.localRotation = Quaternion.AngleAxis(a, Vector3.forward);
 	}
 	
 	public virtual void Main()

@@ -295,7 +295,7 @@ public class TerrainScroll : MonoBehaviour
 			GameObject gameObject = pref;
 			Vector3 vector = new Vector3(0, 0, ps.transform.position.z - 156f);
 			Quaternion quaternion = Quaternion.AngleAxis(0f, Vector3.up);
-			GameObject instantiate = UnityEngine.Object.Instantiate(gameObject, vector, quaternion) as GameObject;
+			GameObject instantiate = Instantiate(gameObject, vector, quaternion) as GameObject;
 			BonusScript component = instantiate.GetComponent("BonusScript") as BonusScript;
 			component.psTransform = ps.transform;
 			component.ts = this;
@@ -332,7 +332,7 @@ public class TerrainScroll : MonoBehaviour
 			GameObject gameObject = GetType().GetField("zone" + zone + "_Prefab" + type + "_Ver" + ver).GetValue(this) as GameObject;
 			Vector3 vector = new Vector3(0, 0, ps.transform.position.z - 156f);
 			Quaternion quaternion = Quaternion.AngleAxis(0f, Vector3.up);
-			GameObject gameObject2 = UnityEngine.Object.Instantiate(gameObject, vector, quaternion) as GameObject;
+			GameObject gameObject2 = Instantiate(gameObject, vector, quaternion) as GameObject;
 			ObjectScript objectScript = gameObject2.GetComponent("ObjectScript") as ObjectScript;
 			objectScript.ts = this;
 			tempObjectCache.Add(objectScript);
@@ -614,7 +614,7 @@ public class TerrainScroll : MonoBehaviour
 		{
 			return;
 		}
-		placeObj = (GameObject)UnityEngine.Object.Instantiate(bombTargetPrefab, new Vector3(0, 0, ps.transform.position.z + 56f), Quaternion.AngleAxis(0f, Vector3.up));
+		placeObj = (GameObject)Instantiate(bombTargetPrefab, new Vector3(0, 0, ps.transform.position.z + 56f), Quaternion.AngleAxis(0f, Vector3.up));
 		oscript = placeObj.GetComponent("ObjectScript") as ObjectScript;
 		oscript.ps = ps;
 	}

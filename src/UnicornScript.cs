@@ -26,13 +26,11 @@ public class UnicornScript : MonoBehaviour
 	
 	public GameObject trail;
 	
-	private UnityEngine.Vector3 pv;
+	private Vector3 pv;
 	
-	private GameObject str2;
+	private ObjectScript spawnedObject;
 	
-	private ObjectScript str3;
-	
-	private BonusScript str;
+	private BonusScript spawnedStar;
 	
 	private float m = 1f;
 	
@@ -56,13 +54,13 @@ public class UnicornScript : MonoBehaviour
 	
 	public virtual void setSecondary()
 	{
-		((Renderer) rend).enabled = false;
+		rend.enabled = false;
 	}
 	
 	public virtual void Awake()
 	{
-		GameObject gameObject;
-		ps = (((gameObject = GameObject.Find("PaperPlane") as GameObject) == null) ? null : (gameObject.GetComponent("PlaneScript") as PlaneScript));
+		GameObject plane = GameObject.Find("PaperPlane");
+		ps = plane == null ? null : plane.GetComponent("PlaneScript") as PlaneScript;
 		if (secondaryMode == 1)
 		{
 			setSecondary();
@@ -106,14 +104,14 @@ public class UnicornScript : MonoBehaviour
 			starTimer = 0.5f;
 			if (secondaryMode == 1)
 			{
-				str3 = ps.terrainScript.AddObject(4, 1, 1) as ObjectScript;
-				str3.transform.position = transform.position;
+				spawnedObject = ps.terrainScript.AddObject(4, 1, 1);
+				spawnedObject.transform.position = transform.position;
 			}
 			else
 			{
-				str = ps.terrainScript.AddBonus("star");
+				spawnedStar = ps.terrainScript.AddBonus("star");
 				SoundManager.self.playSound("UnicornStar", 0f);
-				str.transform.position = transform.position;
+				spawnedStar.transform.position = transform.position;
 			}
 			// A fresh spawn resets fartDist so the sideways jitter below replays after each drop.
 			if (!shuttle)
@@ -126,7 +124,7 @@ public class UnicornScript : MonoBehaviour
 			@out -= Time.deltaTime * 10f;
 		}
 		// Position is rebuilt from the plane every frame, so the offsets below never accumulate.
-		transform.position = ps.gameObject.transform.position;
+		transform.position = ps.transform.position;
 		if (secondaryMode == 1)
 		{
 			Vector3 position = transform.position;
@@ -196,32 +194,32 @@ public class UnicornScript : MonoBehaviour
 				Quaternion localRotation = legBackRight.transform.localRotation;
 				Vector3 localAngles = localRotation.eulerAngles;
 				// Knees use twice the leg phase, so they bend twice per stride.
-				localAngles.z = 110 + UnityEngine.Mathf.Cos(legPhase) * 30f;
+				localAngles.z = 110 + Mathf.Cos(legPhase) * 30f;
 				localRotation.eulerAngles = localAngles;
 				legBackRight.transform.localRotation = localRotation;
 				localRotation = kneeBackRight.transform.localRotation;
 				localAngles = localRotation.eulerAngles;
-				localAngles.z = 30 + UnityEngine.Mathf.Cos(legPhase * 2) * 20f;
+				localAngles.z = 30 + Mathf.Cos(legPhase * 2) * 20f;
 				localRotation.eulerAngles = localAngles;
 				kneeBackRight.transform.localRotation = localRotation;
 				localRotation = legFrontRight.transform.localRotation;
 				localAngles = localRotation.eulerAngles;
-				localAngles.z = 60 + UnityEngine.Mathf.Cos(legPhase) * 30f;
+				localAngles.z = 60 + Mathf.Cos(legPhase) * 30f;
 				localRotation.eulerAngles = localAngles;
 				legFrontRight.transform.localRotation = localRotation;
 				localRotation = kneeFrontRight.transform.localRotation;
 				localAngles = localRotation.eulerAngles;
-				localAngles.z = 0 + UnityEngine.Mathf.Cos(legPhase * 2) * 20f;
+				localAngles.z = 0 + Mathf.Cos(legPhase * 2) * 20f;
 				localRotation.eulerAngles = localAngles;
 				kneeFrontRight.transform.localRotation = localRotation;
 			}
 			Vector3 position = transform.position;
-			position.x = UnityEngine.Mathf.Cos(phs) * 2 * m;
+			position.x = Mathf.Cos(phs) * 2 * m;
 			transform.position = position;
 			position = transform.position;
 			// With @out at 10 the height term (10 - @out) is zero; at @out 0 it adds 20 units (m
 			// is 1).
-			position.y = ps.zeroHeight + UnityEngine.Mathf.Sin(phs * 3f) + (10 - @out) * 2 * m;
+			position.y = ps.zeroHeight + Mathf.Sin(phs * 3f) + (10 - @out) * 2 * m;
 			transform.position = position;
 		}
 		else
@@ -244,10 +242,10 @@ public class UnicornScript : MonoBehaviour
 				phs += Time.deltaTime;
 			}
 			Vector3 position = transform.position;
-			position.x = UnityEngine.Mathf.Cos(phs) * 2.5f * m;
+			position.x = Mathf.Cos(phs) * 2.5f * m;
 			transform.position = position;
 			position = transform.position;
-			position.y = ps.zeroHeight + UnityEngine.Mathf.Sin(phs * 2f) * 1.4f + (10 - @out) * 2 * m;
+			position.y = ps.zeroHeight + Mathf.Sin(phs * 2f) * 1.4f + (10 - @out) * 2 * m;
 			transform.position = position;
 		}
 		// The jitter fades at 2 per second and applies only while fartDist stays above 0.5, about
