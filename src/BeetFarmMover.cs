@@ -20,7 +20,7 @@ public class BeetFarmMover : BaseMover {
 	Vector3 pos;
 	// A quarter of farms are centred; the rest go to x = 3 or -3.
 	if (Random.value>0.75) { 
-   	 	 pos=transform.transform.position; pos.x=0; transform.transform.position=pos;
+   	 	 pos=transform.position; pos.x=0; transform.position=pos;
 	} else {
 	 if (Random.value>0.5) {
   	  pos=transform.position; pos.x=3; transform.position=pos;

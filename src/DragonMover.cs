@@ -25,7 +25,7 @@ public class DragonMover : BaseMover {
   Vector3 rot;
   // Twenty percent are centred facing 0; the rest go to x = 4 or -4 and keep their current yaw.
   if (Random.value>0.8) {
-   pos=transform.transform.position; pos.x=0; transform.transform.position=pos;
+   pos=transform.position; pos.x=0; transform.position=pos;
    rot=transform.rotation.eulerAngles; rot.y=0; transform.rotation=Quaternion.Euler(rot);
   } else { 
    if (Random.value>0.5) {

@@ -83,7 +83,6 @@ public class GameOverScript : MonoBehaviour
     /// </summary>
     public void showGUI(object show, int imedal, ArrayList trophyList, ArrayList messageQueuei)
     {
-        int a = 0;
         pf = string.Empty;
         // Maps difficulty 1..4 to a suffix; any other value leaves pf empty. Here pf is only
         // printed.
@@ -116,17 +115,16 @@ public class GameOverScript : MonoBehaviour
             }
             offset = 100;
             medal = imedal;
-            int ad = (int)(float)a;
-            string ab = PlanetScript.currentLevelScript.levelName;
-            ad = PlanetScript.currentDifficulty;
+            string levelName = PlanetScript.currentLevelScript.levelName;
+            int difficulty = PlanetScript.currentDifficulty;
             // The high score key is "hs_" plus the level name plus the difficulty number, for
             // example "hs_Moon2". It falls back to 0 when nothing is stored.
-            displayHighScore = PlayerPrefs.GetInt("hs_" + ab + string.Empty + ad, 0);
-            print("HEY" + ad + " " + displayHighScore);
+            displayHighScore = PlayerPrefs.GetInt("hs_" + levelName + difficulty, 0);
+            print("HEY" + difficulty + " " + displayHighScore);
             // Resetting showTimer restarts the count-up of score and miles from zero.
             showTimer = 0;
-            displayScore = (int)(float)a;
-            displayMiles = (int)(float)a;
+            displayScore = 0;
+            displayMiles = 0;
             // Must run after medal is set, because setupGUI picks the medal and banner styles from
             // it.
             setupGUI();
@@ -146,12 +144,11 @@ public class GameOverScript : MonoBehaviour
     public void setupGUI()
     {
 
-        ClickDisplay cd = new ClickDisplay();
         guiList = new ArrayList();
 
         print("CALLED");
 
-        cd = new ClickDisplay();
+        ClickDisplay cd = new ClickDisplay();
         cd.width = (200f);
         cd.height = (200f);
         cd.xPos = (960);
@@ -733,21 +730,16 @@ public class GameOverScript : MonoBehaviour
             bgAlpha += Time.deltaTime * 4;
 
         int i;
-        float a = bgAlpha;
-
         Color color = GUI.color;
-        color.a = a;
+        color.a = bgAlpha;
         GUI.color = color;
         // Drawn with alpha below zero at first, so nothing shows until bgAlpha passes 0.
         GUI.Box(new Rect(0, 0, Screen.width, Screen.height), string.Empty, guiBG);
 
 
-        float ss = 1;
-
-
         // Restores full opacity so the widgets are not faded along with the background.
         color = GUI.color;
-        color.a = ss;
+        color.a = 1;
         GUI.color = color;
         // Only one layer draws at a time: error, then queued message, then post text, then the
         // main widgets. The order must match Update.

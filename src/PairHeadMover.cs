@@ -16,13 +16,13 @@ public class PairHeadMover : BaseMover {
 	// turned to 90 degrees, replacing the first turn.
 	if (Random.value<0.7) { 
 	 if (Random.value>0.5) {
-  	  pos=transform.transform.position; pos.x=2; transform.transform.position=pos;
+  	  pos=transform.position; pos.x=2; transform.position=pos;
 	 } else {
-   	  pos=transform.transform.position; pos.x=-2; transform.transform.position=pos;
+   	  pos=transform.position; pos.x=-2; transform.position=pos;
 	 }
 	} else {
 	 rot=this.transform.rotation.eulerAngles; rot.y=90; this.transform.rotation=Quaternion.Euler(rot);
-	 pos=transform.transform.position; pos.x=0; transform.transform.position=pos;
+	 pos=transform.position; pos.x=0; transform.position=pos;
 	}
  }
  

@@ -303,9 +303,6 @@ public class PlaneScript : MonoBehaviour
     /// </summary>
     public virtual void  reset()
 	{		
-		float preScore = 1;
-        
-		int booster = 0;
 		startObjects.SetActiveRecursively(true);
 						
 		// reset stuffs
@@ -375,7 +372,7 @@ public class PlaneScript : MonoBehaviour
     		
         angleSpeed = 0;
 		
-		combo = (int) preScore;
+		combo = 1;
 		
 		TerrainScroll.reset();
         gos.showGUI(false, 0, null, null);
@@ -384,7 +381,7 @@ public class PlaneScript : MonoBehaviour
         // The first goodie is placed after half a mile of the new run.
         StarPlaceChooseer.nextGoodieMileMarker = 0.5f;
 		
-		if (tutorial) { guiRef.tutorialIndex = (int) booster; guiRef.tutorialTimer = 0; }
+		if (tutorial) { guiRef.tutorialIndex = 0; guiRef.tutorialTimer = 0; }
 		
 		myTransform.position = planePos;	
 		
@@ -951,23 +948,23 @@ public class PlaneScript : MonoBehaviour
 		    // and rises with zeroHeight in both cases.
 		    if ((boostUpTimer > 0))
 		    {
-			    tempVector3 = ((Component)gamePlanet).transform.position;
+			    tempVector3 = gamePlanet.transform.position;
 			    tempVector3.z = (myTransform.position.z - 15) + (zeroHeight / 4);
-			    ((Component)gamePlanet).transform.position = tempVector3;
+			    gamePlanet.transform.position = tempVector3;
 				
-			    tempVector3 = ((Component)gamePlanet).transform.position;
+			    tempVector3 = gamePlanet.transform.position;
 			    tempVector3.y = (myTransform.position.y - 125) + zeroHeight;
-			    ((Component)gamePlanet).transform.position = tempVector3;
+			    gamePlanet.transform.position = tempVector3;
 		    }
 			else
 			{
-			    tempVector3 = ((Component)gamePlanet).transform.position;
+			    tempVector3 = gamePlanet.transform.position;
 			    tempVector3.z = (myTransform.position.z - 172) + (zeroHeight * 2.0f);
-			    ((Component)gamePlanet).transform.position = tempVector3;
+			    gamePlanet.transform.position = tempVector3;
 				
-			    tempVector3 = ((Component)gamePlanet).transform.position;
+			    tempVector3 = gamePlanet.transform.position;
 			    tempVector3.y = (myTransform.position.y - 125) + zeroHeight;
-			    ((Component)gamePlanet).transform.position = tempVector3;
+			    gamePlanet.transform.position = tempVector3;
 			}
 
             terrainScript.UpdateSelf(del);

@@ -16,16 +16,16 @@ public class RockPassMover : BaseMover {
 	// Each flip is even: half the time the pass faces -180 degrees, otherwise 0.
 	if (Random.value>0.5) rot.y=-180; else rot.y=0;
 	this.transform.rotation=Quaternion.Euler(rot);
-	pos=transform.transform.position;
+	pos=transform.position;
 	// Seventy percent of spawns go to x = 3 or -3, split evenly; the rest stay centred at 0.
 	if (Random.value<0.7) { 
 	 if (Random.value>0.5) pos.x=3; else pos.x=-3;
 	} else pos.x=0;
-	transform.transform.position=pos;
-	pos=transform.transform.position;
+	transform.position=pos;
+	pos=transform.position;
 	// Sinks the pass to a depth between 0 and -4.
 	pos.y=Random.value*(-4f);
-	transform.transform.position=pos;
+	transform.position=pos;
 	pos=rp1.transform.localPosition;
 	// The first model is always reset to local height 4, whatever depth the pass got.
 	pos.y=4;

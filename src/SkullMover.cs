@@ -13,12 +13,12 @@ public class SkullMover : BaseMover {
 	// Seventy percent of spawns sit at x = 3 or -3, split evenly; the rest stay centred.
 	if (Random.value<0.7) { 
 	 if (Random.value>0.5) {
-  	  pos=transform.transform.position; pos.x=3; transform.transform.position=pos;
+  	  pos=transform.position; pos.x=3; transform.position=pos;
 	 } else {
-   	  pos=transform.transform.position; pos.x=-3; transform.transform.position=pos;
+   	  pos=transform.position; pos.x=-3; transform.position=pos;
 	 }
 	} else {
-	 pos=transform.transform.position; pos.x=0; transform.transform.position=pos;
+	 pos=transform.position; pos.x=0; transform.position=pos;
 	}
  }
  

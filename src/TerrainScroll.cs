@@ -289,24 +289,19 @@ public class TerrainScroll : MonoBehaviour
 	public virtual void setupBonusCache(GameObject pref, string nm, int num)
 	{
 		tempBonusCache = new ArrayList();
-		string str = nm;
 		for (int j = 0; j < num; j++)
 		{
-			GameObject gameObject = pref;
-			Vector3 vector = new Vector3(0, 0, ps.transform.position.z - 156f);
-			Quaternion quaternion = Quaternion.AngleAxis(0f, Vector3.up);
-			GameObject instantiate = Instantiate(gameObject, vector, quaternion) as GameObject;
-			BonusScript component = instantiate.GetComponent("BonusScript") as BonusScript;
+			GameObject instance = Instantiate(pref, new Vector3(0, 0, ps.transform.position.z - 156f), Quaternion.AngleAxis(0f, Vector3.up)) as GameObject;
+			BonusScript component = instance.GetComponent("BonusScript") as BonusScript;
 			component.psTransform = ps.transform;
 			component.ts = this;
 			component.ps = ps;
-			component.ts = this;
-			component.cacheName = str;
+			component.cacheName = nm;
 			tempBonusCache.Add(component);
 			component.Hibernate();
 			component.gameObject.SetActiveRecursively(false);
 		}
-		bonusCacheHash.Add(str, tempBonusCache);
+		bonusCacheHash.Add(nm, tempBonusCache);
 	}
 
 	public virtual void setupObjectCache(int zone, int type, int ver)
@@ -314,36 +309,34 @@ public class TerrainScroll : MonoBehaviour
 		tempObjectCache = new ArrayList();
 		// The key format "objectCache{zone}_{type}_{ver}" must match the one built in AddObject
 		// exactly, or the pool lookup returns null.
-		string text = "objectCache" + zone + "_" + type + "_" + ver;
-		int num = 5;
+		string key = "objectCache" + zone + "_" + type + "_" + ver;
+		int count = 5;
 		if (zone == 4)
 		{
-			num = 15;
+			count = 15;
 		}
 		if (zone == 5)
 		{
-			num = 15;
+			count = 15;
 		}
-		for (int i = 0; i < num; i++)
+		for (int i = 0; i < count; i++)
 		{
 			// The prefab is looked up by reflection on the public field name, so renaming a
 			// zoneN_PrefabM_VerK field breaks this lookup at run time with a null reference, not a
 			// compile error.
-			GameObject gameObject = GetType().GetField("zone" + zone + "_Prefab" + type + "_Ver" + ver).GetValue(this) as GameObject;
-			Vector3 vector = new Vector3(0, 0, ps.transform.position.z - 156f);
-			Quaternion quaternion = Quaternion.AngleAxis(0f, Vector3.up);
-			GameObject gameObject2 = Instantiate(gameObject, vector, quaternion) as GameObject;
-			ObjectScript objectScript = gameObject2.GetComponent("ObjectScript") as ObjectScript;
+			GameObject prefab = GetType().GetField("zone" + zone + "_Prefab" + type + "_Ver" + ver).GetValue(this) as GameObject;
+			GameObject instance = Instantiate(prefab, new Vector3(0, 0, ps.transform.position.z - 156f), Quaternion.AngleAxis(0f, Vector3.up)) as GameObject;
+			ObjectScript objectScript = instance.GetComponent("ObjectScript") as ObjectScript;
 			objectScript.ts = this;
 			tempObjectCache.Add(objectScript);
 			objectScript.ps = ps;
 			objectScript.psTransform = ps.transform;
-			objectScript.cacheName = text;
+			objectScript.cacheName = key;
 			objectScript.Hibernate();
 			objectScript.gameObject.SetActiveRecursively(false);
 			print("SETTING UP CACHE");
 		}
-		objectsCacheHash.Add(text, tempObjectCache);
+		objectsCacheHash.Add(key, tempObjectCache);
 	}
 
 	public virtual BonusScript AddBonus(string type)
@@ -351,7 +344,7 @@ public class TerrainScroll : MonoBehaviour
 		print("ADDING " + type);
 		// Bonuses are handed out from the front of the pool and go back onto its end in
 		// RemoveBonus; an empty pool makes index 0 throw.
-		bonusesCache = ((bonusCacheHash[type]) as ArrayList);
+		bonusesCache = bonusCacheHash[type] as ArrayList;
 		workIndex = 0;
 		workBonus = bonusesCache[0] as BonusScript;
 		bonusesCache.RemoveAt(0);
@@ -364,16 +357,13 @@ public class TerrainScroll : MonoBehaviour
 
 	public virtual void RemoveBonus(BonusScript obj)
 	{
-		bonusesCache = ((bonusCacheHash[obj.cacheName]) as ArrayList);
+		bonusesCache = bonusCacheHash[obj.cacheName] as ArrayList;
 		workIndex = bonusesActive.IndexOf(obj);
 		if (workIndex > -1)
 		{
 			workBonus = bonusesActive[workIndex] as BonusScript;
-			Vector3 vector = workBonus.transform.position;
-			float z = -1000f;
-			float num = z;
-			vector.z = num;
-			Vector3 position = vector;
+			Vector3 position = workBonus.transform.position;
+			position.z = -1000f;
 			workBonus.transform.position = position;
 			bonusesActive.RemoveAt(workIndex);
 			bonusesCache.Add(workBonus);
@@ -386,7 +376,7 @@ public class TerrainScroll : MonoBehaviour
 	{
 		// The pool is a fixed size (5, or 15 for zones 4 and 5) and never grows; if every instance
 		// is active, Count is 0, objectsCache[0] throws, and workIndex is 0 rather than negative.
-		objectsCache = ((objectsCacheHash["objectCache" + zone + "_" + type + "_" + ver]) as ArrayList);
+		objectsCache = objectsCacheHash["objectCache" + zone + "_" + type + "_" + ver] as ArrayList;
 		// The random index only serves as a guard; the object taken is always the first in the
 		// pool.
 		workIndex = (int)Mathf.Floor(UnityEngine.Random.value * objectsCache.Count);
@@ -399,13 +389,10 @@ public class TerrainScroll : MonoBehaviour
 		{
 			workObject = objectsCache[0] as ObjectScript;
 			workObject.gameObject.SetActiveRecursively(true);
-			Vector3 vector = workObject.transform.position;
 			// Pooled objects appear 56 units ahead of the plane, the same distance
 			// instantiateBombTarget uses.
-			float z = ps.transform.position.z + 56f;
-			float num = z;
-			vector.z = num;
-			Vector3 position = vector;
+			Vector3 position = workObject.transform.position;
+			position.z = ps.transform.position.z + 56f;
 			workObject.transform.position = position;
 			objectsCache.RemoveAt(0);
 			objectsActive.Add(workObject);
@@ -439,11 +426,8 @@ public class TerrainScroll : MonoBehaviour
 		objectsCache.Add(workObject);
 		workObject.Hibernate();
 		// Hibernated objects are parked far behind the plane at z = -1000.
-		Vector3 vector = workObject.transform.position;
-		float z = -1000f;
-		float num = z;
-		vector.z = num;
-		Vector3 position = vector;
+		Vector3 position = workObject.transform.position;
+		position.z = -1000f;
 		workObject.transform.position = position;
 		workObject.gameObject.SetActiveRecursively(false);
 	}
@@ -460,8 +444,7 @@ public class TerrainScroll : MonoBehaviour
 		if (mat != null)
 		{
 			toffset = Time.time / 150f;
-			Vector2 vector = new Vector2(toffset, 0f);
-			mat.mainTextureOffset = vector;
+			mat.mainTextureOffset = new Vector2(toffset, 0f);
 		}
 		if (!ps.startPause && !OptionsScript.open)
 		{
@@ -544,12 +527,9 @@ public class TerrainScroll : MonoBehaviour
 			// The scroller jumps forward to the plane once the plane is more than 50 units ahead.
 			if (diffz > 50f)
 			{
-				float z = transform.position.z + diffz;
 				Vector3 position = transform.position;
-				float num = z;
-				position.z = num;
-				Vector3 position2 = position;
-				transform.position = position2;
+				position.z = transform.position.z + diffz;
+				transform.position = position;
 			}
 			i = 0;
 			while (i < objectsActive.Count)
@@ -651,8 +631,8 @@ public class TerrainScroll : MonoBehaviour
 		dice = dm + 1;
 		// Challenge spacing reads the zone3 timer fields by name, so dice must stay within 1..4 to
 		// match an existing zone3_PrefabN_Timer field.
-		int num = (int)GetType().GetField("zone" + 3 + "_Prefab" + dice + "_Timer").GetValue(this);
-		nextObjectIn = num * distMult;
+		int timer = (int)GetType().GetField("zone3_Prefab" + dice + "_Timer").GetValue(this);
+		nextObjectIn = timer * distMult;
 		// Near the start of the run, gaps are stretched by 1.6; a timer of 15 with distMult 1.4
 		// gives 21, and 33.6 before z = 50.
 		if (PlaneScript.self.transform.position.z < 50f)
@@ -693,8 +673,8 @@ public class TerrainScroll : MonoBehaviour
 				dice = 1;
 			}
 		}
-		int num = (int)GetType().GetField("zone" + 3 + "_Prefab" + dice + "_Timer").GetValue(this);
-		nextObjectIn = num * distMult;
+		int timer = (int)GetType().GetField("zone3_Prefab" + dice + "_Timer").GetValue(this);
+		nextObjectIn = timer * distMult;
 	}
 
 	public virtual void rollDiceForObject()
@@ -735,8 +715,8 @@ public class TerrainScroll : MonoBehaviour
 		dice = dm + 1;
 		// The timer field is looked up for the current zone and dice; dice can reach maxObjects,
 		// so a maxObjects above 5 would name a field that does not exist.
-		int num = (int)GetType().GetField("zone" + zone + "_Prefab" + dice + "_Timer").GetValue(this);
-		nextObjectIn = num * distMult;
+		int timer = (int)GetType().GetField("zone" + zone + "_Prefab" + dice + "_Timer").GetValue(this);
+		nextObjectIn = timer * distMult;
 		if (PlaneScript.self.transform.position.z < 50f)
 		{
 			nextObjectIn *= 1.6f;
