@@ -32,7 +32,7 @@ public class BombScript : MonoBehaviour {
 		
 		public virtual void boom(){
 		
-			GameObject splosion  = Instantiate(pfExplosion,transform.position,transform.rotation) as GameObject;
+			Instantiate(pfExplosion,transform.position,transform.rotation);
 			
 			//BYE!
 			Destroy(gameObject);
@@ -118,11 +118,11 @@ public class BombScript : MonoBehaviour {
 				
 			}
 			
-			Vector3 objPos = objectScript.gameObject.transform.position;
+			Vector3 objPos = objectScript.transform.position;
 			// Moving the object to x = 200 hides it; BonusScript only reports missed bonuses for
 			// roots with x < 50.
 			objPos.x = 200;
-			objectScript.gameObject.transform.position = objPos;
+			objectScript.transform.position = objPos;
 			objectScript.blownUp = true;
 			
 			boom();

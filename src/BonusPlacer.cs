@@ -21,7 +21,7 @@ public class BonusPlacer : MonoBehaviour {
 			else type = (int)Mathf.Min (Mathf.Floor (Random.value*5), 4);
 			
 			
-			bh = BonusHolder.self as BonusHolder;
+			bh = BonusHolder.self;
 			if (type == 0) created = Instantiate(bh.pfStar, transform.position, transform.rotation) as GameObject;
 			if (type == 1) created = Instantiate(bh.pfBoost, transform.position, transform.rotation) as GameObject;
 			if (type == 2) created = Instantiate(bh.pfStrato, transform.position, transform.rotation) as GameObject;

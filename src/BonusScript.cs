@@ -27,7 +27,7 @@ public class BonusScript : MonoBehaviour {
 		
 		public virtual void Awake () {
 			
-			rootTransform = gameObject.transform.root.transform;
+			rootTransform = transform.root;
 			startPos = transform.position;
 			
 			// Hidden until WakeUp is called.

@@ -22,14 +22,13 @@ public class ChalRingRotatorMover : BaseMover
 
 	public override void WakeUp()
 	{
-		float num = -1f;
 		if (UnityEngine.Random.value > 0.5f)
 		{
 			dir = 1;
 		}
 		else
 		{
-			dir = (int)num;
+			dir = -1;
 		}
 		Vector3 position = transform.position;
 		position.x = UnityEngine.Random.value * 6f - 3f;

@@ -22,7 +22,7 @@ public class ObjectRendererProxy : MonoBehaviour {
         mesh = col.mesh;
         col.mesh = null;
         
-        print ("PARENT "+gameObject.transform.root.gameObject.name);
+        print ("PARENT "+transform.root.name);
         
         os.reportRenderer(renderer as MeshRenderer, this);
         

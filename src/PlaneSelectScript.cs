@@ -167,7 +167,6 @@ public class PlaneSelectScript : MonoBehaviour
 						int lockt = PlayerPrefs.GetInt ("planelock" + i, 0);
 						if (lockt > 0) {
 								this.GetType ().GetField ("lockText" + i).SetValue (this, "");
-								string plk = this.GetType ().GetField ("lockText" + ind).GetValue (this) as string;
 								
 						}
 				
@@ -253,7 +252,6 @@ public class PlaneSelectScript : MonoBehaviour
 						if (ignoreGUITimer <= 0)
 						if (touchdown) {
 								
-								Vector2 tdif = (Vector2)Input.mousePosition - touchdownSpot;
 								select ();
 						}
 						touchdown = false;

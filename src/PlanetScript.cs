@@ -239,16 +239,6 @@ public class PlanetScript : MonoBehaviour
 			levelScript = (this.levelList[0] as LevelScript),
 			followYOffset = -120f
 		};
-		this.arrowClickDisplay = new ClickDisplay
-		{
-			width = 128f,
-			height = 128f,
-			xPos = 960f,
-			yPos = 400f,
-			guiStyle = this.levelSelectedGUI,
-			levelScript = (this.levelList[0] as LevelScript),
-			followYOffset = -120f
-		};
 		this.unlockTextClickDisplay = new ClickDisplay
 		{
 			width = 628f,
@@ -896,9 +886,9 @@ public class PlanetScript : MonoBehaviour
 				}
 				// The globe turns by the selected marker's sideways offset each frame, so it stops
 				// once that marker faces the camera and the dot product reaches zero.
-				Vector3 vector = (this.levelList[this.lsIndex] as LevelScript).transform.position - this.transform.position;
-				vector.Normalize();
-				this.rotationY += Vector3.Dot(vector, Vector3.right) * 10f;
+				Vector3 toMarker = (this.levelList[this.lsIndex] as LevelScript).transform.position - this.transform.position;
+				toMarker.Normalize();
+				this.rotationY += Vector3.Dot(toMarker, Vector3.right) * 10f;
 				this.transform.rotation = Quaternion.AngleAxis(this.rotationY, Vector3.up);
 				if (this.camOffsetX > 0f)
 				{

@@ -123,7 +123,7 @@ public class StarPlaceChooseer : MonoBehaviour
        
                 pl =  array[System.Convert.ToInt32(Mathf.Min(Mathf.Floor(UnityEngine.Random.value*array.Count), array.Count-1))] as GameObject;
             
-                pf = os.ts.AddBonus(str) as BonusScript;
+                pf = os.ts.AddBonus(str);
             
                 pf.transform.position = pl.transform.position;
                 pf.gameObject.transform.parent = pl.transform.parent;
@@ -131,8 +131,8 @@ public class StarPlaceChooseer : MonoBehaviour
                 for(i=0;i<array.Count;i++) { 
                     pl =  array[i] as GameObject;
                     
-                    if(i==array.Count-1) pf = os.ts.AddBonus(str) as BonusScript;
-                    else pf = os.ts.AddBonus("star") as BonusScript;
+                    if(i==array.Count-1) pf = os.ts.AddBonus(str);
+                    else pf = os.ts.AddBonus("star");
                     
                     pf.transform.position = pl.transform.position;
                        

@@ -42,13 +42,13 @@ public class ThreeRingMover : BaseMover
 		{
 			// Pushes ring1 and ring3 apart or together by the same amount, by up to 2 / distMult;
 			// this only happens when the rings do not rotate.
-			float num3 = -1f + 2f * UnityEngine.Random.value;
-			num3 *= 2f / TerrainScroll.self.distMult;
+			float shift = -1f + 2f * UnityEngine.Random.value;
+			shift *= 2f / TerrainScroll.self.distMult;
 			position = ring1.transform.position;
-			position.x = ring1.transform.position.x + num3;
+			position.x = ring1.transform.position.x + shift;
 			ring1.transform.position = position;
 			Vector3 position2 = ring3.transform.position;
-			position2.x = ring3.transform.position.x - num3;
+			position2.x = ring3.transform.position.x - shift;
 			ring3.transform.position = position2;
 		}
 		if (UnityEngine.Random.value > 0.5f)
