@@ -149,51 +149,51 @@ public class GameOverScript : MonoBehaviour
         print("CALLED");
 
         ClickDisplay cd = new ClickDisplay();
-        cd.width = (200f);
-        cd.height = (200f);
-        cd.xPos = (960);
-        cd.yPos = (340f);
-        cd.animate = (true);
-        cd.delay = (0.24f);
-        cd.animateFromX = (960f);
-        cd.animateFromY = (-(890f));
-        cd.animateDuration = (1f);
+        cd.width = 200f;
+        cd.height = 200f;
+        cd.xPos = 960;
+        cd.yPos = 340f;
+        cd.animate = true;
+        cd.delay = 0.24f;
+        cd.animateFromX = 960f;
+        cd.animateFromY = -890f;
+        cd.animateDuration = 1f;
         cd.animateType = 1;
         cd.pulse = true;
 
         // A medal outside 0..3 leaves the widget with its default style.
         if (medal == 0)
-            cd.guiStyle = (medalGUInone);
+            cd.guiStyle = medalGUInone;
         else if (medal == 1)
-            cd.guiStyle = (medalGUIbronze);
+            cd.guiStyle = medalGUIbronze;
         else if (medal == 2)
-            cd.guiStyle = (medalGUIsilver);
+            cd.guiStyle = medalGUIsilver;
         else if (medal == 3)
-            cd.guiStyle = (medalGUIgold);
+            cd.guiStyle = medalGUIgold;
 
         guiList.Add(cd);
 
         cd = new ClickDisplay();
-        cd.width = (504f);
-        cd.height = (120f);
-        cd.xPos = (960);
-        cd.yPos = (550f);
-        cd.animate = (true);
-        cd.delay = (0);
-        cd.animateFromX = (960f);
-        cd.animateFromY = (-(890f));
-        cd.animateDuration = (1f);
+        cd.width = 504f;
+        cd.height = 120f;
+        cd.xPos = 960;
+        cd.yPos = 550f;
+        cd.animate = true;
+        cd.delay = 0;
+        cd.animateFromX = 960f;
+        cd.animateFromY = -890f;
+        cd.animateDuration = 1f;
         cd.animateType = 1;
         cd.blink = true;
 
         if (medal == 0)
-            cd.guiStyle = (guiWonNothing);
+            cd.guiStyle = guiWonNothing;
         else if (medal == 1)
-            cd.guiStyle = (guiWonBronze);
+            cd.guiStyle = guiWonBronze;
         else if (medal == 2)
-            cd.guiStyle = (guiWonSilver);
+            cd.guiStyle = guiWonSilver;
         else if (medal == 3)
-            cd.guiStyle = (guiWonGold);
+            cd.guiStyle = guiWonGold;
 
         guiList.Add(cd);
 
@@ -201,33 +201,33 @@ public class GameOverScript : MonoBehaviour
         float off = 30;
 
         cd = new ClickDisplay();
-        cd.width = (690);
-        cd.height = (128);
-        cd.xPos = (460f);
-        cd.yPos = (1150f + off);
-        cd.animate = (true);
-        cd.delay = (1.5f);
-        cd.animateFromX = (460f);
-        cd.animateFromY = (1450f + off);
-        cd.animateDuration = (1f);
+        cd.width = 690;
+        cd.height = 128;
+        cd.xPos = 460f;
+        cd.yPos = 1150f + off;
+        cd.animate = true;
+        cd.delay = 1.5f;
+        cd.animateFromX = 460f;
+        cd.animateFromY = 1450f + off;
+        cd.animateDuration = 1f;
         cd.animateType = 1;
         cd.callback = new CompilerGenerated.Callback(gotoMenu);
-        cd.guiStyle = (guiMap);
+        cd.guiStyle = guiMap;
         guiList.Add(cd);
 
         cd = new ClickDisplay();
-        cd.width = (690);
-        cd.height = (128);
-        cd.xPos = (1460f);
-        cd.yPos = (1150f + off);
-        cd.animate = (true);
-        cd.delay = (1.5f);
-        cd.animateFromX = (1460f);
-        cd.animateFromY = (1450f + off);
-        cd.animateDuration = (1f);
+        cd.width = 690;
+        cd.height = 128;
+        cd.xPos = 1460f;
+        cd.yPos = 1150f + off;
+        cd.animate = true;
+        cd.delay = 1.5f;
+        cd.animateFromX = 1460f;
+        cd.animateFromY = 1450f + off;
+        cd.animateDuration = 1f;
         cd.animateType = 1;
         cd.callback = new CompilerGenerated.Callback(ps.reset);
-        cd.guiStyle = (guiRestart);
+        cd.guiStyle = guiRestart;
         guiList.Add(cd);
 
 
@@ -236,27 +236,27 @@ public class GameOverScript : MonoBehaviour
         cd = new ClickDisplay();
         cd.width = 300;
         cd.height = 128;
-        cd.xPos = (960f);
+        cd.xPos = 960f;
         cd.yPos = 1150f;
         cd.delay = 0.5f;
-        cd.animate = (true);
-        cd.animateFromX = (960f);
-        cd.animateFromY = (1450f + off);
-        cd.animateDuration = (1f);
+        cd.animate = true;
+        cd.animateFromX = 960f;
+        cd.animateFromY = 1450f + off;
+        cd.animateDuration = 1f;
         cd.guiStyle = guiHeyZap;
         cd.callback = new CompilerGenerated.Callback(checkIn);
         cd.animateType = 1;
 
         cd = new ClickDisplay();
-        cd.width = (512);
-        cd.height = (128);
-        cd.xPos = (660f);
-        cd.yPos = (690 + off);
-        cd.animate = (true);
-        cd.delay = (0.5f);
-        cd.animateFromX = (-(260f));
-        cd.animateFromY = (700 + off);
-        cd.animateDuration = (1f);
+        cd.width = 512;
+        cd.height = 128;
+        cd.xPos = 660f;
+        cd.yPos = 690 + off;
+        cd.animate = true;
+        cd.delay = 0.5f;
+        cd.animateFromX = -260f;
+        cd.animateFromY = 700 + off;
+        cd.animateDuration = 1f;
         cd.animateType = 1;
         cd.guiStyle = FontHolder.self.GetSmallFont("r");
         cd.color = Color.white;
@@ -271,15 +271,15 @@ public class GameOverScript : MonoBehaviour
 
         guiList.Add(cd);
         cd = new ClickDisplay();
-        cd.width = (512);
-        cd.height = (128);
-        cd.xPos = (660f);
-        cd.yPos = (785 + off);
-        cd.animate = (true);
-        cd.delay = (0.75f);
-        cd.animateFromX = (-(260f));
-        cd.animateFromY = (785 + off);
-        cd.animateDuration = (1f);
+        cd.width = 512;
+        cd.height = 128;
+        cd.xPos = 660f;
+        cd.yPos = 785 + off;
+        cd.animate = true;
+        cd.delay = 0.75f;
+        cd.animateFromX = -260f;
+        cd.animateFromY = 785 + off;
+        cd.animateDuration = 1f;
         cd.animateType = 1;
         cd.guiStyle = FontHolder.self.GetSmallFont("r");
         cd.color = Color.white;
@@ -291,15 +291,15 @@ public class GameOverScript : MonoBehaviour
 
         guiList.Add(cd);
         cd = new ClickDisplay();
-        cd.width = (512);
-        cd.height = (148);
-        cd.xPos = (660f);
-        cd.yPos = (916 + off);
-        cd.animate = (true);
-        cd.delay = (1f);
-        cd.animateFromX = (-(260f));
-        cd.animateFromY = (916 + off);
-        cd.animateDuration = (1f);
+        cd.width = 512;
+        cd.height = 148;
+        cd.xPos = 660f;
+        cd.yPos = 916 + off;
+        cd.animate = true;
+        cd.delay = 1f;
+        cd.animateFromX = -260f;
+        cd.animateFromY = 916 + off;
+        cd.animateDuration = 1f;
         cd.animateType = 1;
         cd.guiStyle = FontHolder.self.GetLargeFont("r");
         cd.color = Color.white;
@@ -311,15 +311,15 @@ public class GameOverScript : MonoBehaviour
 
         guiList.Add(cd);
         cd = new ClickDisplay();
-        cd.width = (512);
-        cd.height = (128);
-        cd.xPos = (1260f);
-        cd.yPos = (690 + off);
-        cd.animate = (true);
-        cd.delay = (0.5f);
-        cd.animateFromX = (2260f);
-        cd.animateFromY = (700 + off);
-        cd.animateDuration = (1f);
+        cd.width = 512;
+        cd.height = 128;
+        cd.xPos = 1260f;
+        cd.yPos = 690 + off;
+        cd.animate = true;
+        cd.delay = 0.5f;
+        cd.animateFromX = 2260f;
+        cd.animateFromY = 700 + off;
+        cd.animateDuration = 1f;
         cd.animateType = 1;
         cd.outline = true;
         cd.guiStyle = FontHolder.self.GetSmallFont("l");
@@ -331,15 +331,15 @@ public class GameOverScript : MonoBehaviour
 
         guiList.Add(cd);
         cd = new ClickDisplay();
-        cd.width = (512);
-        cd.height = (128);
-        cd.xPos = (1260f);
-        cd.yPos = (785 + off);
-        cd.animate = (true);
-        cd.delay = (0.75f);
-        cd.animateFromX = (2260f);
-        cd.animateFromY = (785 + off);
-        cd.animateDuration = (1f);
+        cd.width = 512;
+        cd.height = 128;
+        cd.xPos = 1260f;
+        cd.yPos = 785 + off;
+        cd.animate = true;
+        cd.delay = 0.75f;
+        cd.animateFromX = 2260f;
+        cd.animateFromY = 785 + off;
+        cd.animateDuration = 1f;
         cd.animateType = 1;
         cd.outline = true;
         cd.guiStyle = FontHolder.self.GetSmallFont("l");
@@ -349,16 +349,16 @@ public class GameOverScript : MonoBehaviour
 
         guiList.Add(cd);
         cd = new ClickDisplay();
-        cd.width = (512);
-        cd.height = (148);
-        cd.xPos = (1260f);
-        cd.yPos = (916 + off);
-        cd.animate = (true);
-        cd.delay = (1f);
+        cd.width = 512;
+        cd.height = 148;
+        cd.xPos = 1260f;
+        cd.yPos = 916 + off;
+        cd.animate = true;
+        cd.delay = 1f;
         // Slides in from the left, while the two value widgets above it come from the right.
-        cd.animateFromX = (-(260f));
-        cd.animateFromY = (916 + off);
-        cd.animateDuration = (1f);
+        cd.animateFromX = -260f;
+        cd.animateFromY = 916 + off;
+        cd.animateDuration = 1f;
         cd.animateType = 1;
         cd.outline = true;
         cd.guiStyle = FontHolder.self.GetLargeFont("l");
@@ -372,11 +372,11 @@ public class GameOverScript : MonoBehaviour
         cd.height = 528;
         cd.xPos = 960;
         cd.yPos = 780;
-        cd.animate = (true);
+        cd.animate = true;
         cd.delay = 0;
         cd.animateFromX = 960;
         cd.animateFromY = -200f;
-        cd.animateDuration = (1f);
+        cd.animateDuration = 1f;
         cd.animateType = 1;
         cd.outline = true;
         cd.guiStyle = FontHolder.self.GetSmallFont("c");
@@ -389,11 +389,11 @@ public class GameOverScript : MonoBehaviour
         cd.height = 256;
         cd.xPos = 960;
         cd.yPos = 390;
-        cd.animate = (true);
+        cd.animate = true;
         cd.delay = 0;
         cd.animateFromX = 960;
         cd.animateFromY = -200f;
-        cd.animateDuration = (1f);
+        cd.animateDuration = 1f;
         cd.animateType = 1;
         cd.outline = true;
         cd.guiStyle = textMiddleGUI;
@@ -401,34 +401,34 @@ public class GameOverScript : MonoBehaviour
         messageIconClick = cd;
 
         cd = new ClickDisplay();
-        cd.width = (540f);
-        cd.height = (120f);
-        cd.xPos = (367f);
-        cd.yPos = (134);
-        cd.guiStyle = (guiLeaderboards);
+        cd.width = 540f;
+        cd.height = 120f;
+        cd.xPos = 367f;
+        cd.yPos = 134;
+        cd.guiStyle = guiLeaderboards;
         cd.callback = new CompilerGenerated.Callback(openLeaderboards);
-        cd.animate = (true);
-        cd.animateFromX = (-(500f));
-        cd.animateFromY = (134);
-        cd.animateDuration = (1f);
+        cd.animate = true;
+        cd.animateFromX = -500f;
+        cd.animateFromY = 134;
+        cd.animateDuration = 1f;
         cd.animateType = 1;
         guiList.Add(cd);
 
         cd = new ClickDisplay();
-        cd.width = (540f);
-        cd.height = (120f);
-        cd.xPos = (367f);
-        cd.yPos = (234);
+        cd.width = 540f;
+        cd.height = 120f;
+        cd.xPos = 367f;
+        cd.yPos = 234;
         cd.outline = true;
         cd.guiStyle = FontHolder.self.GetSmallFont("c");
         // Color is not reset to white first, so alpha keeps the ClickDisplay default.
         cd.color.r = 0.5f;
         cd.color.g = 0.8f;
         cd.color.b = 1;
-        cd.animate = (true);
-        cd.animateFromX = (-(500f));
-        cd.animateFromY = (234);
-        cd.animateDuration = (1f);
+        cd.animate = true;
+        cd.animateFromX = -500f;
+        cd.animateFromY = 234;
+        cd.animateDuration = 1f;
         cd.animateType = 1;
         cd.str = string.Empty;
         // This widget is stored in rankClick but not added to guiList, so it is not drawn here.
@@ -443,16 +443,16 @@ public class GameOverScript : MonoBehaviour
             miny = 300; // with rating button
 
             cd = new ClickDisplay();
-            cd.width = (180.2f);
-            cd.height = (180.2f);
-            cd.xPos = (1780f);
+            cd.width = 180.2f;
+            cd.height = 180.2f;
+            cd.xPos = 1780f;
             cd.yPos = 50 + miny;
-            cd.guiStyle = (PlanetScript.self.guiRateUs);
+            cd.guiStyle = PlanetScript.self.guiRateUs;
             cd.callback = new CompilerGenerated.Callback(postRating);
-            cd.animate = (true);
-            cd.animateFromX = (2500);
+            cd.animate = true;
+            cd.animateFromX = 2500;
             cd.animateFromY = 200 + miny;
-            cd.animateDuration = (1f);
+            cd.animateDuration = 1f;
             cd.animateType = 1;
             cd.delay = 0.25f;
             guiList.Add(cd);
@@ -462,32 +462,32 @@ public class GameOverScript : MonoBehaviour
 
         // Without the rating button this sits at y 355; with it, at y 530.
         cd = new ClickDisplay();
-        cd.width = (180.2f);
-        cd.height = (180.2f);
-        cd.xPos = (1780f);
+        cd.width = 180.2f;
+        cd.height = 180.2f;
+        cd.xPos = 1780f;
         cd.yPos = 230 + miny;
-        cd.guiStyle = (PlanetScript.self.guiFacebook);
+        cd.guiStyle = PlanetScript.self.guiFacebook;
         cd.callback = new CompilerGenerated.Callback(postFacebookStatus);
-        cd.animate = (true);
-        cd.animateFromX = (2500);
+        cd.animate = true;
+        cd.animateFromX = 2500;
         cd.animateFromY = 200 + miny;
-        cd.animateDuration = (1f);
+        cd.animateDuration = 1f;
         cd.animateType = 1;
         cd.delay = 0.25f;
         fbClick = cd;
         guiList.Add(cd);
 
         cd = new ClickDisplay();
-        cd.width = (180.2f);
-        cd.height = (180.2f);
-        cd.xPos = (1780f);
+        cd.width = 180.2f;
+        cd.height = 180.2f;
+        cd.xPos = 1780f;
         cd.yPos = 410 + miny;
-        cd.guiStyle = (PlanetScript.self.guiTwitter);
+        cd.guiStyle = PlanetScript.self.guiTwitter;
         cd.callback = new CompilerGenerated.Callback(postTwitterStatus);
-        cd.animate = (true);
-        cd.animateFromX = (2500);
+        cd.animate = true;
+        cd.animateFromX = 2500;
         cd.animateFromY = 350 + miny;
-        cd.animateDuration = (1f);
+        cd.animateDuration = 1f;
         cd.animateType = 1;
         cd.delay = 0.5f;
         // The Twitter button is stored but not added to guiList, so it is not drawn in the main
@@ -498,14 +498,14 @@ public class GameOverScript : MonoBehaviour
         cd = new ClickDisplay();
         cd.width = 120;
         cd.height = 120;
-        cd.xPos = (1780f);
+        cd.xPos = 1780f;
         cd.yPos = 560 + miny;
-        cd.guiStyle = (PlanetScript.self.guiHeyzap);
+        cd.guiStyle = PlanetScript.self.guiHeyzap;
         cd.callback = new CompilerGenerated.Callback(postToHeyzap);
-        cd.animate = (true);
-        cd.animateFromX = (2500);
+        cd.animate = true;
+        cd.animateFromX = 2500;
         cd.animateFromY = 500 + miny;
-        cd.animateDuration = (1f);
+        cd.animateDuration = 1f;
         cd.animateType = 1;
         cd.delay = 0.75f;
 
@@ -515,10 +515,10 @@ public class GameOverScript : MonoBehaviour
         cd.xPos = 960;
         cd.yPos = 690;
         cd.guiStyle = FontHolder.self.GetSmallFont("c");
-        cd.animate = (true);
+        cd.animate = true;
         cd.animateFromX = 960;
         cd.animateFromY = 2300;
-        cd.animateDuration = (1f);
+        cd.animateDuration = 1f;
         cd.animateType = 1;
         cd.outline = true;
         // Clearing the flag means the post-complete message only shows after popPostMessage runs
@@ -672,8 +672,8 @@ public class GameOverScript : MonoBehaviour
 
         // Ratios from the 1920x1280 design space to real pixels; a 960x640 screen gives 0.5 for
         // both.
-        hscale = (Screen.width / 1920f);
-        vscale = (Screen.height / 1280f);
+        hscale = Screen.width / 1920f;
+        vscale = Screen.height / 1280f;
 
         this.textStyleSmall = this.textFontSmall;
         this.textStyle = this.textFontMed;
@@ -695,10 +695,10 @@ public class GameOverScript : MonoBehaviour
         errorClick.xPos = 960;
         errorClick.yPos = 690;
         errorClick.guiStyle = FontHolder.self.GetSmallFont("c");
-        errorClick.animate = (true);
+        errorClick.animate = true;
         errorClick.animateFromX = 960;
         errorClick.animateFromY = 2300;
-        errorClick.animateDuration = (1f);
+        errorClick.animateDuration = 1f;
         errorClick.animateType = 1;
         errorClick.outline = true;
         errorClick.str = Convert.ToString(str);

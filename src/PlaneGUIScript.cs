@@ -49,49 +49,49 @@ public class PlaneGUIScript : MonoBehaviour
         guiList=new ArrayList();
         print("CALLED");
         ClickDisplay gui1=new ClickDisplay();
-        gui1.width=(200f);
-        gui1.height=(100f);
-        if(!beSmall) {gui1.xPos=(250f);gui1.yPos=(44f);}
-        else {gui1.xPos=(210f);gui1.yPos=(39f);}
-        gui1.zeroScale=(true);
+        gui1.width=200f;
+        gui1.height=100f;
+        if(!beSmall) {gui1.xPos=250f;gui1.yPos=44f;}
+        else {gui1.xPos=210f;gui1.yPos=39f;}
+        gui1.zeroScale=true;
         gui1.guiStyle=FontHolder.self.GetMediumFont("l");
-        gui1.outline=(true);
+        gui1.outline=true;
         gui1.str="34343";
         scoreClick=gui1;
         guiList.Add(gui1);
         gui1=new ClickDisplay();
-        gui1.width=(200f);
-        gui1.height=(100f);
-        gui1.zeroScale=(true);
-        if(!beSmall) {gui1.xPos=(270f);gui1.yPos=(82f);}
-        else {gui1.xPos=(220f);gui1.yPos=(63f);}
+        gui1.width=200f;
+        gui1.height=100f;
+        gui1.zeroScale=true;
+        if(!beSmall) {gui1.xPos=270f;gui1.yPos=82f;}
+        else {gui1.xPos=220f;gui1.yPos=63f;}
         gui1.guiStyle=FontHolder.self.GetMediumFont("l");
-        gui1.outline=(true);
+        gui1.outline=true;
         gui1.str="4";
         comboClick=gui1;
         guiList.Add(gui1);
         gui1=new ClickDisplay();
-        gui1.width=(500f);
-        gui1.height=(104f);
-        gui1.xPos=(290f);
-        gui1.yPos=(360f);
+        gui1.width=500f;
+        gui1.height=104f;
+        gui1.xPos=290f;
+        gui1.yPos=360f;
         gui1.guiStyle=FontHolder.self.GetMediumFont("l");
-        gui1.outline=(true);
+        gui1.outline=true;
         gui1.str="4";
         // fpsClick and popTextClick are not added to guiList, so the shared loops never update or
         // draw them; popTextClick is handled separately in tutorial mode.
         fpsClick=gui1;
         gui1=new ClickDisplay();
-        gui1.width=(1800f);
-        gui1.height=(204f);
-        gui1.xPos=(940f);
-        gui1.yPos=(1060f);
+        gui1.width=1800f;
+        gui1.height=204f;
+        gui1.xPos=940f;
+        gui1.yPos=1060f;
         gui1.guiStyle=FontHolder.self.GetSmallFont("c");
-        gui1.outline=(true);
+        gui1.outline=true;
         gui1.str="4";
         popTextClick=gui1;
         popTextClick.str=string.Empty;
-        if(ps.tutorial) ts.tutorialMode=(0);
+        if(ps.tutorial) ts.tutorialMode=0;
     }
 
     public virtual void advaceTutorial()
@@ -187,7 +187,7 @@ public class PlaneGUIScript : MonoBehaviour
         if(guiList!=null)
                     for(i=0; (i<guiList.Count); i++)
                     {
-                        c=(guiList[i] as ClickDisplay);
+                        c=guiList[i] as ClickDisplay;
                         c.Update();
                     }
                 if(ps.tutorial)
@@ -216,7 +216,7 @@ public class PlaneGUIScript : MonoBehaviour
         if(ps.gameOver || ps.startPause) return;
         for(i=0; (i<guiList.Count); i++)
         {
-            c=(guiList[i] as ClickDisplay);
+            c=guiList[i] as ClickDisplay;
             c.OnGUI();
         }
         float t=1;
