@@ -276,7 +276,7 @@ public class GameStartScript : MonoBehaviour {
         
         // A non-string argument throws an InvalidCastException here. A null argument leaves only
         // the tap prompt.
-        errorClick.str = (string)(str);
+        errorClick.str = (string)str;
         errorClick.str = errorClick.str +"\n\n TAP TO CONTINUE";
     }
     
@@ -411,7 +411,7 @@ public class GameStartScript : MonoBehaviour {
                             ps.startPause = false;
                             
                             // Set far clipping plane
-                            (ps.cam.camera).farClipPlane = 45f;
+                            ps.cam.camera.farClipPlane = 45f;
                             
                             SoundManager.self.playTrack("Menu");
                             SoundManager.self.playSoundPitch("Launch", 2f);

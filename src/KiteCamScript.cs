@@ -43,7 +43,7 @@ public class KiteCamScript : MonoBehaviour {
         transform.rotation = rotation;
         
         // Set FOV
-        (camera).fieldOfView = 45f;
+        camera.fieldOfView = 45f;
         
         if (ps.lockYCam) {
             position = transform.position;

@@ -124,7 +124,7 @@ public class LevelInfoScript : MonoBehaviour
 			guiList.Add(temp);
 			
 		} else {
-			ClickDisplay temp3 = new ClickDisplay();
+			ClickDisplay temp3;
 			
 			var buttonScale = 1.1f;
 			

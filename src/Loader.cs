@@ -28,15 +28,13 @@ public class Loader : MonoBehaviour
 		
 		
 		// z goes from 0 down to -5 and y from 2 down to 0 as timer goes from 1 to 0.
-		float clampedTimer = -5 + ((timer)*(5));
-		var c = transform.position;
-		c.z = clampedTimer;
-		transform.position = c;
+		Vector3 position = transform.position;
+		position.z = -5 + timer * 5;
+		transform.position = position;
 		
-		float clampedTimer2 = ((timer) * (2));
-		Vector3 tp = transform.position;
-		tp.y = clampedTimer2;
-		transform.position = tp;
+		position = transform.position;
+		position.y = timer * 2;
+		transform.position = position;
 		
 		//// loading complete
 		if(timer < 0)

@@ -185,7 +185,7 @@ public class PlaneGUIScript : MonoBehaviour
         scoreClick.str=""+ps.score;
         comboClick.str=""+ps.combo;
         if(guiList!=null)
-                    for(i=0; (i<guiList.Count); i++)
+                    for(i=0; i<guiList.Count; i++)
                     {
                         c=guiList[i] as ClickDisplay;
                         c.Update();
@@ -214,29 +214,26 @@ public class PlaneGUIScript : MonoBehaviour
     {
         if(TrophyScript.open || OptionsScript.open) return;
         if(ps.gameOver || ps.startPause) return;
-        for(i=0; (i<guiList.Count); i++)
+        for(i=0; i<guiList.Count; i++)
         {
             c=guiList[i] as ClickDisplay;
             c.OnGUI();
         }
-        float t=1;
         Color curCol=GUI.color;
-        curCol.a=t;
+        curCol.a=1;
         GUI.color=curCol;
         // This overwrites the vscale from Awake, so at 0.45 the box is 144 by 72.
         if(!beSmall) vscale=0.45f; else vscale=0.3f;
         GUI.Box(new Rect(24,24,320*vscale,160*vscale),string.Empty,guiScore);
         if(comboGlow>0)
                 {
-                    t=comboGlow;
                     curCol=GUI.color;
-            curCol.a=t;
+            curCol.a=comboGlow;
             GUI.color=curCol;
                     GUI.Box(new Rect(24,24,320*vscale,160*vscale),string.Empty,guiCombo_Lit);
                     // Alpha goes back to 1 so later drawing is not faded by the glow.
-                    t=1;
                     curCol=GUI.color;
-            curCol.a=t;
+            curCol.a=1;
             GUI.color=curCol;
                 }
                 if(ps.tutorial) popTextClick.OnGUI();

@@ -51,7 +51,7 @@ public class SoundManager : MonoBehaviour
 		{
 			return;
 		}
-		csound = this.GetType().GetField( ("au" + id) ).GetValue( this ) as AudioSource;
+		csound = this.GetType().GetField( "au" + id ).GetValue( this ) as AudioSource;
 		csound.pitch = 1F;
 		csound.Play();
 	}
@@ -77,7 +77,7 @@ public class SoundManager : MonoBehaviour
 		{
 			return;
 		}
-		csound = this.GetType().GetField( ("au" + id) ).GetValue( this ) as AudioSource;
+		csound = this.GetType().GetField( "au" + id ).GetValue( this ) as AudioSource;
 		csound.pitch = xpos;
 		csound.volume = soundVolume;
 		csound.Play();
@@ -100,10 +100,10 @@ public class SoundManager : MonoBehaviour
 			}
 			trackName = id;
 			// Field name is "tr" + id, so "Menu" selects trMenu.
-			ctrack = this.GetType().GetField( ("tr" + id) ).GetValue( this ) as AudioSource;
+			ctrack = this.GetType().GetField( "tr" + id ).GetValue( this ) as AudioSource;
 			ctrack.volume = musicVolume;
 			ctrack.loop = true;
-			print( ("MUSIC PLAYING " + id) );
+			print( "MUSIC PLAYING " + id );
 			ctrack.Play();
 		}
 	}

@@ -57,7 +57,7 @@ public class StarBurst : MonoBehaviour
         md = dist;
             
         //---scale the starburst mesh
-        myTransform.localScale = (new Vector3(1f, 1f, 1f) * (1.5f - (dist)) * 0.2f * (2f)); //how large is the starburst?
+        myTransform.localScale = new Vector3(1f, 1f, 1f) * (1.5f - dist) * 0.2f * 2f; //how large is the starburst?
         irenderer.enabled = true; //turn glow on
     }
 
@@ -67,9 +67,9 @@ public class StarBurst : MonoBehaviour
     public virtual void UpdateSelf() {
         // Radius shrinks five units per second, so a burst starting at 2.5 reaches the plane in
         // half a second.
-        dist -= (Time.deltaTime * 5f);
+        dist -= Time.deltaTime * 5f;
       
-        if ((dist < 0)) {
+        if (dist < 0) {
             
             // Removal does not return here, so this frame still positions and scales the burst
             // with dist clamped to zero.
@@ -78,32 +78,29 @@ public class StarBurst : MonoBehaviour
       
         // ang is used as radians by Cos and Sin, so five per second is close to one turn every
         // 1.26 seconds.
-        if (rotate) ang += ((Time.deltaTime * 5f) * this.dir);
-        else ang += ((Time.deltaTime * 2f) * this.dir);
+        if (rotate) ang += Time.deltaTime * 5f * dir;
+        else ang += Time.deltaTime * 2f * dir;
       
-        if ((dist < 0f)) dist = 0;
+        if (dist < 0f) dist = 0;
       
-        float newX = (psTransform.position.x + (Mathf.Cos(ang) * dist * 0.5f));
-        Vector3 posX = myTransform.position;
-        posX.x = newX;
-        myTransform.position = posX;
-        float newY = (psTransform.position.y + (Mathf.Sin(ang) * dist * 0.5f));
-        Vector3 posY = myTransform.position;
-        posY.y = newY;
-        myTransform.position = posY;
+        Vector3 position = myTransform.position;
+        position.x = psTransform.position.x + Mathf.Cos(ang) * dist * 0.5f;
+        myTransform.position = position;
+        position = myTransform.position;
+        position.y = psTransform.position.y + Mathf.Sin(ang) * dist * 0.5f;
+        myTransform.position = position;
         // Depth follows the same shrinking radius, so the burst closes in from ahead while
         // spiralling, ending 0.1 past the plane.
-        float newZ = (psTransform.position.z + (dist * 0.5f) + 0.1f);
-        Vector3 posZ = myTransform.position;
-        posZ.z = newZ;
-        myTransform.position = posZ;
+        position = myTransform.position;
+        position.z = psTransform.position.z + dist * 0.5f + 0.1f;
+        myTransform.position = position;
         // Scale grows from zero as dist leaves md, then shrinks to zero over the last unit; with
         // md 2.5, dist 1.5 gives 0.3.
-        if ((dist > 1))
+        if (dist > 1)
         {            
-            transform.localScale = (new Vector3(2, 2, 2) * (md - dist) * 0.15f);
+            transform.localScale = new Vector3(2, 2, 2) * (md - dist) * 0.15f;
         } else {
-            transform.localScale = (new Vector3(2, 2, 2) * dist * 0.15f);
+            transform.localScale = new Vector3(2, 2, 2) * dist * 0.15f;
         }
     }
     

@@ -34,7 +34,7 @@ public class StarIntroScript : MonoBehaviour
 		Quaternion rotation = myTransform.rotation;
 		Vector3 angles = rotation.eulerAngles;
 		// Spins at speed × 100 degrees per second; speed 1.5 gives 150°/s.
-		angles.y += (( (( Time.deltaTime * speed )) * 100F ));
+		angles.y += Time.deltaTime * speed * 100F;
 		rotation.eulerAngles = angles;
 		myTransform.rotation = rotation;
 	}

@@ -205,7 +205,7 @@ public class TitleScript : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		if ( ( OptionsScript.open || TrophyScript.open || ps.mode != "title" ) )
+		if ( OptionsScript.open || TrophyScript.open || ps.mode != "title" )
 		{
 			return;
 		}
@@ -232,11 +232,11 @@ public class TitleScript : MonoBehaviour
 			// Mouse y counts from the bottom, so it is flipped to measure from the top. A tap
 			// starts a level only between 140 and 1000 scaled units from the top and left of x
 			// 1800; with vscale 0.5 the band is 70–500 pixels.
-			if ( ( (( Screen.height - Input.mousePosition.y )) < ( 1000 * ps.vscale ) ) )
+			if ( Screen.height - Input.mousePosition.y < 1000 * ps.vscale )
 			{
-				if ( ( Input.mousePosition.x < ( 1800 * ps.hscale ) ) )
+				if ( Input.mousePosition.x < 1800 * ps.hscale )
 				{
-					if ( ( ( Screen.height - Input.mousePosition.y ) > ( 140 * ps.vscale ) ) )
+					if ( Screen.height - Input.mousePosition.y > 140 * ps.vscale )
 					{
 						ps.setLevel();
 						ps.levelNameAlpha = 0;
