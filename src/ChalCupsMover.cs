@@ -114,10 +114,6 @@ public class ChalCupsMover : BaseMover
 				centerPoint /= 2f;
 			}
 		}
-		Vector3 position;
-		Vector3 position2;
-		Vector3 position3;
-		Vector3 position4;
 		if (rotTimer > 0f)
 		{
 			rotTimer -= Time.deltaTime;
@@ -128,18 +124,18 @@ public class ChalCupsMover : BaseMover
 			// The angle goes from pi down to 0 over one second. At pi, mcup1 is at centre.x -
 			// halfrad (its own spot), and at 0 it is at centre.x + halfrad (the other cup's spot).
 			ang = rotTimer * Mathf.PI;
-			position = mcup1.transform.position;
+			Vector3 position = mcup1.transform.position;
 			position.x = centerPoint.x + Mathf.Cos(ang) * halfrad;
 			mcup1.transform.position = position;
-			position2 = mcup1.transform.position;
-			position2.z = centerPoint.z + Mathf.Sin(ang) * halfrad;
-			mcup1.transform.position = position2;
-			position3 = mcup2.transform.position;
-			position3.x = centerPoint.x - Mathf.Cos(ang) * halfrad;
-			mcup2.transform.position = position3;
-			position4 = mcup2.transform.position;
-			position4.z = centerPoint.z - Mathf.Sin(ang) * halfrad;
-			mcup2.transform.position = position4;
+			position = mcup1.transform.position;
+			position.z = centerPoint.z + Mathf.Sin(ang) * halfrad;
+			mcup1.transform.position = position;
+			position = mcup2.transform.position;
+			position.x = centerPoint.x - Mathf.Cos(ang) * halfrad;
+			mcup2.transform.position = position;
+			position = mcup2.transform.position;
+			position.z = centerPoint.z - Mathf.Sin(ang) * halfrad;
+			mcup2.transform.position = position;
 			if (rotTimer <= 0f)
 			{
 				// Once the swap is complete, the one-second wait before the next swap starts

@@ -223,9 +223,9 @@ public class ClickDisplay
 			if (ca < 1f)
 			{
 				ca += Time.deltaTime;
-				Color color3 = GUI.color;
-				color3.a = ca;
-				GUI.color = color3;
+				Color fadeColor = GUI.color;
+				fadeColor.a = ca;
+				GUI.color = fadeColor;
 			}
 			// Four black copies offset diagonally by outlineWidth are drawn first, so the text has
 			// a dark edge with the same alpha as the main element.
@@ -233,17 +233,17 @@ public class ClickDisplay
 			{
 				lastA = GUI.color.a;
 				GUI.color = Color.black;
-				Color color5 = GUI.color;
-				color5.a = lastA;
-				GUI.color = color5;
+				Color outlineColor = GUI.color;
+				outlineColor.a = lastA;
+				GUI.color = outlineColor;
 				GUI.Box(new Rect(xPosFinal - outlineWidth, yPosFinal - outlineWidth, finalWidth, finalHeight), str, guiStyle);
 				GUI.Box(new Rect(xPosFinal + outlineWidth, yPosFinal + outlineWidth, finalWidth, finalHeight), str, guiStyle);
 				GUI.Box(new Rect(xPosFinal + outlineWidth, yPosFinal - outlineWidth, finalWidth, finalHeight), str, guiStyle);
 				GUI.Box(new Rect(xPosFinal - outlineWidth, yPosFinal + outlineWidth, finalWidth, finalHeight), str, guiStyle);
 				GUI.color = color;
-				Color color7 = GUI.color;
-				color7.a = lastA;
-				GUI.color = color7;
+				Color mainColor = GUI.color;
+				mainColor.a = lastA;
+				GUI.color = mainColor;
 			}
 			if (callback != null)
 			{
@@ -259,9 +259,9 @@ public class ClickDisplay
 		}
 		// Reset so later GUI drawing in the same frame is not tinted by this element.
 		GUI.color = Color.white;
-		Color color9 = GUI.color;
-		color9.a = 1f;
-		GUI.color = color9;
+		Color resetColor = GUI.color;
+		resetColor.a = 1f;
+		GUI.color = resetColor;
 	}
 
 	public virtual void Main()

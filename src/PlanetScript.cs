@@ -944,7 +944,7 @@ public class PlanetScript : MonoBehaviour
 
 	/// <summary>
 	/// Orders areas by radialOrder, ascending. Using subtraction means very large order values with
-	/// opposite signs would overflow under checked arithmetic.
+	/// opposite signs would overflow.
 	/// </summary>
 	public virtual int radialSort(LevelScript a, LevelScript b)
 	{
