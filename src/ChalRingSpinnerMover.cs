@@ -52,12 +52,12 @@ public class ChalRingSpinnerMover : BaseMover
 		position = r1.transform.position;
 		position.z = transform.position.z + Mathf.Sin(phs) * 3f;
 		r1.transform.position = position;
-		Vector3 position2 = r2.transform.position;
-		position2.x = transform.position.x - Mathf.Cos(phs) * 3f;
-		r2.transform.position = position2;
-		position2 = r2.transform.position;
-		position2.z = transform.position.z - Mathf.Sin(phs) * 3f;
-		r2.transform.position = position2;
+		position = r2.transform.position;
+		position.x = transform.position.x - Mathf.Cos(phs) * 3f;
+		r2.transform.position = position;
+		position = r2.transform.position;
+		position.z = transform.position.z - Mathf.Sin(phs) * 3f;
+		r2.transform.position = position;
 		if (bounce)
 		{
 			position = transform.position;

@@ -259,9 +259,6 @@ public class ClickDisplay
 		}
 		// Reset so later GUI drawing in the same frame is not tinted by this element.
 		GUI.color = Color.white;
-		Color resetColor = GUI.color;
-		resetColor.a = 1f;
-		GUI.color = resetColor;
 	}
 
 	public virtual void Main()

@@ -182,24 +182,24 @@ public class LongPassMover : BaseMover
 			localPosition = k2.transform.localPosition;
 			localPosition.y = -20;
 			k2.transform.localPosition = localPosition;
-			Vector3 localPosition2 = pl1.transform.localPosition;
-			localPosition2.x = 0;
-			pl1.transform.localPosition = localPosition2;
-			Vector3 localPosition3 = pl2.transform.localPosition;
-			localPosition3.x = 0;
-			pl2.transform.localPosition = localPosition3;
+			localPosition = pl1.transform.localPosition;
+			localPosition.x = 0;
+			pl1.transform.localPosition = localPosition;
+			localPosition = pl2.transform.localPosition;
+			localPosition.x = 0;
+			pl2.transform.localPosition = localPosition;
 		}
 		else
 		{
-			Vector3 localPosition4 = pl1.transform.localPosition;
-			localPosition4.x = k1.transform.localPosition.x / 2f;
-			pl1.transform.localPosition = localPosition4;
-			Vector3 localPosition5 = pl2.transform.localPosition;
-			localPosition5.x = k3.transform.localPosition.x / 2f;
-			pl2.transform.localPosition = localPosition5;
-			Vector3 localPosition6 = k2.transform.localPosition;
-			localPosition6.y = 0;
-			k2.transform.localPosition = localPosition6;
+			localPosition = pl1.transform.localPosition;
+			localPosition.x = k1.transform.localPosition.x / 2f;
+			pl1.transform.localPosition = localPosition;
+			localPosition = pl2.transform.localPosition;
+			localPosition.x = k3.transform.localPosition.x / 2f;
+			pl2.transform.localPosition = localPosition;
+			localPosition = k2.transform.localPosition;
+			localPosition.y = 0;
+			k2.transform.localPosition = localPosition;
 		}
 	}
 

@@ -47,9 +47,9 @@ public class ThreeRingMover : BaseMover
 			position = ring1.transform.position;
 			position.x = ring1.transform.position.x + shift;
 			ring1.transform.position = position;
-			Vector3 position2 = ring3.transform.position;
-			position2.x = ring3.transform.position.x - shift;
-			ring3.transform.position = position2;
+			position = ring3.transform.position;
+			position.x = ring3.transform.position.x - shift;
+			ring3.transform.position = position;
 		}
 		if (UnityEngine.Random.value > 0.5f)
 		{
@@ -96,12 +96,12 @@ public class ThreeRingMover : BaseMover
 			ring1.transform.localPosition = localPosition;
 			// Phase offsets of 0.7 rad between the rings make the sway a travelling wave rather
 			// than a move in unison.
-			Vector3 localPosition2 = ring2.transform.localPosition;
-			localPosition2.x = Mathf.Cos(phase + 0.7f) * 3f;
-			ring2.transform.localPosition = localPosition2;
-			Vector3 localPosition3 = ring3.transform.localPosition;
-			localPosition3.x = Mathf.Cos(phase + 1.4f) * 3f;
-			ring3.transform.localPosition = localPosition3;
+			localPosition = ring2.transform.localPosition;
+			localPosition.x = Mathf.Cos(phase + 0.7f) * 3f;
+			ring2.transform.localPosition = localPosition;
+			localPosition = ring3.transform.localPosition;
+			localPosition.x = Mathf.Cos(phase + 1.4f) * 3f;
+			ring3.transform.localPosition = localPosition;
 		}
 	}
 
